@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ShowPathPoint : MonoBehaviour
+{
+	void Start ()
+	{
+		enabled = false;
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIInterfaceFactoryPlayerInvite : MonoBehaviour {
+
+	public UIPanel panel;
+	public UIInterfaceFactoryPlayerInviteList list;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIInterfaceFactoryPoint : MonoBehaviour {
+
+	public UILabel label;
+	public UILabel label2;	       
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIInterfaceFactoryRanking : MonoBehaviour {
+
+	public UIInterfaceFactoryRankingSlotItem[] items;
+	public UIInterfaceFactoryMyRanking me;
+}

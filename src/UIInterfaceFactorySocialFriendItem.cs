@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class UIInterfaceFactorySocialFriendItem : MonoBehaviour {
+
+	public int index;
+	
+	#region Methods
+	
+	#endregion
+}

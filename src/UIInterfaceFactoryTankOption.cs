@@ -1,0 +1,7 @@
+using UnityEngine;
+public class UIInterfaceFactoryTankOption : MonoBehaviour 
+{
+	public UIButton reinforceButton;
+	public UIButton destructionButton;
+	public UISprite reinforceEffect;
+}

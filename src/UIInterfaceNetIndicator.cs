@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIInterfaceNetIndicator : MonoBehaviour 
+{
+	public UISprite bg;
+	public UISprite loop;
+}

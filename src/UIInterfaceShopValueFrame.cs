@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// User interface shop value frame.
+/// </summary>
+public class UIInterfaceShopValueFrame : MonoBehaviour 
+{
+	public UITexture icon;
+	public UILabel value;
+}
