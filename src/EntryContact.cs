@@ -39,7 +39,7 @@ public class EntryContact : MonoBehaviour
 		netClient.AttachStub(receive);
 
 		// 서버가 접속을 허가하는 버전 확인값과 접속할 서버의 ip, port
-		netParam.protocolVersion = new Guid("{0x415b171b,0x6159,0x4f4a,{0x84,0x9f,0x19,0x16,0x48,0x74,0x37,0xb9}}");
+		netParam.protocolVersion = new Nettention.Proud.Guid("{0x415b171b,0x6159,0x4f4a,{0x84,0x9f,0x19,0x16,0x48,0x74,0x37,0xb9}}");
 
 		netParam.serverIP = "203.0.113.10";
 		netParam.serverPort = 4350;

@@ -12,6 +12,8 @@ using Pathfinding;
 
 public class GameMode : MonoBehaviour
 {
+	public enum ModeCommandType { RETRY = 0, GAMEOVER }
+
 	[Serializable]
 	public class WaitUI
 	{

@@ -14,8 +14,8 @@ public class ObjectState : MonoBehaviour
 	//! 행동과 이동이 분리된 객체인가
 	public enum MoveState
 	{
-		FRONT = 0, //! 전진
-		BACK, //! 후진
+		FORWARD = 0, //! 전진
+		BACKWARD, //! 후진
 		HOLD, //! 제자리
 	}
 	

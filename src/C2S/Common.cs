@@ -128,5 +128,57 @@ namespace C2S
 		/// </summary>
 		public const RmiID RequestFriendGift = (RmiID)2051;
 		#endregion
+		// The names C2S.Stub dispatches on.
+		public const RmiID RmiID_VersionAsk = VersionAsk;
+		public const RmiID RmiID_Login = Login;
+		public const RmiID RmiID_CheckDuplicateLogin = CheckDuplicateLogin;
+		public const RmiID RmiID_CreateCard = CreateCard;
+		public const RmiID RmiID_RequestMatch = RequestMatch;
+		public const RmiID RmiID_CancelMatch = CancelMatch;
+		public const RmiID RmiID_RequestReady = RequestReady;
+		public const RmiID RmiID_CancelReady = CancelReady;
+		public const RmiID RmiID_LeaveRoom = LeaveRoom;
+		public const RmiID RmiID_RequestLoadComplete = RequestLoadComplete;
+		public const RmiID RmiID_RequestDead = RequestDead;
+		public const RmiID RmiID_RequestTankRepair = RequestTankRepair;
+		public const RmiID RmiID_RequestTankPurchase = RequestTankPurchase;
+		public const RmiID RmiID_RequestTankReinforce = RequestTankReinforce;
+		public const RmiID RmiID_RequestTankCrewChange = RequestTankCrewChange;
+		public const RmiID RmiID_RequestChangeRoomMap = RequestChangeRoomMap;
+		public const RmiID RmiID_RequestChangeRoomAIRank = RequestChangeRoomAIRank;
+		public const RmiID RmiID_RequestPurchaseVerification = RequestPurchaseVerification;
+		public const RmiID RmiID_RequestBuyShopResource = RequestBuyShopResource;
+		public const RmiID RmiID_RequestSellCard = RequestSellCard;
+		public const RmiID RmiID_RequestChangeNickname = RequestChangeNickname;
+		public const RmiID RmiID_RequestAutoStart = RequestAutoStart;
+		public const RmiID RmiID_SelectSkill = SelectSkill;
+		public const RmiID RmiID_ApplicationPause = ApplicationPause;
+		public const RmiID RmiID_RequestBanPlayer = RequestBanPlayer;
+		public const RmiID RmiID_RequestNoticeData = RequestNoticeData;
+		public const RmiID RmiID_RequestBuyPackage = RequestBuyPackage;
+		public const RmiID RmiID_RequestGetRewardItem = RequestGetRewardItem;
+		public const RmiID RmiID_RequestAddAI = RequestAddAI;
+		public const RmiID RmiID_RequestInviteFriend = RequestInviteFriend;
+		public const RmiID RmiID_RequestDeleteAI = RequestDeleteAI;
+		public const RmiID RmiID_RequestAIDead = RequestAIDead;
+		public const RmiID RmiID_RequestRanking = RequestRanking;
+		public const RmiID RmiID_RequestMemberLeave = RequestMemberLeave;
+		public const RmiID RmiID_RequestUserMail = RequestUserMail;
+		public const RmiID RmiID_ModeCommand = ModeCommand;
+		public const RmiID RmiID_RequestSelectMailItem = RequestSelectMailItem;
+		public const RmiID RmiID_RequestSearchID = RequestSearchID;
+		public const RmiID RmiID_RequestAddFriend = RequestAddFriend;
+		public const RmiID RmiID_RequestRemoveFriend = RequestRemoveFriend;
+		public const RmiID RmiID_RequestSetNewPassword = RequestSetNewPassword;
+		public const RmiID RmiID_RequestMyFriendOnServer = RequestMyFriendOnServer;
+		public const RmiID RmiID_ClearTutorial = ClearTutorial;
+		public const RmiID RmiID_NotifyStageGenInfo = NotifyStageGenInfo;
+		public const RmiID RmiID_RequestUpdateFriendInfo = RequestUpdateFriendInfo;
+		public const RmiID RmiID_RequestPlayerInvite = RequestPlayerInvite;
+		public const RmiID RmiID_AcceptInvite = AcceptInvite;
+		public const RmiID RmiID_RequestInviteRoomInfo = RequestInviteRoomInfo;
+		public const RmiID RmiID_ReqeustCompleteRewardVideo = ReqeustCompleteRewardVideo;
+		public const RmiID RmiID_RequestBillingDebug = RequestBillingDebug;
+		public const RmiID RmiID_RequestFriendGift = RequestFriendGift;
 	}
 }

@@ -1,0 +1,367 @@
+// Stand-in for the game server: version check, login with accounts kept in memory, user info, nickname, notices, new password.
+using System;
+using System.Collections.Generic;
+using Nettention.Proud;
+
+namespace Servers
+{
+	// Decodes requests with the client's own C2S.Stub and answers with hand-written S2C messages.
+	// Shares its NetServer with the contact server: sessions marked with PreContact's user-data byte are left alone.
+	public class GameServer
+	{
+		const int PRE_CONTACT = 100;
+		const int MODE_LOGIN = 0;
+		const int MODE_NEW_ACCOUNT = 1;
+		const int MODE_LOGIN_ALREADY = 2;
+
+		public class Account
+		{
+			public string password = "";
+			public Defined.ServerData data;
+		}
+
+		// GAME_VERSION_REFUSE=1: the version check names a newer version. GAME_USERINFO_FAIL=1: logins get UserInfoFail.
+		public bool refuseVersion = Environment.GetEnvironmentVariable("GAME_VERSION_REFUSE") == "1";
+		public bool failUserInfo = Environment.GetEnvironmentVariable("GAME_USERINFO_FAIL") == "1";
+
+		public readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
+		public readonly List<Defined.NoticeInfo> notices = new List<Defined.NoticeInfo>();
+
+		readonly Dictionary<HostID, Account> sessions = new Dictionary<HostID, Account>();
+		// Logins waiting for a new password or for CheckDuplicateLogin.
+		readonly Dictionary<HostID, Account> pending = new Dictionary<HostID, Account>();
+		readonly C2S.Stub stub = new C2S.Stub();
+		NetServer net;
+
+		public GameServer(ServerDataFile data)
+		{
+			AddAccount("test@example.com", "pass1234", "Tester", true);
+			AddAccount("nopass@example.com", "", "NoPass", true);
+			AddAccount("rookie@example.com", "pass1234", "Rookie", false);
+			notices.AddRange(data.Rows<Defined.NoticeInfo>("Notice"));
+		}
+
+		public Account AddAccount(string id, string password, string nickname, bool isClearTutorial)
+		{
+			int at = id.IndexOf('@');
+			Account a = new Account { password = password ?? "" };
+			a.data = new Defined.ServerData {
+				id = id,
+				name = at >= 0 ? id.Substring(0, at) : id,
+				nickname = nickname ?? "",
+				isClearTutorial = isClearTutorial,
+				metal = new Defined.MetalInfo(),
+				achieveData = new Defined.AchieveData(),
+			};
+			accounts[id] = a;
+			return a;
+		}
+
+		// Call after the NetServer is started or before; the handlers run on its server thread.
+		public void Start(NetServer server)
+		{
+			net = server;
+			stub.VersionAsk = OnVersionAsk;
+			stub.Login = OnLogin;
+			stub.CheckDuplicateLogin = OnCheckDuplicateLogin;
+			stub.RequestChangeNickname = OnRequestChangeNickname;
+			stub.RequestNoticeData = OnRequestNoticeData;
+			stub.RequestSetNewPassword = OnRequestSetNewPassword;
+			server.AttachStub(stub);
+			server.ClientJoinHandler += OnClientJoin;
+			server.ClientLeaveHandler += OnClientLeave;
+		}
+
+		void OnClientJoin(HostID client, ByteArray userData)
+		{
+			if (userData != null && userData.Count > 0 && userData[0] == PRE_CONTACT)
+				return;
+			Message m = StructWriter.Begin(S2C.Common.JoinResult);
+			m.Write(Server.JOIN_OK);
+			Send(client, m);
+		}
+
+		void OnClientLeave(HostID client)
+		{
+			sessions.Remove(client);
+			pending.Remove(client);
+		}
+
+		bool OnVersionAsk(HostID remote, RmiContext rmiContext)
+		{
+			string[] parts = GameVersion.GetVersionString().Split('.');
+			Defined.VersionInfo v = new Defined.VersionInfo { state = refuseVersion ? 0 : 1 };
+			v.main = parts.Length > 0 ? int.Parse(parts[0]) : 0;
+			v.server = parts.Length > 1 ? int.Parse(parts[1]) : 0;
+			v.sub = parts.Length > 2 ? int.Parse(parts[2]) : 0;
+			if (refuseVersion)
+				v.main++;
+			Message m = StructWriter.Begin(S2C.Common.VersionReq);
+			StructWriter.Write(m, v);
+			Send(remote, m);
+			return true;
+		}
+
+		bool OnLogin(HostID remote, RmiContext rmiContext, string id, string pwd, int mode, int publisher)
+		{
+			Account a;
+			accounts.TryGetValue(id ?? "", out a);
+			if (mode == MODE_NEW_ACCOUNT) {
+				if (a != null || string.IsNullOrEmpty(id)) {
+					LoginResult(remote, Server.LOGIN_FAILED);
+					return true;
+				}
+				a = AddAccount(id, pwd, "", false);
+			} else if (a == null) {
+				LoginResult(remote, Server.LOGIN_UNKNOWN_ID);
+				return true;
+			} else if (mode != MODE_LOGIN_ALREADY) {
+				// A saved login (MODE_LOGIN_ALREADY) carries no password.
+				if (a.password.Length == 0) {
+					pending[remote] = a;
+					LoginResult(remote, Server.LOGIN_NO_PASSWORD);
+					return true;
+				}
+				if (a.password != pwd) {
+					LoginResult(remote, Server.LOGIN_FAILED);
+					return true;
+				}
+			}
+			sessions.Remove(remote);
+			foreach (KeyValuePair<HostID, Account> s in sessions) {
+				if (s.Value == a) {
+					pending[remote] = a;
+					LoginResult(remote, Server.LOGIN_DUPLICATE);
+					return true;
+				}
+			}
+			Complete(remote, a);
+			return true;
+		}
+
+		// The other session of the account is told and dropped; this one logs in.
+		bool OnCheckDuplicateLogin(HostID remote, RmiContext rmiContext)
+		{
+			Account a;
+			if (!pending.TryGetValue(remote, out a))
+				return true;
+			List<HostID> others = new List<HostID>();
+			foreach (KeyValuePair<HostID, Account> s in sessions) {
+				if (s.Value == a)
+					others.Add(s.Key);
+			}
+			foreach (HostID h in others) {
+				sessions.Remove(h);
+				Send(h, StructWriter.Begin(S2C.Common.UpdateResultDuplicateLogin));
+			}
+			Complete(remote, a);
+			return true;
+		}
+
+		void Complete(HostID remote, Account a)
+		{
+			pending.Remove(remote);
+			sessions[remote] = a;
+			LoginResult(remote, Server.LOGIN_OK);
+			if (failUserInfo) {
+				Send(remote, StructWriter.Begin(S2C.Common.UserInfoFail));
+				return;
+			}
+			Message m = StructWriter.Begin(S2C.Common.UserInfo);
+			StructWriter.Write(m, a.data);
+			Send(remote, m);
+		}
+
+		void LoginResult(HostID remote, int result)
+		{
+			Message m = StructWriter.Begin(S2C.Common.LoginResult);
+			m.Write(result);
+			Send(remote, m);
+		}
+
+		bool OnRequestChangeNickname(HostID remote, RmiContext rmiContext, string nickname)
+		{
+			Account a;
+			if (!sessions.TryGetValue(remote, out a))
+				return true;
+			a.data.nickname = nickname ?? "";
+			Message m = StructWriter.Begin(S2C.Common.UpdateNickname);
+			m.Write(a.data.nickname);
+			Send(remote, m);
+			return true;
+		}
+
+		bool OnRequestNoticeData(HostID remote, RmiContext rmiContext)
+		{
+			Defined.NoticeData d = new Defined.NoticeData();
+			d.infos.AddRange(notices);
+			Message m = StructWriter.Begin(S2C.Common.UpdateNoticeData);
+			StructWriter.Write(m, d);
+			Send(remote, m);
+			return true;
+		}
+
+		bool OnRequestSetNewPassword(HostID remote, RmiContext rmiContext, string password)
+		{
+			Account a;
+			if (!pending.TryGetValue(remote, out a))
+				sessions.TryGetValue(remote, out a);
+			int result = 0;
+			if (a != null && !string.IsNullOrEmpty(password)) {
+				a.password = password;
+				result = Server.SET_PASSWORD_OK;
+			}
+			Message m = StructWriter.Begin(S2C.Common.UpdateSetNewPassword);
+			m.Write(result);
+			Send(remote, m);
+			return true;
+		}
+
+		void Send(HostID to, Message m)
+		{
+			net.Send(to, RmiContext.ReliableSend, m);
+		}
+	}
+
+	// Writes the Defined structures in the order CustomMarshaler reads them.
+	public static partial class StructWriter
+	{
+		public static void Write(Message m, Defined.VersionInfo v)
+		{
+			m.Write(v.state);
+			m.Write(v.main);
+			m.Write(v.server);
+			m.Write(v.sub);
+		}
+
+		public static void Write(Message m, Defined.NoticeData d)
+		{
+			m.Write(d.infos.Count);
+			foreach (Defined.NoticeInfo i in d.infos) {
+				m.Write(i.image);
+				m.Write(i.text);
+			}
+		}
+
+		public static void Write(Message m, Defined.MetalInfo metal)
+		{
+			m.Write(metal.copper);
+			m.Write(metal.iron);
+			m.Write(metal.aluminium);
+			m.Write(metal.titanium);
+		}
+
+		public static void Write(Message m, Defined.TankInfo t)
+		{
+			m.Write(t.type);
+			m.Write(t.crewID);
+			m.Write(t.durability);
+			m.Write(t.reinforces.Count);
+			foreach (Defined.TankReinforce r in t.reinforces) {
+				m.Write(r.index);
+				m.Write(r.level);
+			}
+		}
+
+		public static void Write(Message m, Defined.CardInfo c)
+		{
+			m.Write(c.guid);
+			m.Write(c.type);
+			m.Write(c.rank);
+			m.Write(c.bg);
+			m.Write(c.enchants.Count);
+			foreach (Defined.CardEnchant e in c.enchants) {
+				m.Write(e.type);
+				m.Write(e.value);
+			}
+		}
+
+		public static void Write(Message m, Defined.AchieveData a)
+		{
+			m.Write(a.killCnt_A);
+			m.Write(a.killCnt_B);
+			m.Write(a.killCnt_C);
+			m.Write(a.killCnt_D);
+			m.Write(a.killCnt_E);
+			m.Write(a.killCnt_F);
+			m.Write(a.killCnt_G);
+			m.Write(a.playDate);
+			m.Write(a.battleTimeMiniute);
+			m.Write(a.crewCnt);
+			m.Write(a.reinforceCnt);
+			m.Write(a.totalKill);
+			m.Write(a.killCntRaid);
+			m.Write(a.killPointRaid);
+		}
+
+		public static void Write(Message m, Defined.PnTimeInfo t)
+		{
+			t = t ?? new Defined.PnTimeInfo();
+			m.Write(t.year);
+			m.Write(t.month);
+			m.Write(t.day);
+			m.Write(t.hour);
+			m.Write(t.min);
+			m.Write(t.sec);
+			m.Write(t.milliSec);
+			m.Write(t.dayOfYear);
+		}
+
+		public static void Write(Message m, Defined.FriendInfo f)
+		{
+			m.Write(f.FID);
+			m.Write(f.isConnect);
+			m.Write(f.relation);
+			m.Write(f.profileCardType);
+			m.Write(f.profileCardRank);
+			m.Write(f.nickname);
+			Write(m, f.lastGiftTime);
+		}
+
+		static void Write(Message m, List<int> list)
+		{
+			m.Write(list.Count);
+			foreach (int i in list)
+				m.Write(i);
+		}
+
+		public static void Write(Message m, Defined.ServerData s)
+		{
+			m.Write(s.id);
+			m.Write(s.name);
+			m.Write(s.nickname);
+			m.Write(s.gold);
+			m.Write(s.cash);
+			m.Write(s.rank);
+			m.Write(s.lastTank);
+			m.Write(s.tankRank);
+			m.Write(s.oil);
+			m.Write(s.oilMax);
+			m.Write(s.oilAddSec);
+			m.Write(s.lastOilTime);
+			Write(m, s.metal);
+			m.Write(s.isBuyStarterKit);
+			m.Write(s.playDate);
+			m.Write(s.isBuy10OilMax);
+			m.Write(s.isClearTutorial);
+			m.Write(s.tanks.Count);
+			foreach (Defined.TankInfo t in s.tanks)
+				Write(m, t);
+			m.Write(s.cards.Count);
+			foreach (Defined.CardInfo c in s.cards)
+				Write(m, c);
+			Write(m, s.achieves);
+			Write(m, s.maps);
+			Write(m, s.achieveData);
+			m.Write(s.friends.Count);
+			foreach (Defined.FriendInfo f in s.friends)
+				Write(m, f);
+			Write(m, s.productBuys);
+			m.Write(s.recodes.Count);
+			foreach (KeyValuePair<int, int> r in s.recodes) {
+				m.Write(r.Key);
+				m.Write(r.Value);
+			}
+		}
+	}
+}
