@@ -1,4 +1,4 @@
-// Stand-in for the game's missing AlertYesNo: a yes/no box from Resources "System/AlertYesNo"; Yes runs the caller's action, No closes.
+// AlertYesNo: a yes/no box from Resources "System/AlertYesNo"; Yes runs the caller's action, No closes.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's missing BgmManager: the background music on one AudioSource kept across scenes.
+// BgmManager: the background music on one AudioSource kept across scenes.
 using UnityEngine;
 
 public class BgmManager : MonoBehaviour

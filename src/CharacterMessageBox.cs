@@ -1,4 +1,4 @@
-// Stand-in for the game's missing CharacterMessageBox: a message box from Resources "System/CharacterMessageBox", closed by its button.
+// CharacterMessageBox: a message box from Resources "System/CharacterMessageBox", closed by its button.
 using UnityEngine;
 
 public class CharacterMessageBox : MonoBehaviour

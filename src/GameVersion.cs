@@ -1,4 +1,4 @@
-// Stand-in for the game's missing GameVersion class: the client version sent to the servers and shown on screen.
+// GameVersion: the client version sent to the servers and shown on screen.
 using UnityEngine;
 
 public static class GameVersion

@@ -1,4 +1,4 @@
-// Stand-in for the game's missing SaveData class: the local account and options, kept in PlayerPrefs.
+// SaveData: the local account and options, kept in PlayerPrefs.
 using System;
 using System.Globalization;
 using UnityEngine;

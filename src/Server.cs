@@ -1,4 +1,4 @@
-// Stand-in for the game's missing Server class: the client's game-server connection (title path: connect, version, login, user info).
+// Server: the client's game-server connection (title path: connect, version, login, user info).
 using System;
 using UnityEngine;
 using Nettention.Proud;

@@ -1,4 +1,4 @@
-// Stand-in for the game's missing ServerData class: the client's copy of the player's data, filled from S2C UserInfo and updates.
+// ServerData: the client's copy of the player's data, filled from S2C UserInfo and updates.
 using System.Collections.Generic;
 using UnityEngine;
 using Nettention.Proud;

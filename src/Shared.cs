@@ -1,4 +1,4 @@
-// Stand-in for the game's missing Shared class: tags, layers, colours, prefabs, sounds, keys, ids and sprite-name helpers.
+// Shared: tags, layers, colours, prefabs, sounds, keys, ids and sprite-name helpers.
 using UnityEngine;
 
 public static class Shared

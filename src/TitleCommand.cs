@@ -582,7 +582,7 @@ public class TitleCommand : MonoBehaviour
     {
         string id = ui.registerNewMember.ID;
         string password = ui.registerNewMember.NewPassword;
-        if (id.Length > 0 && password.Length > 0)
+        if (!String.IsNullOrEmpty(id) && !String.IsNullOrEmpty(password))
         {
             server.StateInitialization();
             state = State.TC_CONNECT;
