@@ -58,6 +58,8 @@ public class Server : MonoBehaviour
 	private S2C.Stub receive;
 	private C2C.Proxy sendP2P;
 	private C2C.Stub receiveP2P;
+	// UserInfo comes right behind LoginResult; it is applied a frame later so the title sees SS_LOGINOK first.
+	private Defined.ServerData userInfo;
 
 	private void Awake() {
 		netClient = new NetClient();
@@ -92,6 +94,11 @@ public class Server : MonoBehaviour
 	}
 
 	private void Update() {
+		if (userInfo != null) {
+			ServerData.instance.SetUserInfo(userInfo);
+			userInfo = null;
+			serverState = ServerState.SS_COMPLETE;
+		}
 		netClient.FrameMove();
 	}
 
@@ -227,8 +234,7 @@ public class Server : MonoBehaviour
 	}
 
 	private bool ReceiveUserInfo(HostID remote, RmiContext rmiContext, Defined.ServerData data) {
-		ServerData.instance.SetUserInfo(data);
-		serverState = ServerState.SS_COMPLETE;
+		userInfo = data;
 		return true;
 	}
 

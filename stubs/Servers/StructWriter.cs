@@ -4,8 +4,7 @@ using Nettention.Proud;
 
 namespace Servers
 {
-	// Partial: the game server adds its own Write methods in another file.
-	public static partial class StructWriter
+	public static class StructWriter
 	{
 		// A message as a proxy starts it: the RmiID, then the arguments.
 		public static Message Begin(RmiID id)
@@ -232,6 +231,144 @@ namespace Servers
 			foreach (GemPriceTable.Item i in data.gemPrice) {
 				m.Write(i.index);
 				m.Write(i.value);
+			}
+		}
+
+		public static void Write(Message m, Defined.VersionInfo v)
+		{
+			m.Write(v.state);
+			m.Write(v.main);
+			m.Write(v.server);
+			m.Write(v.sub);
+		}
+
+		public static void Write(Message m, Defined.NoticeData d)
+		{
+			m.Write(d.infos.Count);
+			foreach (Defined.NoticeInfo i in d.infos) {
+				m.Write(i.image);
+				m.Write(i.text);
+			}
+		}
+
+		public static void Write(Message m, Defined.MetalInfo metal)
+		{
+			m.Write(metal.copper);
+			m.Write(metal.iron);
+			m.Write(metal.aluminium);
+			m.Write(metal.titanium);
+		}
+
+		public static void Write(Message m, Defined.TankInfo t)
+		{
+			m.Write(t.type);
+			m.Write(t.crewID);
+			m.Write(t.durability);
+			m.Write(t.reinforces.Count);
+			foreach (Defined.TankReinforce r in t.reinforces) {
+				m.Write(r.index);
+				m.Write(r.level);
+			}
+		}
+
+		public static void Write(Message m, Defined.CardInfo c)
+		{
+			m.Write(c.guid);
+			m.Write(c.type);
+			m.Write(c.rank);
+			m.Write(c.bg);
+			m.Write(c.enchants.Count);
+			foreach (Defined.CardEnchant e in c.enchants) {
+				m.Write(e.type);
+				m.Write(e.value);
+			}
+		}
+
+		public static void Write(Message m, Defined.AchieveData a)
+		{
+			m.Write(a.killCnt_A);
+			m.Write(a.killCnt_B);
+			m.Write(a.killCnt_C);
+			m.Write(a.killCnt_D);
+			m.Write(a.killCnt_E);
+			m.Write(a.killCnt_F);
+			m.Write(a.killCnt_G);
+			m.Write(a.playDate);
+			m.Write(a.battleTimeMiniute);
+			m.Write(a.crewCnt);
+			m.Write(a.reinforceCnt);
+			m.Write(a.totalKill);
+			m.Write(a.killCntRaid);
+			m.Write(a.killPointRaid);
+		}
+
+		public static void Write(Message m, Defined.PnTimeInfo t)
+		{
+			t = t ?? new Defined.PnTimeInfo();
+			m.Write(t.year);
+			m.Write(t.month);
+			m.Write(t.day);
+			m.Write(t.hour);
+			m.Write(t.min);
+			m.Write(t.sec);
+			m.Write(t.milliSec);
+			m.Write(t.dayOfYear);
+		}
+
+		public static void Write(Message m, Defined.FriendInfo f)
+		{
+			m.Write(f.FID);
+			m.Write(f.isConnect);
+			m.Write(f.relation);
+			m.Write(f.profileCardType);
+			m.Write(f.profileCardRank);
+			m.Write(f.nickname);
+			Write(m, f.lastGiftTime);
+		}
+
+		static void Write(Message m, List<int> list)
+		{
+			m.Write(list.Count);
+			foreach (int i in list)
+				m.Write(i);
+		}
+
+		public static void Write(Message m, Defined.ServerData s)
+		{
+			m.Write(s.id);
+			m.Write(s.name);
+			m.Write(s.nickname);
+			m.Write(s.gold);
+			m.Write(s.cash);
+			m.Write(s.rank);
+			m.Write(s.lastTank);
+			m.Write(s.tankRank);
+			m.Write(s.oil);
+			m.Write(s.oilMax);
+			m.Write(s.oilAddSec);
+			m.Write(s.lastOilTime);
+			Write(m, s.metal);
+			m.Write(s.isBuyStarterKit);
+			m.Write(s.playDate);
+			m.Write(s.isBuy10OilMax);
+			m.Write(s.isClearTutorial);
+			m.Write(s.tanks.Count);
+			foreach (Defined.TankInfo t in s.tanks)
+				Write(m, t);
+			m.Write(s.cards.Count);
+			foreach (Defined.CardInfo c in s.cards)
+				Write(m, c);
+			Write(m, s.achieves);
+			Write(m, s.maps);
+			Write(m, s.achieveData);
+			m.Write(s.friends.Count);
+			foreach (Defined.FriendInfo f in s.friends)
+				Write(m, f);
+			Write(m, s.productBuys);
+			m.Write(s.recodes.Count);
+			foreach (KeyValuePair<int, int> r in s.recodes) {
+				m.Write(r.Key);
+				m.Write(r.Value);
 			}
 		}
 	}
