@@ -214,23 +214,6 @@ namespace Nettention.Proud
 			return g;
 		}
 
-		public bool JoinP2PGroup(HostID member, HostID group)
-		{
-			HostID[] list;
-			lock (sync) {
-				if (!groups.TryGetValue(group, out List<HostID> g) || !clients.ContainsKey(member) || g.Contains(member))
-					return false;
-				g.Add(member);
-				list = g.ToArray();
-			}
-			foreach (HostID x in list) {
-				Notice(member, Kind.MemberJoin, x, group, list.Length);
-				if (x != member)
-					Notice(x, Kind.MemberJoin, member, group, list.Length);
-			}
-			return true;
-		}
-
 		// The rest hear that the member left; the member hears of everyone, itself included.
 		public bool LeaveP2PGroup(HostID member, HostID group)
 		{
@@ -246,42 +229,6 @@ namespace Nettention.Proud
 			}
 			Notice(member, Kind.MemberLeave, member, group, list.Length);
 			return true;
-		}
-
-		public bool DestroyP2PGroup(HostID group)
-		{
-			HostID[] list;
-			lock (sync) {
-				if (!groups.TryGetValue(group, out List<HostID> g))
-					return false;
-				list = g.ToArray();
-			}
-			foreach (HostID m in list)
-				LeaveP2PGroup(m, group);
-			lock (sync)
-				groups.Remove(group);
-			return true;
-		}
-
-		public HostID[] GetClientHostIDs()
-		{
-			lock (sync)
-				return clients.Keys.OrderBy(h => h).ToArray();
-		}
-
-		public HostID[] GetP2PGroupMembers(HostID group)
-		{
-			lock (sync)
-				return groups.TryGetValue(group, out List<HostID> g) ? g.ToArray() : new HostID[0];
-		}
-
-		public bool CloseConnection(HostID client)
-		{
-			Link l;
-			lock (sync)
-				clients.TryGetValue(client, out l);
-			l?.Close();
-			return l != null;
 		}
 
 		internal override void Warn(ErrorInfo info)
