@@ -65,13 +65,7 @@ namespace Host
 
 		string Set(string path, string text)
 		{
-			string[] segs = path.Split('.');
-			if (segs.Length < 2)
-				throw new ArgumentException("no member to set");
-			object owner = Walk(segs, 1);
-			string name = segs[segs.Length - 1];
-			Type t = owner as Type ?? owner.GetType();
-			object target = owner is Type ? null : owner;
+			string name = Owner(path, "no member to set", out Type t, out object target);
 			MemberInfo m = Member(t, name);
 			if (m is FieldInfo f)
 				f.SetValue(target, Convert(text, f.FieldType));
@@ -84,13 +78,7 @@ namespace Host
 
 		string Call(string path, string rest)
 		{
-			string[] segs = path.Split('.');
-			if (segs.Length < 2)
-				throw new ArgumentException("no method named");
-			object owner = Walk(segs, 1);
-			string name = segs[segs.Length - 1];
-			Type t = owner as Type ?? owner.GetType();
-			object target = owner is Type ? null : owner;
+			string name = Owner(path, "no method named", out Type t, out object target);
 			string[] args = rest.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 			MethodInfo method = null;
 			object[] values = null;
@@ -121,6 +109,18 @@ namespace Host
 			}
 			string shown = "call " + path + (rest.Length > 0 ? " " + rest : "");
 			return method.ReturnType == typeof(void) ? shown + ": done" : shown + " = " + Format(r);
+		}
+
+		// The object (or, for statics, the class) that the path's last name belongs to; returns that name.
+		static string Owner(string path, string missing, out Type t, out object target)
+		{
+			string[] segs = path.Split('.');
+			if (segs.Length < 2)
+				throw new ArgumentException(missing);
+			object owner = Walk(segs, 1);
+			t = owner as Type ?? owner.GetType();
+			target = owner is Type ? null : owner;
+			return segs[segs.Length - 1];
 		}
 
 		static object[] Args(ParameterInfo[] ps, string[] args)
