@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
+using Guid = System.Guid;
 using UnityEngine;
 
 public class FactoryUICommand : MonoBehaviour
@@ -133,7 +134,7 @@ public class FactoryUICommand : MonoBehaviour
 
       Server.instance.RequestUserMail(1);
 
-      PanzerAceChartBoostManager.instance.Init();
+      ChartBoostManager.instance.Init();
 
 
    }
@@ -2245,7 +2246,7 @@ public class FactoryUICommand : MonoBehaviour
          SaveData.instance.info.lastADTime = System.DateTime.Now;
          SaveData.instance.Save();
 
-         PanzerAceChartBoostManager.instance.ShowVideo();
+         ChartBoostManager.instance.ShowVideo();
       }
       else if (!CharacterMessageBox.IsActive()) {
          CharacterMessageBox.instance.Active(string.Format(StringTable.instance.GetString("msgNextADTime"), remainMinute, remainSecond.ToString("D2")));
