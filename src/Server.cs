@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 using Nettention.Proud;
 
-public class Server : MonoBehaviour
+public partial class Server : MonoBehaviour
 {
 	public enum ServerState
 	{
@@ -91,6 +91,7 @@ public class Server : MonoBehaviour
 		receive.UpdateNoticeData = ReceiveUpdateNoticeData;
 		receive.UpdateSetNewPassword = ReceiveUpdateSetNewPassword;
 		receive.UpdateResultDuplicateLogin = ReceiveUpdateResultDuplicateLogin;
+		AttachRoomHandlers();
 	}
 
 	private void Update() {
@@ -100,6 +101,7 @@ public class Server : MonoBehaviour
 			serverState = ServerState.SS_COMPLETE;
 		}
 		netClient.FrameMove();
+		UpdateRoom();
 	}
 
 	private void OnDestroy() {

@@ -25,3 +25,4 @@ namespace Prime31 { public class GooglePurchase {} public class GoogleSkuInfo {}
 public class GoogleIAB {}
 public class GoogleIABManager {}
 public partial class UIInterfaceShopButton { [System.Serializable] public class ItemButton {} }
+public partial class Server { private void AttachRoomHandlers() {} private void UpdateRoom() {} public class RoomMember {} }
