@@ -1,4 +1,4 @@
-// Stand-in for the game server: version check, login with accounts kept in memory, user info, nickname, notices, new password.
+// Stand-in for the game server: version check, login with accounts kept in memory, user info, nickname, notices, new password (factory and social requests in GameServer.Factory.cs, GameServer.Social.cs).
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -7,7 +7,7 @@ namespace Servers
 {
 	// Decodes requests with the client's own C2S.Stub and answers with hand-written S2C messages.
 	// Shares its NetServer with the contact server: sessions marked with PreContact's user-data byte are left alone.
-	public class GameServer
+	public partial class GameServer
 	{
 		const int PRE_CONTACT = 100;
 		const int MODE_LOGIN = 0;
@@ -18,6 +18,19 @@ namespace Servers
 		{
 			public string password = "";
 			public Defined.ServerData data;
+			// FriendInfo.FID and ScoreRankingInfo.accountID.
+			public System.Guid uid = System.Guid.NewGuid();
+			public int score;
+			// The last daily-reward date given (DailyRewardTable.date) and the day it was given.
+			public int dailyDate;
+			public DateTime lastDaily;
+			// date: days left; days: the stamped days of the current 30.
+			public Defined.PremiumServiceInfo premium = new Defined.PremiumServiceInfo();
+			public DateTime lastPremium;
+			public DateTime lastVideo;
+			public readonly List<Defined.MailboxInfo> mails = new List<Defined.MailboxInfo>();
+			// Billing orders verified and not yet redeemed.
+			public readonly HashSet<string> orders = new HashSet<string>();
 		}
 
 		// GAME_VERSION_REFUSE=1: the version check names a newer version. GAME_USERINFO_FAIL=1: logins get UserInfoFail.
@@ -31,28 +44,32 @@ namespace Servers
 		// Logins waiting for a new password or for CheckDuplicateLogin.
 		readonly Dictionary<HostID, Account> pending = new Dictionary<HostID, Account>();
 		readonly C2S.Stub stub = new C2S.Stub();
+		readonly ServerDataFile data;
 		NetServer net;
 
 		public GameServer(ServerDataFile data)
 		{
-			AddAccount("test@example.com", "pass1234", "Tester", true);
-			AddAccount("nopass@example.com", "", "NoPass", true);
-			AddAccount("rookie@example.com", "pass1234", "Rookie", false);
+			this.data = data;
+			LoadTables();
+			LoadAccounts();
 			notices.AddRange(data.Rows<Defined.NoticeInfo>("Notice"));
 		}
 
+		// Currencies, the first tank and the premium service come from [AccountStart].
 		public Account AddAccount(string id, string password, string nickname, bool isClearTutorial)
 		{
 			int at = id.IndexOf('@');
-			Account a = new Account { password = password ?? "" };
-			a.data = new Defined.ServerData {
-				id = id,
-				name = at >= 0 ? id.Substring(0, at) : id,
-				nickname = nickname ?? "",
-				isClearTutorial = isClearTutorial,
-				metal = new Defined.MetalInfo(),
-				achieveData = new Defined.AchieveData(),
-			};
+			StartRow start = data.Row<StartRow>("AccountStart");
+			Account a = new Account { password = password ?? "", premium = start.premium };
+			a.data = start.data;
+			a.data.id = id;
+			a.data.name = at >= 0 ? id.Substring(0, at) : id;
+			a.data.nickname = nickname ?? "";
+			a.data.isClearTutorial = isClearTutorial;
+			a.data.metal = a.data.metal ?? new Defined.MetalInfo();
+			a.data.achieveData = new Defined.AchieveData();
+			a.data.lastOilTime = Now();
+			AddTank(a, a.data.lastTank).durability = start.durability;
 			accounts[id] = a;
 			return a;
 		}
@@ -67,6 +84,8 @@ namespace Servers
 			stub.RequestChangeNickname = OnRequestChangeNickname;
 			stub.RequestNoticeData = OnRequestNoticeData;
 			stub.RequestSetNewPassword = OnRequestSetNewPassword;
+			StartFactory();
+			StartSocial();
 			server.AttachStub(stub);
 			server.ClientJoinHandler += OnClientJoin;
 			server.ClientLeaveHandler += OnClientLeave;
@@ -167,9 +186,12 @@ namespace Servers
 				Send(remote, StructWriter.Begin(S2C.Common.UserInfoFail));
 				return;
 			}
+			List<Message> after = LoginDue(a);
 			Message m = StructWriter.Begin(S2C.Common.UserInfo);
 			StructWriter.Write(m, a.data);
 			Send(remote, m);
+			foreach (Message later in after)
+				Send(remote, later);
 		}
 
 		void LoginResult(HostID remote, int result)

@@ -326,6 +326,49 @@ namespace Servers
 			Write(m, f.lastGiftTime);
 		}
 
+		public static void Write(Message m, Defined.FriendData d)
+		{
+			m.Write(d.infos.Count);
+			foreach (Defined.FriendInfo f in d.infos)
+				Write(m, f);
+		}
+
+		public static void Write(Message m, Defined.PremiumServiceInfo p)
+		{
+			m.Write(p.date);
+			m.Write(p.days.Count);
+			foreach (byte day in p.days)
+				m.Write(day);
+			m.Write(p.addCash);
+		}
+
+		public static void Write(Message m, Defined.MailboxData d)
+		{
+			m.Write(d.data.Count);
+			foreach (Defined.MailboxInfo i in d.data) {
+				m.Write(i.MID);
+				m.Write(i.fromNick);
+				m.Write(i.msgType);
+				m.Write(i.gift);
+				m.Write(i.value);
+				Write(m, i.recvTime);
+			}
+		}
+
+		public static void Write(Message m, Defined.RankingData d)
+		{
+			m.Write(d.infos.Count);
+			foreach (Defined.ScoreRankingInfo i in d.infos) {
+				m.Write(i.nickname);
+				m.Write(i.score);
+				m.Write(i.typeCard);
+				m.Write(i.rank);
+				m.Write(i.buddy);
+				m.Write(i.isOn);
+				m.Write(i.accountID);
+			}
+		}
+
 		static void Write(Message m, List<int> list)
 		{
 			m.Write(list.Count);
