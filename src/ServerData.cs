@@ -42,9 +42,14 @@ public class ServerData
 	public bool isNewInviteGame;
 	public int roomTimer = -1;
 	public int selectSkill = -1;
-
-	private List<int> maps = new List<int>();
-	private List<int> productBuys = new List<int>();
+	public int mailCount;
+	public List<Defined.MailboxInfo> mails = new List<Defined.MailboxInfo>();
+	public Defined.RankingData rankingFriends = new Defined.RankingData();
+	// Rooms the player is invited to (UpdateInviteRoomInfo).
+	public List<Defined.InviteInfo> inviteRooms = new List<Defined.InviteInfo>();
+	// Maps open to play (isPlayableMap) and packages bought (IsBoughtTankPackage).
+	public List<int> maps = new List<int>();
+	public List<int> productBuys = new List<int>();
 
 	// Copies the UserInfo payload; some fields change name or type on the way.
 	public void SetUserInfo(Defined.ServerData data) {

@@ -180,6 +180,10 @@ namespace Host
 			Component c = go != null ? go.GetComponent(name) : null;
 			if (c != null)
 				return c;
+			// A named child, as Transform.Find sees it.
+			Transform child = go != null ? go.transform.Find(name) : null;
+			if (child != null)
+				return child.gameObject;
 			throw new MissingMemberException("no member '" + name + "' on " + t.Name);
 		}
 

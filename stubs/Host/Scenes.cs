@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace Host
 {
-	public static class Scenes
+	public static partial class Scenes
 	{
 		static readonly List<Component> s_made = new List<Component>();
 
@@ -13,7 +13,7 @@ namespace Host
 		{
 			EngineHost.RegisterScene("logo", () => Make(Logo));
 			EngineHost.RegisterScene("title", () => Make(Title));
-			EngineHost.RegisterScene("factory", () => Placeholder("factory"));
+			EngineHost.RegisterScene("factory", () => Make(Factory));
 			EngineHost.RegisterScene("trainingcenter", () => Placeholder("trainingcenter"));
 		}
 

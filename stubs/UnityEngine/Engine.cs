@@ -516,7 +516,11 @@ namespace UnityEngine
 						if (ct == null) continue;
 						GameObject go = new GameObject(f.Name);
 						go.m_tr.SetParent(owner.m_tr, false);
-						f.SetValue(target, ct == typeof(GameObject) ? go : ct == typeof(Transform) ? go.m_tr : (object)go.AddComponent(ct));
+						object made = ct == typeof(GameObject) ? go : ct == typeof(Transform) ? go.m_tr : (object)go.AddComponent(ct);
+						f.SetValue(target, made);
+						// A placeholder screen comes wired too, as its prefab would.
+						if (made is Component mc && !(made is Transform) && depth < 6)
+							Fill(mc, go, depth + 1);
 					} else if (!ft.IsPrimitive && !ft.IsEnum && !ft.IsArray && !ft.IsGenericType && ft != typeof(string) && ft.Namespace != "UnityEngine"
 						&& !typeof(Object).IsAssignableFrom(ft) && Serializable(ft) && depth < 6) {
 						if (v == null) v = New(ft);

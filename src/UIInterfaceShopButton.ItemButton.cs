@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public partial class UIInterfaceShopButton
+{
+	[System.Serializable]
+	public class ItemButton
+	{
+	}
+}

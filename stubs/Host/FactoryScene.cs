@@ -1,0 +1,114 @@
+// The "factory" scene: FactoryUICommand with its menus, tutorials and the named children its code looks up.
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static void Factory()
+		{
+			Transform root = Obj("UI Root", null).transform;
+			root.gameObject.AddComponent<UIRoot>();
+			FactoryUICommand fc = Add<FactoryUICommand>("FactoryUICommand", root);
+			Transform t = fc.transform;
+			fc.blindSpotTrans = Obj("BlindSpot", null).transform;
+			fc.spotTrans = Obj("Spot", null).transform;
+
+			FactoryUICommand.TutorialUI tu = fc.tutorial = new FactoryUICommand.TutorialUI();
+			tu.tank = Tutorial(fc, "Tank");
+			tu.lab = Tutorial(fc, "Lab");
+			tu.crew = Tutorial(fc, "Crew", "card", "crew", "board");
+			tu.lobby = Tutorial(fc, "Lobby");
+			tu.activeSkill = Tutorial(fc, "ActiveSkill");
+
+			FactoryUICommand.FactoryUI ui = fc.ui = new FactoryUICommand.FactoryUI();
+			ui.room = Add<UIInterfaceFactoryRoom>("Room", t, false);
+			foreach (string child in new[] { "Info", "Skill", "Chat" })
+				Obj(child, ui.room.transform);
+
+			// Options: the toggles' names are read by the callbacks.
+			UIInterfaceFactoryOptionState op = ui.option = Add<UIInterfaceFactoryOptionState>("Option", t, false);
+			op.music = new UIInterfaceFactoryOptionState.MusicState {
+				on = Toggle("MusicToggleOn", op.transform, fc.OptionMusicStateOn, 1),
+				off = Toggle("MusicToggleOff", op.transform, fc.OptionMusicStateOff, 1),
+			};
+			op.graphic = new UIInterfaceFactoryOptionState.GraphicState {
+				low = Toggle("GraphicLow", op.transform, fc.OptionGraphicState, 2),
+				mid = Toggle("GraphicMid", op.transform, fc.OptionGraphicState, 2),
+				high = Toggle("GraphicHigh", op.transform, fc.OptionGraphicState, 2),
+			};
+			op.alram = new UIInterfaceFactoryOptionState.AlarmState { on = Toggle("AlarmOn", op.transform, fc.OptionAlarmState, 0) };
+			op.vibrate = new UIInterfaceFactoryOptionState.VibrateState { on = Toggle("VibrateOn", op.transform, fc.OptionVibrateState, 0) };
+			op.sound = new UIInterfaceFactoryOptionState.SoundState { slider = Add<UISlider>("SoundSlider", op.transform) };
+			EventDelegate.Add(op.sound.slider.onChange, fc.OptionSoundState);
+			op.pad = new UIInterfaceFactoryOptionState.PadState { list = Popup("Pad", op.transform, fc.OptionPadState) };
+			op.cam = new UIInterfaceFactoryOptionState.CameraState { list = Popup("Camera", op.transform, fc.OptionCamState) };
+			op.lang = new UIInterfaceFactoryOptionState.LanguageSelect { list = Popup("Language", op.transform, fc.OptionLanguageSelect) };
+
+			// The screens as their prefabs come, then the rows and slots that a scene gives its arrays.
+			EngineHost.FillPlaceholders(fc);
+			ui.tankState.sliders = Many<UISlider>(10, "Slider", ui.tankState.transform);
+			ui.labState.sliders = Many<UISlider>(20, "Slider", ui.labState.transform);
+			ui.cardState.cardAttrs = new UIInterfaceFactoryCardState.CardAttr[6];
+			for (int i = 0; i < 6; i++)
+				ui.cardState.cardAttrs[i] = new UIInterfaceFactoryCardState.CardAttr {
+					desc = Add<UILabel>("AttrDesc" + i, ui.cardState.transform), value = Add<UILabel>("AttrValue" + i, ui.cardState.transform)
+				};
+			ui.cardState.buyCards = Many<UIWidget>(2, "BuyCard", ui.cardState.transform);
+			ui.dailyReward.items = Many<UIInterfaceFactoryDailyRewardItem>(7, "Day", ui.dailyReward.transform);
+			ui.social.ranking.items = Many<UIInterfaceFactoryRankingSlotItem>(10, "Rank", ui.social.ranking.transform);
+			ui.social.friends.items = Many<UIInterfaceFactoryRankingSlotItem>(10, "Friend", ui.social.friends.transform);
+			ui.social.menuTabs = Many<UIToggle>(3, "Tab", ui.social.transform);
+			ui.social.textMenus = Many<UILabel>(3, "TabText", ui.social.transform);
+			ui.room.playerSlots = new UIInterfaceFactoryRoom.SlotInfo[8];
+			for (int i = 0; i < 8; i++) {
+				UIInterfaceRoomMember m = Add<UIInterfaceRoomMember>("Slot" + (i + 1), ui.room.transform);
+				m.ping = Many<UISprite>(3, "Ping", m.transform);
+				ui.room.playerSlots[i] = new UIInterfaceFactoryRoom.SlotInfo { member = m };
+			}
+			FactoryUICommand.ShopToggleCategory[] cats = { FactoryUICommand.ShopToggleCategory.PACKAGE, FactoryUICommand.ShopToggleCategory.GEM,
+				FactoryUICommand.ShopToggleCategory.GOLD, FactoryUICommand.ShopToggleCategory.OIL, FactoryUICommand.ShopToggleCategory.METAL };
+			ui.shop.toggles = new UIInterfaceFactoryShopResource.ToggleData[cats.Length];
+			for (int i = 0; i < cats.Length; i++)
+				ui.shop.toggles[i] = new UIInterfaceFactoryShopResource.ToggleData { category = cats[i], toggle = Add<UIToggle>("Shop" + cats[i], ui.shop.transform) };
+		}
+
+		static T[] Many<T>(int n, string name, Transform parent) where T : Component
+		{
+			T[] r = new T[n];
+			for (int i = 0; i < n; i++)
+				r[i] = Add<T>(name + i, parent);
+			return r;
+		}
+
+		// A tutorial window: a speech bubble with its "don't show again" check box, a close button and labels.
+		static GameObject Tutorial(FactoryUICommand fc, string name, params string[] labels)
+		{
+			GameObject go = Obj("Tutorial" + name, fc.transform, false);
+			Transform bubble = Obj("Speech_bubble", go.transform).transform;
+			Add<UILabel>("Label", bubble);
+			UIToggle check = Add<UIToggle>("Checkbox" + name, bubble);
+			Add<UILabel>("Label", check.transform);
+			EventDelegate.Add(check.onChange, fc.SetInvisibleAgainTutorial);
+			EventDelegate.Add(Add<UIButton>("Btn" + name, go.transform).onClick, fc.OnCloseTutorial);
+			foreach (string l in labels)
+				Add<UILabel>("Label", Obj(l, go.transform).transform);
+			return go;
+		}
+
+		static UIToggle Toggle(string name, Transform parent, EventDelegate.Callback onChange, int group)
+		{
+			UIToggle tg = Add<UIToggle>(name, parent);
+			tg.group = group;
+			EventDelegate.Add(tg.onChange, onChange);
+			return tg;
+		}
+
+		static UIPopupList Popup(string name, Transform parent, EventDelegate.Callback onChange)
+		{
+			UIPopupList list = Add<UIPopupList>(name, parent);
+			EventDelegate.Add(list.onChange, onChange);
+			return list;
+		}
+	}
+}
