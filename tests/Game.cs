@@ -102,6 +102,20 @@ namespace Tests
 			Do("call TitleCommand.OnLogin");
 		}
 
+		// From the start to the factory's main screen, logged in; the notices are closed as a user would.
+		protected void ToFactory(string id = "test@example.com", string pw = "pass1234", bool boot = true)
+		{
+			if (boot)
+				ToTitle();
+			Login(id, pw);
+			Assert.True(Until(() => Show("TitleCommand.ui.stateLabel.text") == StringTable.instance.GetString("completeserver")), Log);
+			if (Show("TitleCommand.ui.notice.gameObject.activeSelf") == "true")
+				Do("call TitleCommand.CloseNotice");
+			Do("call TitleCommand.NextAction");
+			Assert.True(Until(() => Application.loadedLevelName == "factory" && FactoryUICommand.instance != null), Log);
+			Until(() => false, 0.5f);
+		}
+
 		void DeletePrefs()
 		{
 			if (prefs != null)
