@@ -214,6 +214,40 @@ namespace Nettention.Proud
 			return g;
 		}
 
+		// The member hears of every member, itself included; the others hear of the member.
+		public bool JoinP2PGroup(HostID member, HostID group)
+		{
+			HostID[] list;
+			lock (sync) {
+				if (!clients.ContainsKey(member) || !groups.TryGetValue(group, out List<HostID> g) || g.Contains(member))
+					return false;
+				g.Add(member);
+				list = g.ToArray();
+			}
+			foreach (HostID x in list) {
+				Notice(member, Kind.MemberJoin, x, group, list.Length);
+				if (x != member)
+					Notice(x, Kind.MemberJoin, member, group, list.Length);
+			}
+			return true;
+		}
+
+		// Every member leaves it (as in LeaveP2PGroup), then the group is gone.
+		public bool DestroyP2PGroup(HostID group)
+		{
+			HostID[] list;
+			lock (sync) {
+				if (!groups.TryGetValue(group, out List<HostID> g))
+					return false;
+				list = g.ToArray();
+			}
+			foreach (HostID m in list)
+				LeaveP2PGroup(m, group);
+			lock (sync)
+				groups.Remove(group);
+			return true;
+		}
+
 		// The rest hear that the member left; the member hears of everyone, itself included.
 		public bool LeaveP2PGroup(HostID member, HostID group)
 		{

@@ -247,6 +247,7 @@ namespace Servers
 			if (a == null)
 				return true;
 			accounts.Remove(a.data.id);
+			Quit(remote, false);
 			Send(remote, StructWriter.Begin(S2C.Common.NotifyMemberLeave));
 			sessions.Remove(remote);
 			return true;

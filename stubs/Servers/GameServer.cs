@@ -1,4 +1,4 @@
-// Stand-in for the game server: version check, login with accounts kept in memory, user info, nickname, notices, new password (factory and social requests in GameServer.Factory.cs, GameServer.Social.cs).
+// Stand-in for the game server: version check, login with accounts kept in memory, user info, nickname, notices, new password (factory, social, room and match requests in GameServer.Factory.cs, GameServer.Social.cs, GameServer.Room.cs, GameServer.Match.cs).
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -86,6 +86,7 @@ namespace Servers
 			stub.RequestSetNewPassword = OnRequestSetNewPassword;
 			StartFactory();
 			StartSocial();
+			StartRooms();
 			server.AttachStub(stub);
 			server.ClientJoinHandler += OnClientJoin;
 			server.ClientLeaveHandler += OnClientLeave;
@@ -102,6 +103,7 @@ namespace Servers
 
 		void OnClientLeave(HostID client)
 		{
+			Quit(client, false);
 			sessions.Remove(client);
 			pending.Remove(client);
 		}
@@ -170,6 +172,7 @@ namespace Servers
 					others.Add(s.Key);
 			}
 			foreach (HostID h in others) {
+				Quit(h, true);
 				sessions.Remove(h);
 				Send(h, StructWriter.Begin(S2C.Common.UpdateResultDuplicateLogin));
 			}

@@ -369,6 +369,70 @@ namespace Servers
 			}
 		}
 
+		public static void Write(Message m, Defined.SkillInfo s)
+		{
+			for (int i = 0; i < 8; i++) {
+				m.Write(s.ids[i]);
+				m.Write(s.skills[i]);
+			}
+		}
+
+		public static void Write(Message m, Defined.InviteData d)
+		{
+			m.Write(d.infos.Count);
+			foreach (Defined.InviteInfo i in d.infos) {
+				m.Write(i.roomID);
+				m.Write(i.map);
+				m.Write(i.mode);
+				m.Write(i.rank);
+				m.Write(i.inviter);
+				m.Write(i.profileCardType);
+				m.Write(i.profileCardRank);
+			}
+		}
+
+		public static void Write(Message m, Defined.WaveData d)
+		{
+			m.Write(d.waves.Count);
+			foreach (Defined.WaveInfo w in d.waves) {
+				m.Write((byte)w.category);
+				m.Write(w.type);
+				m.Write(w.count);
+				m.Write(w.modulus);
+				m.Write(w.genGroup);
+				m.Write((byte)w.rank);
+			}
+			m.Write(d.gold);
+			Write(m, d.metal);
+			m.Write(d.isShowReward);
+			m.Write(d.isBomb);
+		}
+
+		public static void Write(Message m, Defined.MvpInfo v)
+		{
+			foreach (Defined.MvpInfo.Entry e in v.mvps) {
+				m.Write(e.name);
+				m.Write(e.id);
+			}
+		}
+
+		public static void Write(Message m, Defined.ResultInfo r)
+		{
+			m.Write(r.isWin);
+			m.Write(r.isDraw);
+			m.Write(r.rank);
+			m.Write(r.kill);
+			m.Write(r.playTime);
+			m.Write(r.maxStage);
+			m.Write(r.star);
+			m.Write(r.point);
+			foreach (int[] list in new[] { r.golds, r.ranks, r.cashs }) {
+				foreach (int v in list)
+					m.Write(v);
+			}
+			Write(m, r.metal);
+		}
+
 		static void Write(Message m, List<int> list)
 		{
 			m.Write(list.Count);
