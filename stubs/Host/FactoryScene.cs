@@ -71,6 +71,37 @@ namespace Host
 			ui.shop.toggles = new UIInterfaceFactoryShopResource.ToggleData[cats.Length];
 			for (int i = 0; i < cats.Length; i++)
 				ui.shop.toggles[i] = new UIInterfaceFactoryShopResource.ToggleData { category = cats[i], toggle = Add<UIToggle>("Shop" + cats[i], ui.shop.transform) };
+			SocialAndShop(fc);
+		}
+
+		// The social tabs and the shop's category toggles as the prefabs wire them, the shop's item pair,
+		// the package window prefab and the billing listener.
+		static void SocialAndShop(FactoryUICommand fc)
+		{
+			FactoryUICommand.FactoryUI ui = fc.ui;
+			foreach (UIToggle tab in ui.social.menuTabs) {
+				tab.group = 3;
+				EventDelegate.Add(tab.onChange, ui.social.OnTabValueChange);
+			}
+			EventDelegate.Callback[] select = { fc.SelectShopResourceMenuPackage, fc.SelectShopResourceMenuGem,
+				fc.SelectShopResourceMenuGold, fc.SelectShopResourceMenuOil, fc.SelectShopResourceMenuIron };
+			for (int i = 0; i < select.Length; i++) {
+				ui.shop.toggles[i].toggle.group = 4;
+				EventDelegate.Add(ui.shop.toggles[i].toggle.onChange, select[i]);
+			}
+			UIInterfaceShopItemButton sample = ui.shop.list.sample;
+			sample.items = new UIInterfaceShopItemButton.Item[2];
+			for (int i = 0; i < 2; i++) {
+				UIWidget w = Add<UIWidget>("Item" + i, sample.transform);
+				sample.items[i] = new UIInterfaceShopItemButton.Item {
+					widget = w, image = Add<UISprite>("Image", w.transform), value = Add<UILabel>("Value", w.transform),
+					priceType = Add<UISprite>("PriceType", w.transform), price = Add<UILabel>("Price", w.transform),
+					hot = Add<UISprite>("Hot", w.transform), package = Add<UISprite>("Package", w.transform), soldout = Add<UISprite>("Soldout", w.transform),
+				};
+			}
+			EngineHost.RegisterResource("Factory/Package", go => EngineHost.FillPlaceholders(go.AddComponent<UIInterfaceFactoryPackage>()));
+			Shared.package = Resources.Load("Factory/Package") as GameObject;
+			Add<GoogleIABEventListener>("GoogleIABEventListener", null);
 		}
 
 		static T[] Many<T>(int n, string name, Transform parent) where T : Component
