@@ -33,7 +33,11 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour {
 	{
 		DeleteAll();
 		foreach (Defined.MailboxInfo info in data.data)
-			AddItem(info).SetValueItem(info.msgType.ToString(), info.fromNick, string.Empty, info.value.ToString(), string.Empty);
+		{
+			string msg = info.msgType == 3 ? string.Format(StringTable.instance.GetString("yesnoAddFriend"), info.fromNick) : StringTable.instance.GetString("giftFriend");
+			string date = info.recvTime != null ? info.recvTime.year + "-" + info.recvTime.month.ToString("D2") + "-" + info.recvTime.day.ToString("D2") : string.Empty;
+			AddItem(info).SetValueItem(info.fromNick, msg, date, info.value.ToString(), string.Empty);
+		}
 	}
 
 	public void OnRemove(GameObject go)

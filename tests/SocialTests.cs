@@ -111,8 +111,8 @@ namespace Tests
 			Do("call FactoryUICommand.SelectMenuSocial");
 			Tab(2);
 			Assert.Equal("2", Show(Mailbox + "countPage.text"));
-			Assert.Equal("Tester Tester", Show(Mailbox + "items.0.message.text") + " " + Show(Mailbox + "items.1.message.text"));
-			Assert.Equal("3 1", Show(Mailbox + "items.0.type.text") + " " + Show(Mailbox + "items.1.type.text"));
+			Assert.Equal("Tester Tester", Show(Mailbox + "items.0.type.text") + " " + Show(Mailbox + "items.1.type.text"));
+			Assert.Equal("Add Tester as a friend? Gift", Show(Mailbox + "items.0.message.text") + " " + Show(Mailbox + "items.1.message.text"));
 			Assert.Equal("100", Show(Mailbox + "items.1.value.text"));
 		}
 
@@ -124,7 +124,7 @@ namespace Tests
 			Do("call FactoryUICommand.SelectMenuSocial");
 			Tab(2);
 			Assert.Equal("3", Show(Mailbox + "countPage.text"));
-			Assert.Equal("Ace Headquarters Crusher", string.Join(" ", Enumerable.Range(0, 3).Select(i => Show(Mailbox + "items." + i + ".message.text"))));
+			Assert.Equal("Ace Headquarters Crusher", string.Join(" ", Enumerable.Range(0, 3).Select(i => Show(Mailbox + "items." + i + ".type.text"))));
 			Assert.Equal("100 5", Show(Mailbox + "items.0.value.text") + " " + Show(Mailbox + "items.1.value.text"));
 
 			Do("call " + Mailbox + "items.0.OnBtnSelectMailItem");
