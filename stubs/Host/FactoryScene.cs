@@ -66,6 +66,8 @@ namespace Host
 				m.ping = Many<UISprite>(3, "Ping", m.transform);
 				ui.room.playerSlots[i] = new UIInterfaceFactoryRoom.SlotInfo { member = m };
 			}
+			ui.room.map = Add<UIInterfaceRoomMapPanel>("Map", ui.room.transform);
+			ui.room.map.btns = Many<UIButton>(2, "MapButton", ui.room.map.transform);
 			FactoryUICommand.ShopToggleCategory[] cats = { FactoryUICommand.ShopToggleCategory.PACKAGE, FactoryUICommand.ShopToggleCategory.GEM,
 				FactoryUICommand.ShopToggleCategory.GOLD, FactoryUICommand.ShopToggleCategory.OIL, FactoryUICommand.ShopToggleCategory.METAL };
 			ui.shop.toggles = new UIInterfaceFactoryShopResource.ToggleData[cats.Length];

@@ -14,7 +14,7 @@ namespace Host
 			EngineHost.RegisterScene("logo", () => Make(Logo));
 			EngineHost.RegisterScene("title", () => Make(Title));
 			EngineHost.RegisterScene("factory", () => Make(Factory));
-			EngineHost.RegisterScene("trainingcenter", () => Placeholder("trainingcenter"));
+			RegisterMaps();
 		}
 
 		// Runs a builder, then gives the serialized references it left empty blank placeholders.
@@ -48,12 +48,6 @@ namespace Host
 			T c = go.AddComponent<T>();
 			s_made.Add(c);
 			return c;
-		}
-
-		static void Placeholder(string name)
-		{
-			new GameObject(name);
-			Debug.Log("Scene " + name + " loaded (placeholder)");
 		}
 
 		static void Logo()
