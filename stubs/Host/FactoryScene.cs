@@ -37,8 +37,12 @@ namespace Host
 				mid = Toggle("GraphicMid", op.transform, fc.OptionGraphicState, 2),
 				high = Toggle("GraphicHigh", op.transform, fc.OptionGraphicState, 2),
 			};
-			op.alram = new UIInterfaceFactoryOptionState.AlarmState { on = Toggle("AlarmOn", op.transform, fc.OptionAlarmState, 0) };
-			op.vibrate = new UIInterfaceFactoryOptionState.VibrateState { on = Toggle("VibrateOn", op.transform, fc.OptionVibrateState, 0) };
+			op.alram = new UIInterfaceFactoryOptionState.AlarmState {
+				on = Toggle("AlarmOn", op.transform, fc.OptionAlarmState, 5), off = Toggle("AlarmOff", op.transform, null, 5),
+			};
+			op.vibrate = new UIInterfaceFactoryOptionState.VibrateState {
+				on = Toggle("VibrateOn", op.transform, fc.OptionVibrateState, 6), off = Toggle("VibrateOff", op.transform, null, 6),
+			};
 			op.sound = new UIInterfaceFactoryOptionState.SoundState { slider = Add<UISlider>("SoundSlider", op.transform) };
 			EventDelegate.Add(op.sound.slider.onChange, fc.OptionSoundState);
 			op.pad = new UIInterfaceFactoryOptionState.PadState { list = Popup("Pad", op.transform, fc.OptionPadState) };
@@ -47,6 +51,12 @@ namespace Host
 
 			// The screens as their prefabs come, then the rows and slots that a scene gives its arrays.
 			EngineHost.FillPlaceholders(fc);
+			// A list row's button: the callback reads the row from the button's parent's name.
+			EventDelegate.Add(ui.tankState.list.sample.item.onClick, fc.SelectTankItem);
+			// The tank effects the scene hands to Shared; the robot arms come without arms (nothing to draw).
+			Shared.tankTankPurchaseParticle = Resources.Load("Effect/TankPurchase") as GameObject;
+			Shared.tankRepairParticle = Resources.Load("Effect/TankRepair") as GameObject;
+			ui.main.robotArmsAnim.arms = new RobotArm[0];
 			ui.tankState.sliders = Many<UISlider>(10, "Slider", ui.tankState.transform);
 			ui.labState.sliders = Many<UISlider>(20, "Slider", ui.labState.transform);
 			ui.cardState.cardAttrs = new UIInterfaceFactoryCardState.CardAttr[6];
@@ -56,6 +66,7 @@ namespace Host
 				};
 			ui.cardState.buyCards = Many<UIWidget>(2, "BuyCard", ui.cardState.transform);
 			ui.dailyReward.items = Many<UIInterfaceFactoryDailyRewardItem>(7, "Day", ui.dailyReward.transform);
+			ui.dailyReward.pService.items.AddRange(Many<UISprite>(30, "Stamp", ui.dailyReward.pService.widget.transform));
 			ui.social.ranking.items = Many<UIInterfaceFactoryRankingSlotItem>(10, "Rank", ui.social.ranking.transform);
 			ui.social.friends.items = Many<UIInterfaceFactoryRankingSlotItem>(10, "Friend", ui.social.friends.transform);
 			ui.social.menuTabs = Many<UIToggle>(3, "Tab", ui.social.transform);
@@ -100,7 +111,8 @@ namespace Host
 		{
 			UIToggle tg = Add<UIToggle>(name, parent);
 			tg.group = group;
-			EventDelegate.Add(tg.onChange, onChange);
+			if (onChange != null)
+				EventDelegate.Add(tg.onChange, onChange);
 			return tg;
 		}
 

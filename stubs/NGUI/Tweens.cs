@@ -2,20 +2,28 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
 
-	public Callback callback;
+	[System.NonSerialized] public Callback callback;
 	public bool oneShot;
+	// What a prefab keeps of the callback, as NGUI serializes it: a clone calls the method on its target (the cloned one when inside).
+	public MonoBehaviour target;
+	public string methodName;
 
 	public EventDelegate(Callback call)
 	{
 		callback = call;
+		target = call?.Target as MonoBehaviour;
+		methodName = call?.Method.Name;
 	}
 
 	public bool Execute()
 	{
+		if (callback == null && target != null)
+			callback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), target, methodName);
 		if (callback == null)
 			return false;
 		callback();
