@@ -42,12 +42,10 @@ namespace Tests
 			Do("call " + Tanks + "list.grid." + row.ToString("D2") + ".UIInterfaceFactoryTankListItem.item.OnClick");
 		}
 
-		// The robot arms' animation events (the engine stand-in plays no clips), then a frame.
+		// The robot arms' one-second animation, played to its end.
 		void ArmsPlayed()
 		{
-			Do("call UIInterfaceRobotArmsAnimation.OnAnimationStart");
-			Do("call UIInterfaceRobotArmsAnimation.OnAnimationEnd");
-			Until(() => false, 0.1f);
+			Until(() => false, 1.2f);
 		}
 
 		// A tap on the yes/no box's Yes, a frame after it came (a closed box goes at the end of its frame).

@@ -53,10 +53,19 @@ namespace Host
 			EngineHost.FillPlaceholders(fc);
 			// A list row's button: the callback reads the row from the button's parent's name.
 			EventDelegate.Add(ui.tankState.list.sample.item.onClick, fc.SelectTankItem);
-			// The tank effects the scene hands to Shared; the robot arms come without arms (nothing to draw).
+			// The tank effects the scene hands to Shared.
 			Shared.tankTankPurchaseParticle = Resources.Load("Effect/TankPurchase") as GameObject;
 			Shared.tankRepairParticle = Resources.Load("Effect/TankRepair") as GameObject;
-			ui.main.robotArmsAnim.arms = new RobotArm[0];
+			// One robot arm: its one-second clip reports its start and end through an AnimationEventReceiver.
+			RobotArm arm = Add<RobotArm>("Arm", ui.main.robotArmsAnim.transform);
+			AnimationClip work = new AnimationClip { name = "work", length = 1f, events = new[] {
+				new AnimationEvent { functionName = "OnStart", time = 0f }, new AnimationEvent { functionName = "OnEnd", time = 1f } } };
+			Animation anim = arm.gameObject.AddComponent<Animation>();
+			anim.clip = work;
+			arm.anims = new[] { anim };
+			arm.particles = new ParticleSystem[0];
+			arm.gameObject.AddComponent<AnimationEventReceiver>().target = ui.main.robotArmsAnim.gameObject;
+			ui.main.robotArmsAnim.arms = new[] { arm };
 			ui.tankState.sliders = Many<UISlider>(10, "Slider", ui.tankState.transform);
 			ui.labState.sliders = Many<UISlider>(20, "Slider", ui.labState.transform);
 			ui.cardState.cardAttrs = new UIInterfaceFactoryCardState.CardAttr[6];

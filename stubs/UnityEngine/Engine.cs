@@ -612,6 +612,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.m_started && mb.m_onEnabled && !mb.m_destroyed) Call(mb, "Update");
 			RunCoroutines();
 			RunInvokes();
+			Animation.Step(Time.deltaTime);
 			foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.m_started && mb.m_onEnabled && !mb.m_destroyed) Call(mb, "LateUpdate");
 			Physics.Step();
 			RunDestroys();

@@ -201,6 +201,14 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length { get; set; }
+		// Sent to the animated object when the clip's time passes them, as the clip assets carry them.
+		public AnimationEvent[] events = new AnimationEvent[0];
+	}
+
+	public class AnimationEvent
+	{
+		public string functionName;
+		public float time;
 	}
 
 	public class AnimationState
@@ -209,6 +217,7 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float time, speed = 1f, weight;
 		public bool enabled;
+		internal int fired;
 		public float length { get { return clip is null ? 0f : clip.length; } }
 	}
 
@@ -246,7 +255,28 @@ namespace UnityEngine
 			foreach (AnimationState o in States.Values) o.enabled = false;
 			s.enabled = true;
 			s.time = 0f;
+			s.fired = 0;
+			if (!s_playing.Contains(this)) s_playing.Add(this);
 			return true;
+		}
+
+		static readonly List<Animation> s_playing = new List<Animation>();
+
+		// Each frame after Update: playing clips advance, send the events they pass and stop at their end.
+		internal static void Step(float dt)
+		{
+			foreach (Animation a in s_playing.ToArray()) {
+				if (a == null || !a.isPlaying) { s_playing.Remove(a); continue; }
+				if (!a.enabled || !a.gameObject.activeInHierarchy) continue;
+				foreach (AnimationState st in new List<AnimationState>(a.States.Values)) {
+					if (!st.enabled) continue;
+					st.time += dt * st.speed;
+					AnimationEvent[] evs = st.clip.events;
+					while (st.fired < evs.Length && evs[st.fired].time <= st.time)
+						a.gameObject.SendMessage(evs[st.fired++].functionName);
+					if (st.time >= st.length) st.enabled = false;
+				}
+			}
 		}
 		public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer) { Play(animation, mode); }
 		public AnimationState PlayQueued(string animation, QueueMode queue = QueueMode.CompleteOthers, PlayMode mode = PlayMode.StopSameLayer)
