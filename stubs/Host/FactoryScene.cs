@@ -71,6 +71,30 @@ namespace Host
 			ui.shop.toggles = new UIInterfaceFactoryShopResource.ToggleData[cats.Length];
 			for (int i = 0; i < cats.Length; i++)
 				ui.shop.toggles[i] = new UIInterfaceFactoryShopResource.ToggleData { category = cats[i], toggle = Add<UIToggle>("Shop" + cats[i], ui.shop.transform) };
+			RoomParts(fc);
+		}
+
+		// The room's buttons as its prefab wires them: each slot's option button (the callback reads the slot from
+		// its parent's name), the map arrows, the AI rank list; and the invite menu's row of two friends.
+		static void RoomParts(FactoryUICommand fc)
+		{
+			UIInterfaceFactoryRoom room = fc.ui.room;
+			EngineHost.FillPlaceholders(room);
+			foreach (UIInterfaceFactoryRoom.SlotInfo s in room.playerSlots) {
+				UIButton b = Add<UIButton>("Option", s.member.transform);
+				EventDelegate.Add(b.onClick, fc.SelectPlayerSlot);
+				s.member.optionButton = b.gameObject;
+			}
+			room.map.btns = new UIButton[] { Add<UIButton>("Prev", room.map.transform), Add<UIButton>("Next", room.map.transform) };
+			EventDelegate.Add(room.map.btns[0].onClick, fc.SubMapIndex);
+			EventDelegate.Add(room.map.btns[1].onClick, fc.AddMapIndex);
+			EventDelegate.Add(room.aiRankPopupList.onChange, fc.ChagneAIRank);
+			UIInterfaceFactoryPlayerInviteItem pair = room.invite.list.sample;
+			pair.items = new UIInterfaceFactoryPlayerInviteItem.Item[2];
+			for (int i = 0; i < 2; i++) {
+				UIWidget w = Add<UIWidget>("Friend" + i, pair.transform);
+				pair.items[i] = new UIInterfaceFactoryPlayerInviteItem.Item { widget = w, character = Add<UISprite>("Character", w.transform), nickname = Add<UILabel>("Nickname", w.transform) };
+			}
 		}
 
 		static T[] Many<T>(int n, string name, Transform parent) where T : Component

@@ -111,7 +111,7 @@ namespace Servers
 				SendInt(h.Value, S2C.Common.UpdateMailCount, to.mails.Count);
 		}
 
-		// Drops friends whose account is gone; names, connection and profile cards as they are now.
+		// Drops friends whose account is gone; names, connection, relation (1: friends both ways) and profile cards as they are now.
 		void RefreshFriends(Account a)
 		{
 			a.data.friends.RemoveAll(f => ByUid(f.FID) == null);
@@ -120,6 +120,7 @@ namespace Servers
 				Defined.CardInfo card = Profile(x);
 				f.nickname = x.data.nickname;
 				f.isConnect = Session(x) != null;
+				f.relation = IsFriend(x, a) ? 1 : 0;
 				f.profileCardType = card != null ? card.type : -1;
 				f.profileCardRank = card != null ? card.rank : 0;
 			}
