@@ -22,7 +22,7 @@ namespace Tests
 			public bool loggedIn, left;
 			public int roomID;
 			public HostID group = HostID.HostID_None;
-			public string map, friendID;
+			public string map, friendID, invitedBy;
 
 			public Peer(string id)
 			{
@@ -36,6 +36,7 @@ namespace Tests
 				recv.RoomInfo = (r, c, room, leader, max, map, rank, mode, isInvite) => { roomID = room; left = false; return true; };
 				recv.LeaveRoom = (r, c) => left = true;
 				recv.StartMatch = (r, c, map) => { this.map = map; return true; };
+				recv.SendInviteMessage = (r, c, from, room) => { invitedBy = from; return true; };
 				recv.UpdateFriendInfo = (r, c, data) => { friendID = data.infos.Count > 0 ? data.infos[0].FID : null; return true; };
 				net.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = Shared.serverPort, protocolVersion = new Nettention.Proud.Guid(StandInServers.ProtocolVersion) });
 			}
@@ -189,6 +190,8 @@ namespace Tests
 			Do("call FactoryUICommand.RoomSlotOptionInviteFriend");
 			Assert.True(Wait(() => Show(Room + "invite.gameObject.activeInHierarchy") == "true"), Log);
 			Assert.Equal("Ace", Show(Room + "invite.list.items.0.items.0.nickname.text"));
+			Do("call " + Room + "invite.list.items.0.OnSelect @" + Room + "invite.list.items.0.items.0.widget");
+			Assert.True(Wait(() => peer.invitedBy == "Tester"), Log);
 			Do("call FactoryUICommand.RoomPlayerInviteQuit");
 
 			// The leader bans it: its slot empties, and its quick match no longer finds this room.

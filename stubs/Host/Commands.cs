@@ -136,7 +136,10 @@ namespace Host
 					continue;
 				}
 				try {
-					r[i] = Convert(args[i], ps[i].ParameterType);
+					// @<path>: an object of the scene, as a tap hands a widget to its callback.
+					r[i] = args[i].StartsWith("@") ? Walk(args[i].Substring(1).Split('.'), 0) : Convert(args[i], ps[i].ParameterType);
+					if (r[i] != null && !ps[i].ParameterType.IsInstanceOfType(r[i]))
+						return null;
 				} catch (Exception) {
 					return null;
 				}
