@@ -133,9 +133,9 @@ public partial class Server : MonoBehaviour
 		receive.UpdateTutorialReward = ReceiveUpdateTutorialReward;
 		// Refusals and results nothing in the client shows: accepted and dropped.
 		receive.CancelTankCommand = (remote, rmiContext) => true;
-		receive.CancelCreateCard = (remote, rmiContext) => true;
+		receive.CancelCreateCard = ReceiveCancelCreateCard;
 		receive.CancelTankCrewChange = (remote, rmiContext) => true;
-		receive.CancelSellCard = (remote, rmiContext) => true;
+		receive.CancelSellCard = ReceiveCancelSellCard;
 		receive.UpdateBuyShopResource = (remote, rmiContext, shopIndex) => true;
 		receive.CancelBuyShopResource = (remote, rmiContext) => true;
 		receive.CancelBuyStarterKit = (remote, rmiContext) => true;
@@ -527,6 +527,22 @@ public partial class Server : MonoBehaviour
 	private bool ReceiveSuccessSellCard(HostID remote, RmiContext rmiContext) {
 		if (FactoryUICommand.instance != null)
 			FactoryUICommand.instance.UpdateSellCard();
+		return true;
+	}
+
+	// A refused draw or sale lifts the lock the factory set on Yes (CompleateTankRepairAnimation does only that);
+	// a refused draw shows the buy buttons again.
+	private bool ReceiveCancelCreateCard(HostID remote, RmiContext rmiContext) {
+		if (FactoryUICommand.instance != null) {
+			FactoryUICommand.instance.CompleateTankRepairAnimation();
+			FactoryUICommand.instance.ShowBuyCardButtons();
+		}
+		return true;
+	}
+
+	private bool ReceiveCancelSellCard(HostID remote, RmiContext rmiContext) {
+		if (FactoryUICommand.instance != null)
+			FactoryUICommand.instance.CompleateTankRepairAnimation();
 		return true;
 	}
 

@@ -74,6 +74,7 @@ namespace Host
 					desc = Add<UILabel>("AttrDesc" + i, ui.cardState.transform), value = Add<UILabel>("AttrValue" + i, ui.cardState.transform)
 				};
 			ui.cardState.buyCards = Many<UIWidget>(2, "BuyCard", ui.cardState.transform);
+			CrewAndLab(fc);
 			ui.dailyReward.items = Many<UIInterfaceFactoryDailyRewardItem>(7, "Day", ui.dailyReward.transform);
 			ui.dailyReward.pService.items.AddRange(Many<UISprite>(30, "Stamp", ui.dailyReward.pService.widget.transform));
 			ui.social.ranking.items = Many<UIInterfaceFactoryRankingSlotItem>(10, "Rank", ui.social.ranking.transform);
@@ -148,6 +149,37 @@ namespace Host
 			}
 		}
 
+		// Crew and lab: the list rows' buttons, the card draw and sell animations and the reinforcement's effects.
+		static void CrewAndLab(FactoryUICommand fc)
+		{
+			FactoryUICommand.FactoryUI ui = fc.ui;
+			EventDelegate.Add(ui.cardState.list.sample.item.onClick, fc.SelectCardItem);
+			EventDelegate.Add(ui.labState.list.sample.item.onClick, fc.SelectLabItem);
+			Shared.cardDrawAnimationByGold = Effect("Factory/CardDrawByGold", fc.gameObject, "CompleteCardEffect");
+			Shared.cardDrawAnimationByGem = Effect("Factory/CardDrawByGem", fc.gameObject, "CompleteCardEffect");
+			Shared.reinforceGageAnimation = Effect("Factory/ReinforceGage", null, null);
+			Shared.tankLevelUpParticle = Effect("Factory/TankLevelUp", null, null);
+			Shared.tankReinforceFailParticel = Effect("Factory/TankReinforceFail", null, null);
+			Clip(ui.cardState.cardSellAnim.gameObject, fc.gameObject, "CompleteCardSellAnimation").playAutomatically = false;
+		}
+
+		// A prefab of an effect whose clip plays when it wakes; at its end target is sent onEnd.
+		static GameObject Effect(string path, GameObject target, string onEnd)
+		{
+			EngineHost.RegisterResource(path, go => Clip(go, target, onEnd));
+			return Resources.Load<GameObject>(path);
+		}
+
+		static Animation Clip(GameObject go, GameObject target, string onEnd)
+		{
+			Animation a = go.GetComponent<Animation>() ?? go.AddComponent<Animation>();
+			a.clip = new AnimationClip { name = go.name, length = 1f, events = new[] { new AnimationEvent { functionName = "ClipEnd", time = 1f } } };
+			ClipEvents e = go.AddComponent<ClipEvents>();
+			e.target = target;
+			e.onEnd = onEnd;
+			return a;
+		}
+
 		static T[] Many<T>(int n, string name, Transform parent) where T : Component
 		{
 			T[] r = new T[n];
@@ -185,6 +217,27 @@ namespace Host
 			UIPopupList list = Add<UIPopupList>(name, parent);
 			EventDelegate.Add(list.onChange, onChange);
 			return list;
+		}
+	}
+
+	// Stands in for an effect's animation events as its prefab carries them: the clip plays when the effect
+	// starts (playAutomatically), and the clip's end reaches target as onEnd.
+	public class ClipEvents : MonoBehaviour
+	{
+		public GameObject target;
+		public string onEnd;
+
+		void Start()
+		{
+			Animation a = GetComponent<Animation>();
+			if (a.playAutomatically)
+				a.Play();
+		}
+
+		void ClipEnd()
+		{
+			if (target != null && !string.IsNullOrEmpty(onEnd))
+				target.SendMessage(onEnd);
 		}
 	}
 }
