@@ -4,7 +4,7 @@
 using UnityEngine;
 using Nettention.Proud;
 
-public class GameStage : MonoBehaviour
+public partial class GameStage : MonoBehaviour
 {
 	// How often the local tank's pose goes to the other peers while nothing changes.
 	public const float MOVE_SEND_INTERVAL = 0.2f;
@@ -46,6 +46,7 @@ public class GameStage : MonoBehaviour
 		if (Server.instance.currentPlayType == Server.PlayType.PT_Campain && cam != null)
 			timeLimit = cam.timeLimit;
 		Server.instance.RequestLoadComplete();
+		StartStage();
 	}
 
 	// Called by the server's PlayMatch handler.
@@ -53,6 +54,7 @@ public class GameStage : MonoBehaviour
 		isRun = true;
 		playStartTime = Time.time;
 		NGUITools.SetActive(GameMode.instance.ui.wait.panel.gameObject, false);
+		PlayStage();
 	}
 
 	public void OnPause() {
@@ -151,6 +153,11 @@ public class GameStage : MonoBehaviour
 			break;
 		case Server.MatchEventType.ME_WAVEINFO:
 			waveCount++;
+			StageBomb((Defined.WaveData)e.data);
+			break;
+		case Server.MatchEventType.ME_ACTIVESKILL:
+		case Server.MatchEventType.ME_STAGEBOMBER:
+			OnStageEvent(e);
 			break;
 		case Server.MatchEventType.ME_RAIDTIMELIMIT:
 			timeLimit += e.a;
@@ -380,7 +387,7 @@ public class GameStage : MonoBehaviour
 // On a player's tank (the local one and the others'): shells of another side and rams become damage on its owner's client only,
 // which tells the other peers the new hp (ActiveHit) and, at 0, the server the killer (RequestDead); the server answers Dead and,
 // later, Regen. Every peer's copy stops the shell.
-public class ActiveHelthManager : MonoBehaviour
+public partial class ActiveHelthManager : MonoBehaviour
 {
 	private ObjectState objectState;
 	private int lastHitBulletID = -1;
@@ -394,8 +401,10 @@ public class ActiveHelthManager : MonoBehaviour
 	}
 
 	private void OnTriggerEnter(Collider col) {
-		if (col.gameObject.tag != Shared.bullet)
+		if (col.gameObject.tag != Shared.bullet) {
+			OnTouch(col);
 			return;
+		}
 		BulletInfo bullet = col.gameObject.GetComponent<BulletInfo>();
 		if (!objectState.isAlive || bullet.shooter == null || bullet.shooter.alliance == objectState.alliance || lastHitBulletID == bullet.bulletID)
 			return;

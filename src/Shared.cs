@@ -111,8 +111,11 @@ public static class Shared
 	public static Defined.LoactionType currentLocationType = Defined.LoactionType.AFRICA;
 	public const string failServerConnect_ENG = "Failed to connect to the server";
 
+	// A drop glides down to the ground under the given point before it can be picked up.
 	public static GameObject CreateItem(GameObject prefab, Vector3 position, Quaternion rotation) {
-		return Object.Instantiate(prefab, position, rotation) as GameObject;
+		GameObject item = Object.Instantiate(prefab, position, rotation) as GameObject;
+		item.SendMessage("SetInitPosition", position);
+		return item;
 	}
 
 	// Restarts the object's tweens (and its children's) of the given tween group.

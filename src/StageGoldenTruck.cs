@@ -28,11 +28,13 @@ public class StageGoldenTruck : MonoBehaviour
 		// 敵の座標を Gen の座標から設定
 		goldenTruck.transform.position = gen.transform.position;
 		goldenTruck.transform.rotation = gen.transform.rotation;
+		goldenTruck.SendMessage("SetWayPoint", wayPoints[0].transform);
 	}
 	
 	void PassWayPoint ()
 	{
 		// ウェイポイントをすれ違うごとに次のウェイポイントを設定
 		wayIndex++;
+		goldenTruck.SendMessage("SetWayPoint", wayIndex < wayPoints.Length ? wayPoints[wayIndex].transform : null);
 	}
 }

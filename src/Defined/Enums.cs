@@ -163,6 +163,10 @@ namespace Defined
 
 	public enum ActiveSkillType
 	{
+		BOMBARDMENT = 0,
+		REPAIR,
+		NOS,
+		GOLIATH,
 	}
 
 	public enum WaveCategory

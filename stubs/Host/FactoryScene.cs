@@ -74,6 +74,7 @@ namespace Host
 			for (int i = 0; i < cats.Length; i++)
 				ui.shop.toggles[i] = new UIInterfaceFactoryShopResource.ToggleData { category = cats[i], toggle = Add<UIToggle>("Shop" + cats[i], ui.shop.transform) };
 			SocialAndShop(fc);
+			RoomSkills(fc);
 		}
 
 		// The social tabs and the shop's category toggles as the prefabs wire them, the shop's item pair,

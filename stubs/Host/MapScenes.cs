@@ -23,8 +23,10 @@ namespace Host
 		{
 			foreach (KeyValuePair<string, int> map in s_maps) {
 				int gens = map.Value;
-				EngineHost.RegisterScene(map.Key, () => Make(() => Map(gens)));
+				string name = map.Key;
+				EngineHost.RegisterScene(map.Key, () => Make(() => { Map(gens); Stage(name); }));
 			}
+			RegisterStage();
 			foreach (string type in s_models)
 				EngineHost.RegisterResource("Model/" + type, TankModel);
 			foreach (string type in s_bullets)

@@ -1,0 +1,239 @@
+// Jobs 23 and 24, the stage: drops and buffs, bombardments, goliaths, mines and the room's active skill; the headquarters, the
+// howitzer, the golden truck and the move-clear area. A second player is a bot client.
+using System;
+using System.Linq;
+using System.Threading;
+using Nettention.Proud;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class HazardTests : Game, IDisposable
+	{
+		Bot bot;
+
+		public new void Dispose()
+		{
+			bot?.Dispose();
+			base.Dispose();
+		}
+
+		// Another player: a plain client that logs in, joins the room with a skill and sends its tank's C2C messages.
+		sealed class Bot : IDisposable
+		{
+			readonly NetClient net = new NetClient();
+			readonly C2S.Proxy send = new C2S.Proxy();
+			readonly C2C.Proxy p2p = new C2C.Proxy();
+			readonly C2C.Stub p2pStub = new C2C.Stub();
+			public int lastHit = -1, lastHeal = -1, skills, buff;
+
+			public Bot(string id)
+			{
+				net.AttachProxy(send);
+				net.AttachProxy(p2p);
+				net.AttachStub(p2pStub);
+				p2pStub.ActiveHit = (remote, ctx, nowhp) => { lastHit = nowhp; return true; };
+				p2pStub.ActiveHeal = (remote, ctx, nowhp) => { lastHeal = nowhp; return true; };
+				p2pStub.ActiveSkill = (remote, ctx) => { skills++; return true; };
+				p2pStub.ActiveBuff = (remote, ctx, index) => { buff = index; return true; };
+				net.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = Shared.serverPort,
+					protocolVersion = new Nettention.Proud.Guid("{0x415b171b,0x6159,0x4f4a,{0x84,0x9f,0x19,0x16,0x48,0x74,0x37,0xb9}}") });
+				for (int i = 0; i < 500 && net.GetLocalHostID() == HostID.HostID_None; i++) {
+					net.FrameMove();
+					Thread.Sleep(5);
+				}
+				send.Login(HostID.HostID_Server, RmiContext.ReliableSend, id, "pass1234", 0, 0);
+			}
+
+			public void Frame() { net.FrameMove(); }
+			public void Join() { send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 1, (int)Server.PlayType.PT_Team4, false); }
+			public void SelectSkill(int skill) { send.SelectSkill(HostID.HostID_Server, RmiContext.ReliableSend, skill); }
+			public void LoadComplete() { send.RequestLoadComplete(HostID.HostID_Server, RmiContext.ReliableSend); }
+			public void Bomb(Vector3 pos) { p2p.ActiveStageBomber(Server.instance.groupHostID, RmiContext.ReliableSend, pos, Vector3.forward); }
+			public void Skill(int target)
+			{
+				p2p.ActiveTarget(Server.instance.groupHostID, RmiContext.ReliableSend, target);
+				p2p.ActiveSkill(Server.instance.groupHostID, RmiContext.ReliableSend);
+			}
+			public void Dispose() { net.Disconnect(); }
+		}
+
+		bool Run(Func<bool> cond, float gameSeconds = 15)
+		{
+			return Until(() => { bot?.Frame(); return cond(); }, gameSeconds);
+		}
+
+		static ObjectState Me { get { return Player.instance.state; } }
+		static GameStage Stage { get { return GameMode.instance.stage; } }
+		static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
+		// From the start: a new room of the given kind, the first skill of the room's shop chosen (skill), (the bot joins with
+		// the goliath), ready = start; the map loads and play begins.
+		void ToMatch(string create, string map, bool skill, bool withBot = false)
+		{
+			Environment.SetEnvironmentVariable("GAME_MATCHING_SECONDS", "0.1");
+			Environment.SetEnvironmentVariable("GAME_START_SECONDS", "0.1");
+			Environment.SetEnvironmentVariable("GAME_REGEN_SECONDS", "0.5");
+			Environment.SetEnvironmentVariable("GAME_MATCH_SECONDS", "0");
+			ToFactory();
+			Do("call FactoryUICommand." + create);
+			Assert.True(Run(() => Server.instance.IsRoom()), Log);
+			if (skill)
+				Do("call FactoryUICommand.ui.room.shop.btn1.image.UIButton.OnClick");
+			if (withBot) {
+				bot = new Bot("ace@example.com");
+				Run(() => false, 0.5f);
+				bot.Join();
+				Assert.True(Run(() => Server.instance.roomMembers.Count == 2 && Server.instance.groupHostID != HostID.HostID_None), Log);
+				bot.SelectSkill(70004);
+			}
+			Do("call FactoryUICommand.RequestToggleReady");
+			Assert.True(Run(() => Application.loadedLevelName == map, 30), Log);
+			bot?.LoadComplete();
+			Assert.True(Run(() => GameMode.instance != null && GameMode.instance.stage != null && Stage.IsRun(), 30), Log);
+		}
+
+		// The pad held up (forward) or let go.
+		static void Drive(bool forward)
+		{
+			Rect r = Find<VirtualJoystick>().GetComponent<GUITexture>().pixelInset;
+			EngineHost.SetTouches(!forward ? null : new[] {
+				new UnityEngine.Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(r.center.x, r.center.y + 0.9f * r.height / 2) } });
+		}
+
+		// A drop as a destroyed computer tank leaves it, a few units ahead of the player's tank.
+		static GameObject Drop(GameObject prefab, int value = 0)
+		{
+			GameObject item = Shared.CreateItem(prefab, Me.transform.position + Me.transform.forward * 5f + Vector3.up, Quaternion.identity);
+			if (value > 0)
+				item.SendMessage("SetValue", value);
+			return item;
+		}
+
+		[Fact]
+		public void DropsBuffsBombardmentGoliathAndSkill()
+		{
+			ToMatch("CreateTeam4", "desert", skill: true, withBot: true);
+			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
+			Assert.True(Run(() => Show("SkillButtonManager.button.activeSelf") == "true", 1), Log);
+			Assert.Equal("skill_bombard", Show("SkillButtonManager.uiSkill.icon.spriteName"));
+
+			// The stage's bombers: another peer's strike lands on the tank after its delay; the damage is told back.
+			int full = Me.hp;
+			bot.Bomb(Me.transform.position);
+			Run(() => false, 1);
+			Assert.Equal(full, Me.hp);
+			Assert.True(Run(() => Me.hp == full - (150 - Me.status.armour), 3), Log);
+			Assert.True(Run(() => bot.lastHit == Me.hp, 2), Log);
+
+			// Drops ahead: driving over them picks them up. Gold reaches the server; a heal restores hp; skill points; the boost.
+			int gold = ServerData.instance.gold, healed = Math.Min(Me.hp + 200, Me.status.maxHP);
+			float speed = Me.status.moveSpeed;
+			GameObject[] items = { Drop(Shared.itemLifepoint), Drop(Shared.itemSkillpoint), Drop(Shared.itemSkillpoint), Drop(Shared.itemNos), Drop(Shared.itemGold, 120) };
+			Drive(true);
+			Assert.True(Run(() => items.All(i => i == null), 8), Log);
+			Drive(false);
+			Assert.Equal(healed, Me.hp);
+			Assert.True(Run(() => bot.lastHeal == healed && bot.buff == InstanceBuffTable.NOS_BUFF_INDEX, 2), Log);
+			Assert.Equal(40, Me.skillPoint);
+			Assert.Equal(speed + 1.5f, Me.status.moveSpeed);
+			Assert.True(Run(() => ServerData.instance.gold == gold + 120, 3), Log);
+			Assert.Equal("120", Show("GameMode.ui.state.reward.gold.text"));
+			Assert.True(Run(() => Me.status.moveSpeed == speed, 6), Log);
+
+			// The chosen skill is ready: the button strikes the nearest enemy and the others replay it.
+			Assert.True(Run(() => Show("SkillButtonManager.uiSkill.icon.spriteName") == "skill_bombard_active", 1), Log);
+			Do("call GameMode.ui.buttons.skillA.UIButton.OnClick");
+			Assert.Equal(10, Me.skillPoint);
+			Assert.Same(other, Me.target);
+			BombardmentInfo strike = Find<BombardmentInfo>();
+			Assert.Equal(other.transform.position, strike.transform.position);
+			Assert.Equal(Me.alliance, strike.alliance);
+			Assert.True(Run(() => bot.skills == 1, 2), Log);
+
+			// The other player's goliath runs at this tank and blows up on it.
+			int hp = Me.hp;
+			bot.Skill(Me.identifier);
+			Assert.True(Run(() => Find<GoliathManager>() != null, 2), Log);
+			Assert.True(Run(() => Me.hp < hp, 20), Log);
+			Assert.Equal(hp - (300 - Me.status.armour), Me.hp);
+			Run(() => false, 0.1f);
+			Assert.Null(Find<GoliathManager>());
+		}
+
+		// The rules the pickups and the skill rest on: an item the other player's tank drives over gives this client nothing; the
+		// skill needs its points and then its cool-down before it goes off again.
+		[Fact]
+		public void OthersPickupsAndSkillPointsAndCoolDown()
+		{
+			ToMatch("CreateTeam4", "desert", skill: true, withBot: true);
+			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
+			int gold = ServerData.instance.gold;
+			GameObject item = Shared.CreateItem(Shared.itemGold, other.transform.position + Vector3.up, Quaternion.identity);
+			item.SendMessage("SetValue", 50);
+			Assert.True(Run(() => item == null, 3), Log);
+			Run(() => false, 1);
+			Assert.Equal(gold, ServerData.instance.gold);
+
+			Me.AddSkillPoint(20);
+			Do("call GameMode.ui.buttons.skillA.UIButton.OnClick");
+			Assert.Null(Find<BombardmentInfo>());
+			Assert.Equal(20, Me.skillPoint);
+			Me.AddSkillPoint(60);
+			Do("call GameMode.ui.buttons.skillA.UIButton.OnClick");
+			Assert.Equal(50, Me.skillPoint);
+			Do("call GameMode.ui.buttons.skillA.UIButton.OnClick");
+			Assert.Equal(50, Me.skillPoint);
+			Assert.True(Run(() => bot.skills == 1, 2), Log);
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<BombardmentInfo>());
+		}
+
+		[Fact]
+		public void MineHowitzerTruckMoveClearAndHeadquarters()
+		{
+			ToMatch("CreateCampain", "campaign_1", skill: false);
+			HQManager hq = Find<HQManager>();
+			ObjectState howitzer = Find<HowitzerManager>().GetComponent<ObjectState>();
+			Assert.Same(howitzer, Server.instance.aiMembers[howitzer.slot].objectState);
+			Assert.Same(howitzer, Identifiers.instance.GetObject(howitzer.identifier));
+
+			// The golden truck drives its route, waypoint to waypoint.
+			StageGoldenTruck route = Find<StageGoldenTruck>();
+			Assert.True(Run(() => Find<GoldenTruckManager>() != null, 1), Log);
+			Assert.True(Run(() => Show("StageGoldenTruck.wayIndex") == "1", 5), Log);
+			Assert.True(Run(() => Show("StageGoldenTruck.wayIndex") == "3", 10), Log);
+			Assert.True((Find<GoldenTruckManager>().transform.position - route.wayPoints[2].transform.position).magnitude < 4f);
+
+			// A mine ahead of the spawn point blows up under the tank.
+			int full = Me.hp;
+			Drive(true);
+			Assert.True(Run(() => Me.hp < full, 8), Log);
+			Drive(false);
+			Assert.Equal(full - 150, Me.hp);
+			Run(() => false, 0.1f);
+			Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<MineManager>().Length);
+
+			// The howitzer holds its fire at the spawn ring and fires at a tank in its range.
+			Assert.Null(Find<BulletInfo>());
+			Me.transform.position = howitzer.transform.position + new Vector3(0f, 2f, -30f);
+			int hp = Me.hp;
+			Assert.True(Run(() => Find<BulletInfo>() != null, 5), Log);
+			Assert.Same(howitzer, Find<BulletInfo>().shooter);
+			Assert.True(Run(() => Me.hp < hp, 5), Log);
+
+			// Driving into the move-clear area tells the stage.
+			Me.transform.position = new Vector3(600f, 2f, 590f);
+			Me.transform.rotation = Quaternion.identity;
+			Assert.False(Stage.isMoveClear);
+			Drive(true);
+			Assert.True(Run(() => Stage.isMoveClear, 5), Log);
+			Drive(false);
+
+			// The headquarters falls to the leader's hit: game over, the match is lost.
+			Do("call HQManager.AITransmitState.OnHit 5000");
+			Assert.True(Run(() => Show("GameMode.ui.result.gameObject.activeSelf") == "true", 10), Log);
+			Assert.False(Server.instance.resultInfo.isWin);
+		}
+	}
+}
