@@ -94,6 +94,7 @@ namespace Host
 				ui.shop.toggles[i] = new UIInterfaceFactoryShopResource.ToggleData { category = cats[i], toggle = Add<UIToggle>("Shop" + cats[i], ui.shop.transform) };
 			SocialAndShop(fc);
 			RoomParts(fc);
+			RoomSkills(fc);
 		}
 
 		// The social tabs and the shop's category toggles as the prefabs wire them, the shop's item pair,
