@@ -4,7 +4,7 @@
 using UnityEngine;
 using Nettention.Proud;
 
-public class GameStage : MonoBehaviour
+public partial class GameStage : MonoBehaviour
 {
 	// How often the local tank's pose goes to the other peers while nothing changes.
 	public const float MOVE_SEND_INTERVAL = 0.2f;
@@ -151,9 +151,16 @@ public class GameStage : MonoBehaviour
 			break;
 		case Server.MatchEventType.ME_WAVEINFO:
 			waveCount++;
+			OnWaveInfo((Defined.WaveData)e.data);
 			break;
 		case Server.MatchEventType.ME_RAIDTIMELIMIT:
 			timeLimit += e.a;
+			break;
+		case Server.MatchEventType.ME_AIPLAYER:
+		case Server.MatchEventType.ME_AIINFO:
+		case Server.MatchEventType.ME_AIIDENTIFIER:
+		case Server.MatchEventType.ME_AIDEAD:
+			OnAIEvent(e);
 			break;
 		}
 	}
@@ -310,6 +317,9 @@ public class GameStage : MonoBehaviour
 		foreach (Server.RoomMember member in server.roomMembers.Values)
 			if (member.objectState != null)
 				UpdateHud(member.objectState);
+		foreach (Server.AIMember ai in server.aiMembers.Values)
+			if (ai.objectState != null)
+				UpdateHud(ai.objectState);
 		if (Player.instance == null)
 			return;
 		ObjectState state = Player.instance.state;

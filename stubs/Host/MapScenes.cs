@@ -165,6 +165,8 @@ namespace Host
 				g.transform.rotation = Quaternion.Euler(0f, a, 0f);
 				stage.gens[i] = g;
 			}
+			WaveGens(stage);
+			DropItems();
 			ui.buttons.target = Add<UIButton>("Target", t).gameObject;
 			EventDelegate.Add(ui.buttons.target.GetComponent<UIButton>().onClick, stage.OnTarget);
 			EventDelegate.Add(On<UIButton>(ui.erect.gameObject).onClick, stage.OnErect);
@@ -177,6 +179,55 @@ namespace Host
 			pad.follower = Add<UISprite>("Follower", root);
 			pad.follower.width = pad.follower.height = 160;
 			pad.follower.transform.position = new Vector3(-1.2f, -0.6f, 0f);
+		}
+	}
+
+	public static partial class Scenes
+	{
+		// The computer tanks' waves: two groups' spawn points 40 units from the middle (group 0 across from spawn point 0, group 1 to
+		// its right), each facing the middle; group 1 drives a route of two points through the middle.
+		static void WaveGens(GameStage stage)
+		{
+			stage.waveGens = new GenManager[2];
+			Transform route = Obj("Route1", stage.transform).transform;
+			Obj("Point0", route).transform.position = new Vector3(500f, 2f, 500f);
+			Obj("Point1", route).transform.position = new Vector3(440f, 2f, 500f);
+			stage.waveRoutes = new Transform[] { null, route };
+			for (int i = 0; i < 2; i++) {
+				GenManager g = Add<GenManager>("WaveGen" + i, stage.transform);
+				float a = 180f + 90f * i;
+				g.transform.position = new Vector3(500f, 0f, 500f) + Quaternion.Euler(0f, a, 0f) * new Vector3(0f, 0f, -40f);
+				g.transform.rotation = Quaternion.Euler(0f, a, 0f);
+				stage.waveGens[i] = g;
+			}
+		}
+
+		// The pickups a destroyed computer tank may drop: a trigger box with the item's type and lifetime.
+		static void DropItems()
+		{
+			string[] names = { "Lifepoint", "Skillpoint", "Nos", "Candy", "Pumpkin", "Copper", "Iron", "Gold" };
+			Defined.DropItemType[] types = { Defined.DropItemType.HEAL_KEAT, Defined.DropItemType.SKILL_POINT, Defined.DropItemType.NOS, Defined.DropItemType.CANDY,
+				Defined.DropItemType.PUMPKIN, Defined.DropItemType.COPPER, Defined.DropItemType.IRON, Defined.DropItemType.GOLD };
+			GameObject[] items = new GameObject[names.Length];
+			for (int i = 0; i < names.Length; i++) {
+				Defined.DropItemType type = types[i];
+				EngineHost.RegisterResource("Match/Item" + names[i], go => {
+					go.AddComponent<BoxCollider>().isTrigger = true;
+					DropItemInfo info = go.AddComponent<DropItemInfo>();
+					info.type = type;
+					info.activeTime = 10f;
+					go.AddComponent<DropItemManager>();
+				});
+				items[i] = Load("Match/Item" + names[i]);
+			}
+			Shared.itemLifepoint = items[0];
+			Shared.itemSkillpoint = items[1];
+			Shared.itemNos = items[2];
+			Shared.itemCandy = items[3];
+			Shared.itemPumpkin = items[4];
+			Shared.itemCopper = items[5];
+			Shared.itemIron = items[6];
+			Shared.itemGold = items[7];
 		}
 	}
 
