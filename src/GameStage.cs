@@ -153,6 +153,7 @@ public partial class GameStage : MonoBehaviour
 			break;
 		case Server.MatchEventType.ME_WAVEINFO:
 			waveCount++;
+			OnWaveInfo((Defined.WaveData)e.data);
 			StageBomb((Defined.WaveData)e.data);
 			break;
 		case Server.MatchEventType.ME_ACTIVESKILL:
@@ -161,6 +162,12 @@ public partial class GameStage : MonoBehaviour
 			break;
 		case Server.MatchEventType.ME_RAIDTIMELIMIT:
 			timeLimit += e.a;
+			break;
+		case Server.MatchEventType.ME_AIPLAYER:
+		case Server.MatchEventType.ME_AIINFO:
+		case Server.MatchEventType.ME_AIIDENTIFIER:
+		case Server.MatchEventType.ME_AIDEAD:
+			OnAIEvent(e);
 			break;
 		}
 	}
@@ -317,6 +324,9 @@ public partial class GameStage : MonoBehaviour
 		foreach (Server.RoomMember member in server.roomMembers.Values)
 			if (member.objectState != null)
 				UpdateHud(member.objectState);
+		foreach (Server.AIMember ai in server.aiMembers.Values)
+			if (ai.objectState != null)
+				UpdateHud(ai.objectState);
 		if (Player.instance == null)
 			return;
 		ObjectState state = Player.instance.state;

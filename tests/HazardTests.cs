@@ -206,20 +206,19 @@ namespace Tests
 			Assert.True((Find<GoldenTruckManager>().transform.position - route.wayPoints[2].transform.position).magnitude < 4f);
 
 			// A mine ahead of the spawn point blows up under the tank.
+			// (The campaign's computer tanks may hit it too.)
 			int full = Me.hp;
 			Drive(true);
-			Assert.True(Run(() => Me.hp < full, 8), Log);
+			Assert.True(Run(() => UnityEngine.Object.FindObjectsOfType<MineManager>().Length == 2, 8), Log);
 			Drive(false);
-			Assert.Equal(full - 150, Me.hp);
-			Run(() => false, 0.1f);
-			Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<MineManager>().Length);
+			Assert.True(Me.hp <= full - 150, Me.hp + " of " + full);
 
 			// The howitzer holds its fire at the spawn ring and fires at a tank in its range.
-			Assert.Null(Find<BulletInfo>());
+			Func<bool> howitzerShell = () => UnityEngine.Object.FindObjectsOfType<BulletInfo>().Any(b => b.shooter == howitzer);
+			Assert.False(howitzerShell());
 			Me.transform.position = howitzer.transform.position + new Vector3(0f, 2f, -30f);
 			int hp = Me.hp;
-			Assert.True(Run(() => Find<BulletInfo>() != null, 5), Log);
-			Assert.Same(howitzer, Find<BulletInfo>().shooter);
+			Assert.True(Run(howitzerShell, 5), Log);
 			Assert.True(Run(() => Me.hp < hp, 5), Log);
 
 			// Driving into the move-clear area tells the stage.
