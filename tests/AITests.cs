@@ -1,79 +1,15 @@
 // Job 22, the computer tanks: run by the room leader (this client, or a bot client that leads the room) and mirrored on the other peer; waves.
 using System;
 using System.Linq;
-using System.Threading;
 using Nettention.Proud;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-	public class AITests : Game, IDisposable
+	public class AITests : MatchGame
 	{
-		Bot bot;
-
-		public new void Dispose()
-		{
-			bot?.Dispose();
-			base.Dispose();
-		}
-
-		// Another player on the game server: it can lead a room with AI slots and send the leader's C2C messages for its computer tanks.
-		sealed class Bot : IDisposable
-		{
-			readonly NetClient net = new NetClient();
-			public readonly C2S.Proxy send = new C2S.Proxy();
-			public readonly C2C.Proxy p2p = new C2C.Proxy();
-			readonly C2C.Stub p2pStub = new C2C.Stub();
-			readonly S2C.Stub stub = new S2C.Stub();
-			public bool isLogin, isRoom;
-
-			public Bot(string id)
-			{
-				net.AttachProxy(send);
-				net.AttachProxy(p2p);
-				net.AttachStub(p2pStub);
-				net.AttachStub(stub);
-				stub.LoginResult = (remote, ctx, result) => { isLogin = true; return true; };
-				stub.RoomInfo = (remote, ctx, roomID, leaderID, maxPoint, mapIndex, aiRank, mode, isInvite) => { isRoom = true; return true; };
-				net.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = Shared.serverPort,
-					protocolVersion = new Nettention.Proud.Guid("{0x415b171b,0x6159,0x4f4a,{0x84,0x9f,0x19,0x16,0x48,0x74,0x37,0xb9}}") });
-				for (int i = 0; i < 500 && net.GetLocalHostID() == HostID.HostID_None; i++) {
-					net.FrameMove();
-					Thread.Sleep(5);
-				}
-				send.Login(HostID.HostID_Server, RmiContext.ReliableSend, id, "pass1234", 0, 0);
-			}
-
-			public HostID ID { get { return net.GetLocalHostID(); } }
-			public HostID Group { get { return Server.instance.groupHostID; } }
-			public void Frame() { net.FrameMove(); }
-			public void Dispose() { net.Disconnect(); }
-		}
-
-		bool Run(Func<bool> cond, float gameSeconds = 15)
-		{
-			return Until(() => { bot?.Frame(); return cond(); }, gameSeconds);
-		}
-
-		static ObjectState Me { get { return Player.instance.state; } }
-		static GameStage Stage { get { return GameMode.instance.stage; } }
 		static ObjectState AI(int slot) { return Server.instance.aiMembers[slot].objectState; }
-
-		static void Waits()
-		{
-			Environment.SetEnvironmentVariable("GAME_MATCHING_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_START_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_REGEN_SECONDS", "0.5");
-			Environment.SetEnvironmentVariable("GAME_MATCH_SECONDS", "0");
-		}
-
-		void Play(string map)
-		{
-			Assert.True(Run(() => Application.loadedLevelName == map, 30), Log);
-			bot?.send.RequestLoadComplete(HostID.HostID_Server, RmiContext.ReliableSend);
-			Assert.True(Run(() => GameMode.instance != null && GameMode.instance.stage != null && Stage.IsRun(), 30), Log);
-		}
 
 		// The fire button held on the nearest enemy (the target button again whenever the target is gone), until cond holds.
 		bool Fight(Func<bool> cond, float gameSeconds)
@@ -141,9 +77,9 @@ namespace Tests
 			Waits();
 			ToFactory();
 			bot = new Bot("ace@example.com");
-			Assert.True(Run(() => bot.isLogin), Log);
-			bot.send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 1, (int)Server.PlayType.PT_Team4, true);
-			Assert.True(Run(() => bot.isRoom), Log);
+			Assert.True(Run(() => bot.loggedIn), Log);
+			bot.Match(create: true);
+			Assert.True(Run(() => bot.roomID > 0), Log);
 			bot.send.RequestAddAI(HostID.HostID_Server, RmiContext.ReliableSend, 1);
 			Do("call FactoryUICommand.JoinTeam4");
 			Assert.True(Run(() => Server.instance.IsRoom() && Server.instance.aiMembers.ContainsKey(1) && Server.instance.groupHostID != HostID.HostID_None), Log);
@@ -161,10 +97,10 @@ namespace Tests
 
 			// The leader's position and path: it moves there and drives along the path.
 			Vector3 pos = start + new Vector3(5f, 0f, 0f);
-			bot.p2p.UpdateAIMove(bot.Group, RmiContext.ReliableSend, 1, new Vector3(0f, 90f, 0f), pos);
+			bot.p2p.UpdateAIMove(bot.group, RmiContext.ReliableSend, 1, new Vector3(0f, 90f, 0f), pos);
 			Assert.True(Run(() => ai.transform.position == pos, 5), Log);
 			Vector3 to = pos + new Vector3(30f, 0f, 0f);
-			bot.p2p.UpdateAIPathPos(bot.Group, RmiContext.ReliableSend, 1, to, pos);
+			bot.p2p.UpdateAIPathPos(bot.group, RmiContext.ReliableSend, 1, to, pos);
 			Assert.True(Run(() => Vector3.Distance(ai.transform.position, to) < Vector3.Distance(pos, to) - 1f, 10), Log);
 
 			// Its hp is the leader's: my own hits do not count here, the leader's UpdateAIHit does.
@@ -173,13 +109,13 @@ namespace Tests
 			Assert.True(Run(() => Me.aimComplete && UnityEngine.Object.FindObjectsOfType<BulletInfo>().Any(b => b.shooter == Me), 5), Log);
 			Run(() => false, 3);
 			Assert.Equal(ai.status.maxHP, ai.hp);
-			bot.p2p.UpdateAIHit(bot.Group, RmiContext.ReliableSend, 1, 100);
+			bot.p2p.UpdateAIHit(bot.group, RmiContext.ReliableSend, 1, 100);
 			Assert.True(Run(() => ai.hp == 100, 5), Log);
 			Do("call GameStage.OnFire false");
 
 			// The leader's target and fire: it aims at me and fires; the shells hurt me.
-			bot.p2p.UpdateAITarget(bot.Group, RmiContext.ReliableSend, 1, Me.identifier);
-			bot.p2p.UpdateAIAttack(bot.Group, RmiContext.ReliableSend, 1, true);
+			bot.p2p.UpdateAITarget(bot.group, RmiContext.ReliableSend, 1, Me.identifier);
+			bot.p2p.UpdateAIAttack(bot.group, RmiContext.ReliableSend, 1, true);
 			Assert.True(Run(() => ai.target == Me && ai.isFire, 5), Log);
 			int full = Me.hp;
 			Assert.True(Run(() => Me.hp < full, 20), Log);
@@ -193,12 +129,7 @@ namespace Tests
 		[Fact]
 		public void KillingAWaveBringsTheNext()
 		{
-			Waits();
-			ToFactory();
-			Do("call FactoryUICommand.CreateRaid");
-			Assert.True(Run(() => Server.instance.IsRoom()), Log);
-			Do("call FactoryUICommand.RequestToggleReady");
-			Play("desert");
+			ToMatch("CreateRaid");
 
 			// Wave 1: three trucks side by side at group 0's spawn point, enemies, at the room's AI rank.
 			ObjectState[] wave = Server.instance.aiMembers.Values.Select(a => a.objectState).ToArray();

@@ -2,106 +2,13 @@
 // howitzer, the golden truck and the move-clear area. A second player is a bot client.
 using System;
 using System.Linq;
-using System.Threading;
-using Nettention.Proud;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-	public class HazardTests : Game, IDisposable
+	public class HazardTests : MatchGame
 	{
-		Bot bot;
-
-		public new void Dispose()
-		{
-			bot?.Dispose();
-			base.Dispose();
-		}
-
-		// Another player: a plain client that logs in, joins the room with a skill and sends its tank's C2C messages.
-		sealed class Bot : IDisposable
-		{
-			readonly NetClient net = new NetClient();
-			readonly C2S.Proxy send = new C2S.Proxy();
-			readonly C2C.Proxy p2p = new C2C.Proxy();
-			readonly C2C.Stub p2pStub = new C2C.Stub();
-			public int lastHit = -1, lastHeal = -1, skills, buff;
-
-			public Bot(string id)
-			{
-				net.AttachProxy(send);
-				net.AttachProxy(p2p);
-				net.AttachStub(p2pStub);
-				p2pStub.ActiveHit = (remote, ctx, nowhp) => { lastHit = nowhp; return true; };
-				p2pStub.ActiveHeal = (remote, ctx, nowhp) => { lastHeal = nowhp; return true; };
-				p2pStub.ActiveSkill = (remote, ctx) => { skills++; return true; };
-				p2pStub.ActiveBuff = (remote, ctx, index) => { buff = index; return true; };
-				net.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = Shared.serverPort,
-					protocolVersion = new Nettention.Proud.Guid("{0x415b171b,0x6159,0x4f4a,{0x84,0x9f,0x19,0x16,0x48,0x74,0x37,0xb9}}") });
-				for (int i = 0; i < 500 && net.GetLocalHostID() == HostID.HostID_None; i++) {
-					net.FrameMove();
-					Thread.Sleep(5);
-				}
-				send.Login(HostID.HostID_Server, RmiContext.ReliableSend, id, "pass1234", 0, 0);
-			}
-
-			public void Frame() { net.FrameMove(); }
-			public void Join() { send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 1, (int)Server.PlayType.PT_Team4, false); }
-			public void SelectSkill(int skill) { send.SelectSkill(HostID.HostID_Server, RmiContext.ReliableSend, skill); }
-			public void LoadComplete() { send.RequestLoadComplete(HostID.HostID_Server, RmiContext.ReliableSend); }
-			public void Bomb(Vector3 pos) { p2p.ActiveStageBomber(Server.instance.groupHostID, RmiContext.ReliableSend, pos, Vector3.forward); }
-			public void Skill(int target)
-			{
-				p2p.ActiveTarget(Server.instance.groupHostID, RmiContext.ReliableSend, target);
-				p2p.ActiveSkill(Server.instance.groupHostID, RmiContext.ReliableSend);
-			}
-			public void Dispose() { net.Disconnect(); }
-		}
-
-		bool Run(Func<bool> cond, float gameSeconds = 15)
-		{
-			return Until(() => { bot?.Frame(); return cond(); }, gameSeconds);
-		}
-
-		static ObjectState Me { get { return Player.instance.state; } }
-		static GameStage Stage { get { return GameMode.instance.stage; } }
-		static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
-
-		// From the start: a new room of the given kind, the first skill of the room's shop chosen (skill), (the bot joins with
-		// the goliath), ready = start; the map loads and play begins.
-		void ToMatch(string create, string map, bool skill, bool withBot = false)
-		{
-			Environment.SetEnvironmentVariable("GAME_MATCHING_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_START_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_REGEN_SECONDS", "0.5");
-			Environment.SetEnvironmentVariable("GAME_MATCH_SECONDS", "0");
-			ToFactory();
-			Do("call FactoryUICommand." + create);
-			Assert.True(Run(() => Server.instance.IsRoom()), Log);
-			if (skill)
-				Do("call FactoryUICommand.ui.room.shop.btn1.image.UIButton.OnClick");
-			if (withBot) {
-				bot = new Bot("ace@example.com");
-				Run(() => false, 0.5f);
-				bot.Join();
-				Assert.True(Run(() => Server.instance.roomMembers.Count == 2 && Server.instance.groupHostID != HostID.HostID_None), Log);
-				bot.SelectSkill(70004);
-			}
-			Do("call FactoryUICommand.RequestToggleReady");
-			Assert.True(Run(() => Application.loadedLevelName == map, 30), Log);
-			bot?.LoadComplete();
-			Assert.True(Run(() => GameMode.instance != null && GameMode.instance.stage != null && Stage.IsRun(), 30), Log);
-		}
-
-		// The pad held up (forward) or let go.
-		static void Drive(bool forward)
-		{
-			Rect r = Find<VirtualJoystick>().GetComponent<GUITexture>().pixelInset;
-			EngineHost.SetTouches(!forward ? null : new[] {
-				new UnityEngine.Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(r.center.x, r.center.y + 0.9f * r.height / 2) } });
-		}
-
 		// A drop as a destroyed computer tank leaves it, a few units ahead of the player's tank.
 		static GameObject Drop(GameObject prefab, int value = 0)
 		{
@@ -114,7 +21,7 @@ namespace Tests
 		[Fact]
 		public void DropsBuffsBombardmentGoliathAndSkill()
 		{
-			ToMatch("CreateTeam4", "desert", skill: true, withBot: true);
+			ToMatch(skill: true, withBot: true);
 			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
 			Assert.True(Run(() => Show("SkillButtonManager.button.activeSelf") == "true", 1), Log);
 			Assert.Equal("skill_bombard", Show("SkillButtonManager.uiSkill.icon.spriteName"));
@@ -167,7 +74,7 @@ namespace Tests
 		[Fact]
 		public void OthersPickupsAndSkillPointsAndCoolDown()
 		{
-			ToMatch("CreateTeam4", "desert", skill: true, withBot: true);
+			ToMatch(skill: true, withBot: true);
 			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
 			int gold = ServerData.instance.gold;
 			GameObject item = Shared.CreateItem(Shared.itemGold, other.transform.position + Vector3.up, Quaternion.identity);
@@ -192,7 +99,7 @@ namespace Tests
 		[Fact]
 		public void MineHowitzerTruckMoveClearAndHeadquarters()
 		{
-			ToMatch("CreateCampain", "campaign_1", skill: false);
+			ToMatch("CreateCampain", "campaign_1");
 			HQManager hq = Find<HQManager>();
 			ObjectState howitzer = Find<HowitzerManager>().GetComponent<ObjectState>();
 			Assert.Same(howitzer, Server.instance.aiMembers[howitzer.slot].objectState);

@@ -1,102 +1,11 @@
 // Jobs 20, 21, 25 and 26, the match: start, driving and fighting, the HUD, pause, leave and the result; a second player is a bot client.
-using System;
-using System.Threading;
-using Nettention.Proud;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-	public class MatchTests : Game, IDisposable
+	public class MatchTests : MatchGame
 	{
-		Bot bot;
-
-		public new void Dispose()
-		{
-			bot?.Dispose();
-			base.Dispose();
-		}
-
-		// Another player: a plain client on the game server that logs in, joins the room and sends its tank's C2C messages.
-		sealed class Bot : IDisposable
-		{
-			readonly NetClient net = new NetClient();
-			readonly C2S.Proxy send = new C2S.Proxy();
-			readonly C2C.Proxy p2p = new C2C.Proxy();
-			readonly C2C.Stub p2pStub = new C2C.Stub();
-			// The last hp the local player's tank reported (ActiveHit).
-			public int lastHit = -1;
-
-			public Bot(string id)
-			{
-				net.AttachProxy(send);
-				net.AttachProxy(p2p);
-				net.AttachStub(p2pStub);
-				p2pStub.ActiveHit = (remote, ctx, nowhp) => { lastHit = nowhp; return true; };
-				net.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = Shared.serverPort,
-					protocolVersion = new Nettention.Proud.Guid("{0x415b171b,0x6159,0x4f4a,{0x84,0x9f,0x19,0x16,0x48,0x74,0x37,0xb9}}") });
-				for (int i = 0; i < 500 && net.GetLocalHostID() == HostID.HostID_None; i++) {
-					net.FrameMove();
-					Thread.Sleep(5);
-				}
-				send.Login(HostID.HostID_Server, RmiContext.ReliableSend, id, "pass1234", 0, 0);
-			}
-
-			public void Frame() { net.FrameMove(); }
-			public void Join() { send.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 1, (int)Server.PlayType.PT_Team4, false); }
-			public void LoadComplete() { send.RequestLoadComplete(HostID.HostID_Server, RmiContext.ReliableSend); }
-
-			// The bot's tank aims at the target and holds fire.
-			public void Attack(int identifier)
-			{
-				p2p.ActiveTarget(Server.instance.groupHostID, RmiContext.ReliableSend, identifier);
-				p2p.ActiveAttack(Server.instance.groupHostID, RmiContext.ReliableSend, true);
-			}
-
-			public void Dispose() { net.Disconnect(); }
-		}
-
-		// Frames until cond holds, the bot's messages taken too.
-		bool Run(Func<bool> cond, float gameSeconds = 15)
-		{
-			return Until(() => { bot?.Frame(); return cond(); }, gameSeconds);
-		}
-
-		static ObjectState Me { get { return Player.instance.state; } }
-		static GameStage Stage { get { return GameMode.instance.stage; } }
-
-		// From the start: the factory, a new Team4 room, (the bot joins), ready = start; the map loads and play begins.
-		void ToMatch(bool withBot = false, string matchSeconds = "0")
-		{
-			// The stand-in server's waits (real seconds): matching, the leader's start count, death to Regen.
-			Environment.SetEnvironmentVariable("GAME_MATCHING_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_START_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_REGEN_SECONDS", "0.5");
-			Environment.SetEnvironmentVariable("GAME_MATCH_SECONDS", matchSeconds);
-			ToFactory();
-			Do("call FactoryUICommand.CreateTeam4");
-			Assert.True(Run(() => Server.instance.IsRoom()), Log);
-			if (withBot) {
-				bot = new Bot("ace@example.com");
-				Run(() => false, 0.5f);
-				bot.Join();
-				Assert.True(Run(() => Server.instance.roomMembers.Count == 2 && Server.instance.groupHostID != HostID.HostID_None), Log);
-			}
-			Do("call FactoryUICommand.RequestToggleReady");
-			Assert.True(Run(() => Application.loadedLevelName == "desert", 30), Log);
-			if (withBot)
-				bot.LoadComplete();
-			Assert.True(Run(() => GameMode.instance != null && GameMode.instance.stage != null && Stage.IsRun(), 30), Log);
-		}
-
-		// A touch on the move pad, dx/dy in pad radii from its centre (null lifts the finger).
-		static void Touch(float dx, float dy)
-		{
-			Rect r = UnityEngine.Object.FindObjectOfType<VirtualJoystick>().GetComponent<GUITexture>().pixelInset;
-			EngineHost.SetTouches(dx == 0 && dy == 0 ? null : new[] {
-				new UnityEngine.Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(r.center.x + dx * r.width / 2, r.center.y + dy * r.height / 2) } });
-		}
-
 		[Fact]
 		public void StartLoadsTheMapPlacesTheTankAndPlays()
 		{
@@ -125,11 +34,11 @@ namespace Tests
 
 			// The pad pushed up drives the tank forward; released, it stops.
 			Vector3 start = Me.transform.position;
-			Touch(0, 0.9f);
+			Drive(true);
 			Run(() => false, 1);
 			Assert.Equal(1, Me.moveVertical);
 			Assert.True(Vector3.Dot(Me.transform.position - start, Me.transform.forward) > 0.5f);
-			Touch(0, 0);
+			Drive(false);
 			Run(() => false, 0.2f);
 			Assert.Equal(0, Me.moveVertical);
 

@@ -7,57 +7,16 @@ using Xunit;
 
 namespace Tests
 {
-	public class RoomTests : Game, IDisposable
+	public class RoomTests : MatchGame
 	{
 		const string Room = "FactoryUICommand.ui.room.";
-		Peer peer;
-
-		// A second player: a bare client in the test process with the game's own proxies and stubs, logged in to the stand-in game server.
-		sealed class Peer : IDisposable
-		{
-			public readonly NetClient net = new NetClient();
-			public readonly C2S.Proxy send = new C2S.Proxy();
-			public readonly C2C.Proxy p2p = new C2C.Proxy();
-			readonly S2C.Stub recv = new S2C.Stub();
-			public bool loggedIn, left;
-			public int roomID;
-			public HostID group = HostID.HostID_None;
-			public string map, friendID, invitedBy;
-
-			public Peer(string id)
-			{
-				net.AttachProxy(send);
-				net.AttachProxy(p2p);
-				net.AttachStub(recv);
-				net.AttachStub(new C2C.Stub());
-				net.JoinServerCompleteHandler = (info, reply) => send.Login(HostID.HostID_Server, RmiContext.ReliableSend, id, "pass1234", 0, 0);
-				net.P2PMemberJoinHandler = (member, group, count, field) => this.group = group;
-				recv.UserInfo = (r, c, data) => loggedIn = true;
-				recv.RoomInfo = (r, c, room, leader, max, map, rank, mode, isInvite) => { roomID = room; left = false; return true; };
-				recv.LeaveRoom = (r, c) => left = true;
-				recv.StartMatch = (r, c, map) => { this.map = map; return true; };
-				recv.SendInviteMessage = (r, c, from, room) => { invitedBy = from; return true; };
-				recv.UpdateFriendInfo = (r, c, data) => { friendID = data.infos.Count > 0 ? data.infos[0].FID : null; return true; };
-				net.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = Shared.serverPort, protocolVersion = new Nettention.Proud.Guid(StandInServers.ProtocolVersion) });
-			}
-
-			public HostID ID
-			{
-				get { return net.GetLocalHostID(); }
-			}
-
-			public void Dispose()
-			{
-				net.Disconnect();
-			}
-		}
 
 		// Frames until cond holds or real seconds pass (the server's timers run on the clock), the second player's messages handled between them.
 		bool Wait(Func<bool> cond, double seconds = 10)
 		{
 			DateTime end = DateTime.UtcNow.AddSeconds(seconds);
 			Until(() => {
-				peer?.net.FrameMove();
+				bot?.Frame();
 				return cond() || DateTime.UtcNow > end;
 			}, float.MaxValue);
 			return cond();
@@ -65,14 +24,8 @@ namespace Tests
 
 		void Join()
 		{
-			peer = new Peer("ace@example.com");
-			Assert.True(Wait(() => peer.loggedIn), Log);
-		}
-
-		public new void Dispose()
-		{
-			peer?.Dispose();
-			base.Dispose();
+			bot = new Bot("ace@example.com");
+			Assert.True(Wait(() => bot.loggedIn), Log);
 		}
 
 		static string Text(string key)
@@ -147,15 +100,15 @@ namespace Tests
 
 		void Send(Func<C2S.Proxy, bool> request)
 		{
-			Assert.True(request(peer.send));
+			Assert.True(request(bot.send));
 		}
 
 		// The second player's quick match (a room of its own when create).
 		void PeerMatch(Server.PlayType mode, bool create)
 		{
-			peer.roomID = 0;
-			Send(p => p.RequestMatch(HostID.HostID_Server, RmiContext.ReliableSend, 1, (int)mode, create));
-			Assert.True(Wait(() => peer.roomID > 0 && peer.group != HostID.HostID_None), Log);
+			bot.roomID = 0;
+			Assert.True(bot.Match(mode, create));
+			Assert.True(Wait(() => bot.roomID > 0 && bot.group != HostID.HostID_None), Log);
 		}
 
 		[Fact]
@@ -167,7 +120,7 @@ namespace Tests
 			Join();
 			PeerMatch(Server.PlayType.PT_Team4, false);
 			Assert.True(Wait(() => Slot(1, "userName.text") == "Ace"), Log);
-			Server.RoomMember ace = Server.instance.roomMembers[peer.ID];
+			Server.RoomMember ace = Server.instance.roomMembers[bot.ID];
 			Assert.Equal(1, ace.tank.type);
 			CardTable.Item card = CardTable.instance.GetItem(ace.card.type);
 			Assert.Equal(Shared.GetMiniCardCharacter(card.type, ace.card.rank, card.sex), Slot(1, "picture.spriteName"));
@@ -178,12 +131,12 @@ namespace Tests
 			Assert.True(Wait(() => Slot(1, "state.text") == Text("ready")), Log);
 			Send(p => p.CancelReady(HostID.HostID_Server, RmiContext.ReliableSend));
 			Assert.True(Wait(() => Slot(1, "state.text") == Text("wait")), Log);
-			Assert.True(peer.p2p.SendChatMessage(peer.group, RmiContext.ReliableSend, "hi there"));
+			Assert.True(bot.p2p.SendChatMessage(bot.group, RmiContext.ReliableSend, "hi there"));
 			Assert.True(Wait(() => Slot(1, "msgBox.msg.text") == "hi there"), Log);
 
 			// Friends both ways (the leader by the slot's option), it is listed in the leader's invite menu.
 			Send(p => p.RequestAddFriend(HostID.HostID_Server, RmiContext.ReliableSend, "Tester", 1));
-			Assert.True(Wait(() => peer.friendID != null), Log);
+			Assert.True(Wait(() => bot.friendID != null), Log);
 			TapSlot(1);
 			Do("call FactoryUICommand.RoomSlotOptionAddFriend");
 			TapSlot(2);
@@ -191,18 +144,18 @@ namespace Tests
 			Assert.True(Wait(() => Show(Room + "invite.gameObject.activeInHierarchy") == "true"), Log);
 			Assert.Equal("Ace", Show(Room + "invite.list.items.0.items.0.nickname.text"));
 			Do("call " + Room + "invite.list.items.0.OnSelect @" + Room + "invite.list.items.0.items.0.widget");
-			Assert.True(Wait(() => peer.invitedBy == "Tester"), Log);
+			Assert.True(Wait(() => bot.invitedBy == "Tester"), Log);
 			Do("call FactoryUICommand.RoomPlayerInviteQuit");
 
 			// The leader bans it: its slot empties, and its quick match no longer finds this room.
-			int room = peer.roomID;
+			int room = bot.roomID;
 			TapSlot(1);
 			Assert.True(Wait(() => Show(Room + "userSlotOption.banBtn.gameObject.activeSelf") == "true"), Log);
 			Do("call FactoryUICommand.RoomSlotOptionBan");
-			Assert.True(Wait(() => peer.left && Show(Room + "playerSlots.1.state") == "SS_OPEN"), Log);
+			Assert.True(Wait(() => bot.left && Show(Room + "playerSlots.1.state") == "SS_OPEN"), Log);
 			Assert.Single(Server.instance.roomMembers);
 			PeerMatch(Server.PlayType.PT_Team4, false);
-			Assert.NotEqual(room, peer.roomID);
+			Assert.NotEqual(room, bot.roomID);
 		}
 
 		// The second player, friend of the user, invites the user to its room: the user's alarm shows, and the invite list
@@ -210,9 +163,9 @@ namespace Tests
 		void InvitedBy(Server.PlayType mode)
 		{
 			Send(p => p.RequestAddFriend(HostID.HostID_Server, RmiContext.ReliableSend, "Tester", 1));
-			Assert.True(Wait(() => peer.friendID != null), Log);
+			Assert.True(Wait(() => bot.friendID != null), Log);
 			PeerMatch(mode, true);
-			Send(p => p.RequestPlayerInvite(HostID.HostID_Server, RmiContext.ReliableSend, new System.Guid(peer.friendID)));
+			Send(p => p.RequestPlayerInvite(HostID.HostID_Server, RmiContext.ReliableSend, new System.Guid(bot.friendID)));
 			Assert.True(Wait(() => Show("FactoryUICommand.ui.main.inviteAlram.gameObject.activeSelf") == "true"), Log);
 			OpenInvites();
 		}
@@ -238,7 +191,7 @@ namespace Tests
 			InvitedBy(Server.PlayType.PT_RAID);
 			AcceptFirstInvite();
 			Assert.True(Wait(() => InRoom() && Slot(1, "userName.text") == "Ace"), Log);
-			Assert.Equal(peer.roomID.ToString(), Show("Server.instance.roomID"));
+			Assert.Equal(bot.roomID.ToString(), Show("Server.instance.roomID"));
 			Assert.Equal("PT_RAID", Show("Server.instance.currentPlayType"));
 			Assert.Equal("true", Slot(1, "leader.enabled"));
 			Assert.Equal("Tester", Slot(0, "userName.text"));
@@ -256,15 +209,15 @@ namespace Tests
 				Send(p => p.RequestAddAI(HostID.HostID_Server, RmiContext.ReliableSend, slot));
 			Wait(() => false, 0.5);
 			AcceptFirstInvite();
-			Assert.True(Wait(() => Log.Contains("invite room " + peer.roomID + " can not be joined")), Log);
+			Assert.True(Wait(() => Log.Contains("invite room " + bot.roomID + " can not be joined")), Log);
 			Assert.Equal("MS_INIT", Show("Server.instance.matchState"));
 
-			Send(p => p.RequestPlayerInvite(HostID.HostID_Server, RmiContext.ReliableSend, new System.Guid(peer.friendID)));
+			Send(p => p.RequestPlayerInvite(HostID.HostID_Server, RmiContext.ReliableSend, new System.Guid(bot.friendID)));
 			Assert.True(Wait(() => ServerData.instance.isNewInviteGame), Log);
 			OpenInvites();
-			int gone = peer.roomID;
+			int gone = bot.roomID;
 			Send(p => p.LeaveRoom(HostID.HostID_Server, RmiContext.ReliableSend));
-			Assert.True(Wait(() => peer.left), Log);
+			Assert.True(Wait(() => bot.left), Log);
 			AcceptFirstInvite();
 			Assert.True(Wait(() => Log.Split("invite room " + gone + " can not be joined").Length == 3), Log);
 			Assert.Equal("MS_INIT", Show("Server.instance.matchState"));
@@ -286,7 +239,7 @@ namespace Tests
 			PeerMatch(Server.PlayType.PT_Team4, true);
 			Open("JoinTeam4");
 			Assert.True(Wait(() => InRoom() && Slot(0, "userName.text") == "Tester" && Slot(1, "userName.text") == "Ace"), Log);
-			Assert.Equal(peer.roomID.ToString(), Show("Server.instance.roomID"));
+			Assert.Equal(bot.roomID.ToString(), Show("Server.instance.roomID"));
 			Assert.Equal("true", Slot(1, "leader.enabled"));
 		}
 
@@ -306,9 +259,9 @@ namespace Tests
 			Assert.True(Wait(InRoom), Log);
 			Join();
 			PeerMatch(Server.PlayType.PT_Team4, false);
-			Assert.True(peer.p2p.SetRoomTimer(peer.group, RmiContext.ReliableSend, (DateTime.UtcNow.Second - Server.ROOM_TIMER + 2 + 60) % 60));
+			Assert.True(bot.p2p.SetRoomTimer(bot.group, RmiContext.ReliableSend, (DateTime.UtcNow.Second - Server.ROOM_TIMER + 2 + 60) % 60));
 			Assert.True(Wait(() => Show(Room + "timeCount.text") != "---"), Log);
-			Assert.True(Wait(() => Loads("desert") && peer.map == "desert"), Log);
+			Assert.True(Wait(() => Loads("desert") && bot.map == "desert"), Log);
 		}
 
 		// The leader's start shows a count; cancelled within it, nothing starts; not cancelled, the map loads.
