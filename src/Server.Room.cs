@@ -474,10 +474,6 @@ public partial class Server
 		ApplyRam(GetMemberObject(playerHostID), targetIdentifier, rammingPower);
 	}
 
-	public void P2PCreateMoveAI(int aiSlot, int index, Defined.TankRank rank) {
-		sendP2P.CreateMoveAI(groupHostID, RmiContext.ReliableSend, aiSlot, index, (byte)rank);
-	}
-
 	public void P2PUpdateAIMove(int aiSlot, Vector3 rot, Vector3 pos) {
 		sendP2P.UpdateAIMove(groupHostID, RmiContext.UnreliableSend, aiSlot, rot, pos);
 	}
