@@ -26,12 +26,8 @@ public partial class GameStage : MonoBehaviour
 	private int waveCount;
 	private float nextMoveSendTime;
 
-	// The scene's objectives, for the result: the move-clear area was reached, and how many marked scene objects were destroyed.
+	// The campaign's objective: the move-clear area was reached.
 	public bool isMoveClear { get; private set; }
-	public int destroyCount { get; private set; }
-
-	// Set by OnRetry until the player's tank is placed again.
-	public bool isWaitRetry { get; set; }
 
 	public bool IsRun() {
 		return isRun;
@@ -112,15 +108,6 @@ public partial class GameStage : MonoBehaviour
 
 	private void MoveClear() {
 		isMoveClear = true;
-	}
-
-	private void OnDestroyObject() {
-		destroyCount++;
-	}
-
-	// GameMode has already sent ModeCommand(RETRY); the server answers with Regen.
-	private void OnRetry() {
-		isWaitRetry = true;
 	}
 
 	#region The server's in-game messages (Server.matchEvents, in the order they came)
@@ -291,7 +278,6 @@ public partial class GameStage : MonoBehaviour
 		state.transform.position = gen.GetPosition();
 		state.transform.rotation = gen.GetRotation();
 		if (Player.instance != null && state == Player.instance.state) {
-			isWaitRetry = false;
 			state.moveVertical = state.moveHorizontal = 0;
 			state.isFire = false;
 			Camera.main.GetComponent<CameraManager>().SetTarget(state, true);

@@ -86,10 +86,6 @@ public partial class Server
 	public int aiRank;
 
 	// Match state the stage reads.
-	public bool isMatchPlaying;
-	public long matchStartTime;
-	public Defined.SkillInfo memberSkills;
-	public Defined.WaveData waveData;
 	public Defined.MvpInfo mvpInfo;
 	public Defined.ResultInfo resultInfo;
 	public Queue<MatchEvent> matchEvents = new Queue<MatchEvent>();
@@ -198,7 +194,6 @@ public partial class Server
 		aiMembers.Clear();
 		leaderHostID = HostID.HostID_None;
 		groupHostID = HostID.HostID_None;
-		isMatchPlaying = false;
 		matchEvents.Clear();
 		ServerData.instance.roomTimer = -1;
 		ServerData.instance.roomChat.Clear();
@@ -590,7 +585,6 @@ public partial class Server
 
 	// ids[i] is a member's HostID and skills[i] its active skill.
 	private bool ReceiveRoomMemberSkill(HostID remote, RmiContext rmiContext, Defined.SkillInfo info) {
-		memberSkills = info;
 		for (int i = 0; i < info.ids.Length; i++) {
 			RoomMember member = GetRoomMember((HostID)info.ids[i]);
 			if (member != null)
@@ -629,9 +623,7 @@ public partial class Server
 	// The room stays MS_WAITINGROOM through the match, so the factory reopens it afterwards.
 	private bool ReceiveStartMatch(HostID remote, RmiContext rmiContext, string map) {
 		ServerData.instance.roomTimer = -1;
-		isMatchPlaying = false;
 		matchEvents.Clear();
-		waveData = null;
 		mvpInfo = null;
 		resultInfo = null;
 		foreach (RoomMember member in roomMembers.Values) {
@@ -654,8 +646,6 @@ public partial class Server
 	}
 
 	private bool ReceivePlayMatch(HostID remote, RmiContext rmiContext, long time) {
-		isMatchPlaying = true;
-		matchStartTime = time;
 		matchEvents.Enqueue(new MatchEvent { type = MatchEventType.ME_PLAYMATCH, time = time });
 		return true;
 	}
@@ -709,7 +699,6 @@ public partial class Server
 	private bool ReceiveResultMatch(HostID remote, RmiContext rmiContext, Defined.MvpInfo mvp, Defined.ResultInfo result) {
 		mvpInfo = mvp;
 		resultInfo = result;
-		isMatchPlaying = false;
 		AddMatchEvent(MatchEventType.ME_RESULT, 0, 0);
 		return true;
 	}
@@ -737,7 +726,6 @@ public partial class Server
 	}
 
 	private bool ReceiveUpdateWaveInfo(HostID remote, RmiContext rmiContext, Defined.WaveData wData) {
-		waveData = wData;
 		matchEvents.Enqueue(new MatchEvent { type = MatchEventType.ME_WAVEINFO, data = wData });
 		return true;
 	}
