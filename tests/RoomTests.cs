@@ -177,10 +177,10 @@ namespace Tests
 			Assert.Equal("Ace", Show(Room + "inviteRoom.list.items.0.label.text"));
 		}
 
-		// A tap on the first invite row: the row's button reports to the list above it.
+		// A tap on the first invite row.
 		void AcceptFirstInvite()
 		{
-			Do("call " + Room + "inviteRoom.list.items.0.UIButton.SendMessageUpwards SelectRoom");
+			Do("call " + Room + "inviteRoom.list.items.0.UIButton.OnClick");
 		}
 
 		[Fact]

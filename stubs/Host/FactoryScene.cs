@@ -142,6 +142,7 @@ namespace Host
 			EventDelegate.Add(room.map.btns[0].onClick, fc.SubMapIndex);
 			EventDelegate.Add(room.map.btns[1].onClick, fc.AddMapIndex);
 			EventDelegate.Add(room.aiRankPopupList.onChange, fc.ChagneAIRank);
+			EventDelegate.Add(room.inviteRoom.list.sample.GetComponent<UIButton>().onClick, room.inviteRoom.SelectRoom);
 			UIInterfaceFactoryPlayerInviteItem pair = room.invite.list.sample;
 			pair.items = new UIInterfaceFactoryPlayerInviteItem.Item[2];
 			for (int i = 0; i < 2; i++) {
