@@ -615,14 +615,12 @@ public partial class Server : MonoBehaviour
 	}
 
 	private bool ReceiveUpdateRankingFriends(HostID remote, RmiContext rmiContext, Defined.RankingData data) {
-		ServerData.instance.rankingFriends = data;
 		if (FactoryUICommand.instance != null)
 			FactoryUICommand.instance.ui.social.friends.SetFriends(data);
 		return true;
 	}
 
 	private bool ReceiveUpdateMailbox(HostID remote, RmiContext rmiContext, Defined.MailboxData data) {
-		ServerData.instance.mails = data.data;
 		if (FactoryUICommand.instance != null)
 			FactoryUICommand.instance.ui.social.mailbox.SetMailbox(data);
 		return true;

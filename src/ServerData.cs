@@ -43,8 +43,6 @@ public class ServerData
 	public int roomTimer = -1;
 	public int selectSkill = -1;
 	public int mailCount;
-	public List<Defined.MailboxInfo> mails = new List<Defined.MailboxInfo>();
-	public Defined.RankingData rankingFriends = new Defined.RankingData();
 	// Rooms the player is invited to (UpdateInviteRoomInfo).
 	public List<Defined.InviteInfo> inviteRooms = new List<Defined.InviteInfo>();
 	// Maps open to play (isPlayableMap) and packages bought (IsBoughtTankPackage).
