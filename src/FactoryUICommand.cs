@@ -4167,13 +4167,14 @@ public class FactoryUICommand : MonoBehaviour
          else
          {
             TankTable.Item item = TankTable.instance.GetItem(playerInfo.tankIndex);
-            if (item != null && this.serverData.gold >= item.price)
+            bool gem = item != null && item.buyType == Defined.TankBuyType.GEM;
+            if (item != null && (gem ? this.serverData.cash : this.serverData.gold) >= item.price)
             {
                this.server.TankPurchase(playerInfo.tankIndex);
             }
-            else if (this.serverData.gold < item.price && !CharacterMessageBox.IsActive())
+            else if ((gem ? this.serverData.cash : this.serverData.gold) < item.price && !CharacterMessageBox.IsActive())
             {
-               CharacterMessageBox.instance.Active(StringTable.instance.GetString("msgNotEnoughtGold"));
+               CharacterMessageBox.instance.Active(StringTable.instance.GetString(gem ? "msgNotEnoughtGem" : "msgNotEnoughtGold"));
             }
          }
       }

@@ -64,7 +64,8 @@ namespace Tests
 			Assert.Equal("0 / 99", Show(F + "ui.cardState.cardCount.text"));
 			int gold = Gold, gem = Gem;
 			DrawCard(false);
-			Assert.Equal(gold - 1000, Gold);
+			// The first card's achievement gives 300.
+			Assert.True(Until(() => Gold == gold - 1000 + 300, 3), Log);
 			DrawCard(true);
 			Assert.Equal(gem - 30, Gem);
 			Assert.Equal("2 / 99", Show(F + "ui.cardState.cardCount.text"));
@@ -139,6 +140,7 @@ namespace Tests
 		[Fact]
 		public void LabReinforcesPartsAndShowsFailure()
 		{
+			Environment.SetEnvironmentVariable("GAME_REINFORCE_FAIL", "0");
 			ToFactory();
 			Do("call FactoryUICommand.SelectMenuLab");
 			string[] parts = { "Gun", "Armour", "Engine", "Turret", "Radar", "Radio" };
@@ -166,8 +168,9 @@ namespace Tests
 			Assert.Equal("2", Part(1, "level"));
 			Assert.Equal(gem - 2, Gem);
 
-			StandInServers.GameServer.failReinforce = true;
+			Environment.SetEnvironmentVariable("GAME_REINFORCE_FAIL", "1");
 			Reinforce(true);
+			Environment.SetEnvironmentVariable("GAME_REINFORCE_FAIL", null);
 			Assert.Equal(Text("reinforceFail"), Message());
 			Assert.Equal("2", Part(1, "level"));
 			Assert.Equal(2, Account.data.tanks[0].reinforces[1].level);
@@ -210,9 +213,12 @@ namespace Tests
 			// The second of a set shows once the first is done.
 			Filters("xx-xx", "-----", "xxxxx");
 
-			// Drawing a crew card completes the card achievement.
+			// Drawing a crew card completes the card achievement, which pays its gold.
+			Assert.Equal("coin_gp", Show(F + "achieveInfos.3.uiListItem.rewardImage.spriteName"));
+			int gold = Gold;
 			Do("call FactoryUICommand.SelectMenuCrew");
 			DrawCard(false);
+			Assert.True(Until(() => Gold == gold - 1000 + 300, 3), Log);
 			Do("call FactoryUICommand.SelectMenuAchieve");
 			Assert.Equal("1 / 1", Achieve(3, "progressLabel"));
 			Assert.Equal("true", Show(F + "achieveInfos.3.uiListItem.compleateLabel.gameObject.activeSelf"));

@@ -76,6 +76,11 @@ namespace Tests
 			Assert.Equal(d.cash.ToString(), Show(Main + "jem.label.text"));
 			Assert.Equal(d.oil + "/" + d.oilMax, Show(Main + "oil.label.text"));
 			Assert.Matches(@"^\( ?[0-5]:[0-5]\d\)$", Show(Main + "oil.label2.text"));
+			// A refill (here every 2 s from now) falls due while the factory shows: one oil more.
+			string refilled = (d.oil + 1) + "/" + d.oilMax;
+			d.lastOilTime = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			d.oilAddSec = 2;
+			Assert.True(Until(() => Show(Main + "oil.label.text") == refilled, 90), Log);
 			Assert.Equal("D", Show("ServerData.instance.tankRank"));
 			Assert.Equal(Text("m4"), Show(Tanks + "tankName.text"));
 			Assert.Equal("tanklist_rank_d", Show(Tanks + "list.grid.03.UIInterfaceFactoryTankListItem.rank.spriteName"));
@@ -172,6 +177,7 @@ namespace Tests
 			Assert.Equal(Text("gold"), Show(day + "rewardName.text"));
 			Assert.Equal("x500", Show(day + "rewardCount.text"));
 			Assert.False(Active(Fc + "ui.dailyReward.items.1.star.gameObject"));
+			Assert.Equal("x20", Show(Fc + "ui.dailyReward.items.6.rewardCount.text"));
 
 			Do("call " + Fc + "QuitDailyReward");
 			string ps = Fc + "ui.dailyReward.pService.";
@@ -250,12 +256,26 @@ namespace Tests
 			Assert.False(StandInServers.GameServer.accounts.ContainsKey(Id));
 		}
 
-		// The refusals the menus and options rest on: no lab for a tank not owned, no one-letter nickname,
-		// no restart asked when the language stays.
+		// The refusals the menus and options rest on: no gem tank without its gems (bought once a video gives them),
+		// no lab for a tank not owned, no one-letter nickname, no restart asked when the language stays.
 		[Fact]
 		public void LabNicknameAndRestartRefusals()
 		{
-			ToFactory();
+			ToTitle();
+			// 42 gems and the premium day's 5: 3 short of the Panzer IV's 50, with gold enough.
+			Account().data.cash = 42;
+			ToFactory(boot: false);
+			TapTank(2);
+			Do("call " + Fc + "RequestTankCommand");
+			Assert.Equal(Text("msgNotEnoughtGem"), Show("CharacterMessageBox.message.text"));
+			Do("call CharacterMessageBox.NextAction");
+			System.Environment.SetEnvironmentVariable("AD_VIDEO_COMPLETE", "1");
+			Do("call " + Fc + "ShowRewardVideo");
+			System.Environment.SetEnvironmentVariable("AD_VIDEO_COMPLETE", null);
+			Assert.True(Until(() => Show(Main + "jem.label.text") == "50"), Log);
+			Do("call " + Fc + "RequestTankCommand");
+			Assert.True(Until(() => Show(Main + "jem.label.text") == "0" && Account().data.tanks.Exists(t => t.type == 3)), Log);
+
 			TapTank(1);
 			Do("call " + Fc + "SelectMenuLab");
 			Assert.Equal(Text("nothastank"), Show("CharacterMessageBox.message.text"));

@@ -105,6 +105,11 @@ namespace Tests
 			Do("call GameMode.LeaveGame");
 			Assert.True(Run(() => Application.loadedLevelName == "factory" && FactoryUICommand.instance != null), Log);
 			Assert.True(Server.instance.IsRoom());
+			// The match wore the tank (80 % less the [Match] wear of 10); the room's quick repair restores it.
+			string repair = "FactoryUICommand.ui.room.quickRepair.persent.text";
+			Assert.True(Run(() => Show(repair) == "70", 1), Log);
+			Do("call FactoryUICommand.QuickRepair");
+			Assert.True(Run(() => Show(repair) == "100", 5), Log);
 		}
 
 		[Fact]

@@ -130,6 +130,11 @@ namespace Tests
 				Category(1);
 				Buy(12);
 				Assert.Equal(new[] { "starterkit", "premium", "oilmax10", "t34", "gem.30" }, asked.Select(s => s.Substring(s.LastIndexOf("taiwan.") + 7)));
+				// Typed, with made-up purchase data: the server refuses to verify it, so the order buys nothing.
+				Do("call FactoryUICommand.RequestPurchaseVerification {\"orderId\":\"o1\"} s 0");
+				Until(() => false, 0.5f);
+				Do("call FactoryUICommand.RequestBuyStarterKit o1");
+				Until(() => false, 1);
 				Assert.Equal((gems, gold, oilMax, tanks, false), (Data.cash, Data.gold, Data.oilMax, Data.tanks.Count, Data.isBuyStarterKit));
 				Assert.Equal(premium, account.premium.date);
 				Assert.Empty(StandInServers.GameServer.accounts["test@example.com"].orders);
@@ -143,6 +148,7 @@ namespace Tests
 		{
 			ToFactory();
 			Store(true);
+			GameServer.trustPurchases = true;
 			try {
 				int gems = Data.cash, gold = Data.gold, oilMax = Data.oilMax;
 				Do("call FactoryUICommand.OpenShopResource");
@@ -172,6 +178,7 @@ namespace Tests
 				Assert.Empty(StandInServers.GameServer.accounts["test@example.com"].orders);
 			} finally {
 				GoogleIAB.purchaseHook = null;
+				GameServer.trustPurchases = false;
 			}
 		}
 

@@ -97,6 +97,7 @@ namespace Defined
 	public enum AchieveRewardType
 	{
 		AR_TANK = 0,
+		AR_GOLD,
 	}
 
 	public enum AchieveCategory

@@ -6,7 +6,7 @@ using Prime31;
 public static class GoogleIAB
 {
 	// Tests only: given a product id, return the purchase the store would make, or null for not paid. Left null (the default), every purchase fails.
-	public static Func<string, GooglePurchase> purchaseHook;
+	internal static Func<string, GooglePurchase> purchaseHook;
 
 	static string s_key;
 	static bool s_autoVerify;

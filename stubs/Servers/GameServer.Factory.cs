@@ -1,4 +1,4 @@
-// Stand-in for the game server's factory answers: start values, daily reward, premium service, tanks, crew cards, parts, achievements, shop.
+// Stand-in for the game server's factory answers: start values, oil refills, daily reward, premium service, tanks, crew cards, parts, achievements, shop.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +16,8 @@ namespace Servers
 		const int TANK_PURCHASE = 1;
 		const int TANK_REINFORCE = 2;
 		const int TANK_REPAIR = 3;
+		// No effect: a tank worn in a match.
+		const int TANK_WORN = 0;
 		// PremiumServiceInfo counts days in rounds of 30 (FactoryUICommand.UpdatePremiumService).
 		const int PREMIUM_ROUND = 30;
 
@@ -58,8 +60,9 @@ namespace Servers
 			public int minutes;
 		}
 
-		// GAME_REINFORCE_FAIL=1: the next part reinforcement fails.
-		public bool failReinforce = Environment.GetEnvironmentVariable("GAME_REINFORCE_FAIL") == "1";
+		// Tests only: purchase data with an orderId and a signature passes as verified. The stand-in cannot check a
+		// store's signature, so otherwise it refuses every verification.
+		internal static bool trustPurchases;
 		// RequestBillingDebug lines, as the client sends them.
 		public readonly List<string> billingLog = new List<string>();
 
@@ -237,20 +240,36 @@ namespace Servers
 			return true;
 		}
 
-		// At login, before UserInfo: oil refilled since lastOilTime, today's daily reward and premium gems.
-		// Returns what follows UserInfo: DailyReward and UpdatePremiumService when given.
-		List<Message> LoginDue(Account a)
+		// One oil for each oilAddSec since lastOilTime, up to oilMax; true when oil was added.
+		static bool Refill(Defined.ServerData d)
 		{
-			List<Message> after = new List<Message>();
-			Defined.ServerData d = a.data;
-			long now = Now(), step = d.oilAddSec * 1000L;
+			long now = Now(), step = d.oilAddSec * 1000L, n = 0;
 			if (d.oil < d.oilMax && step > 0) {
-				long n = Math.Min((now - d.lastOilTime) / step, d.oilMax - d.oil);
+				n = Math.Min((now - d.lastOilTime) / step, d.oilMax - d.oil);
 				d.oil = (short)(d.oil + n);
 				d.lastOilTime += n * step;
 			}
 			if (d.oil >= d.oilMax)
 				d.lastOilTime = now;
+			return n > 0;
+		}
+
+		// Each second: the logged-in players' refills that fell due, sent.
+		void RefillTick()
+		{
+			foreach (KeyValuePair<HostID, Account> s in sessions) {
+				if (Refill(s.Value.data))
+					SendOil(s.Key, s.Value);
+			}
+			After(1, RefillTick);
+		}
+
+		// At login, before UserInfo: oil refilled since lastOilTime, today's daily reward and premium gems.
+		// Returns what follows UserInfo: DailyReward and UpdatePremiumService when given.
+		List<Message> LoginDue(Account a)
+		{
+			List<Message> after = new List<Message>();
+			Refill(a.data);
 			if (a.lastDaily != DateTime.Today && dailyTable.Count > 0) {
 				a.lastDaily = DateTime.Today;
 				a.dailyDate = a.dailyDate % dailyTable.Count + 1;
@@ -267,7 +286,7 @@ namespace Servers
 			return after;
 		}
 
-		// Completes the achievements whose counter reached their value; an AR_TANK achievement gives its tank.
+		// Completes the achievements whose counter reached their value; an AR_TANK achievement gives its tank, an AR_GOLD one its gold.
 		internal void CheckAchieves(HostID to, Account a)
 		{
 			foreach (AchieveTable.Item i in achieveTable) {
@@ -276,6 +295,8 @@ namespace Servers
 				a.data.achieves.Add(i.index);
 				if (i.rewardType == Defined.AchieveRewardType.AR_TANK && Tank(a, int.Parse(i.rewardValue)) == null)
 					SendTank(to, AddTank(a, int.Parse(i.rewardValue)), TANK_PURCHASE);
+				if (i.rewardType == Defined.AchieveRewardType.AR_GOLD)
+					Give(to, a, Defined.DailyReward.DR_GOLD, int.Parse(i.rewardValue));
 				SendInt(to, S2C.Common.AchieveComplete, i.index);
 			}
 		}
@@ -336,7 +357,8 @@ namespace Servers
 		}
 
 		// Raises a part one level for the reinforce price of the tank's rank and the part's level:
-		// gems, or gold and metals. A failure (failReinforce) is paid too and leaves the level.
+		// gems, or gold and metals. It succeeds at the row's chance (%), or as GAME_REINFORCE_FAIL forces (1 fails, 0 succeeds);
+		// a failure is paid too and leaves the level.
 		bool OnRequestTankReinforce(HostID remote, RmiContext rmiContext, int tankType, int partType, bool isGem)
 		{
 			Account a = Player(remote);
@@ -361,8 +383,8 @@ namespace Servers
 				SendMetal(remote, a);
 			}
 			a.data.achieveData.reinforceCnt++;
-			if (failReinforce) {
-				failReinforce = false;
+			string force = Environment.GetEnvironmentVariable("GAME_REINFORCE_FAIL");
+			if (force == "1" || (force != "0" && random.Next(100) >= p.chance)) {
 				Send(remote, StructWriter.Begin(S2C.Common.FailedTankPartReinforce));
 			} else {
 				r.level++;
@@ -471,7 +493,7 @@ namespace Servers
 			return true;
 		}
 
-		// Verified when the signature and the purchase data's orderId are there; the order is then redeemed
+		// Refused unless trustPurchases; then verified when the signature and the purchase data's orderId are there; the order is then redeemed
 		// by the RequestBuyShopResource or RequestBuyPackage that the client sends after consuming it.
 		bool OnRequestPurchaseVerification(HostID remote, RmiContext rmiContext, string purchaseData, string signature, int indexPublicKey)
 		{
@@ -479,7 +501,7 @@ namespace Servers
 			if (a == null)
 				return true;
 			Match order = Regex.Match(purchaseData ?? "", "\"orderId\"\\s*:\\s*\"([^\"]+)\"");
-			bool ok = order.Success && !string.IsNullOrEmpty(signature);
+			bool ok = trustPurchases && order.Success && !string.IsNullOrEmpty(signature);
 			if (ok)
 				a.orders.Add(order.Groups[1].Value);
 			SendInt(remote, S2C.Common.ResultVerify, ok ? RESULT_OK : RESULT_REFUSED);

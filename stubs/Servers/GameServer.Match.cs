@@ -384,7 +384,8 @@ namespace Servers
 
 		// ResultMatch to each member from the counted kills: a team (free-for-all: each member) wins with the most kills,
 		// a raid or campaign with every wave cleared. Rewards per [Match]: golds, ranks (points) and cashs are
-		// {play, kills, win}; metal is what the match gave. The gold, gems and score are added and the currencies sent.
+		// {play, kills, win}; metal is what the match gave. The gold, gems and score are added and the currencies sent;
+		// the tank each played loses [Match] wear durability and is sent.
 		void EndMatch(Room r, bool cleared)
 		{
 			Battle mt = r.match;
@@ -420,6 +421,9 @@ namespace Servers
 				a.score += res.point;
 				a.data.achieveData.totalKill += u.kills;
 				a.data.achieveData.battleTimeMiniute += playTime / 60;
+				Defined.TankInfo t = Tank(a, r.tanks[u.host]);
+				t.durability = Math.Max(0, t.durability - rule.wear);
+				SendTank(u.host, t, TANK_WORN);
 				Message m = StructWriter.Begin(S2C.Common.ResultMatch);
 				StructWriter.Write(m, mvp);
 				StructWriter.Write(m, res);

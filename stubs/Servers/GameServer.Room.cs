@@ -14,7 +14,7 @@ namespace Servers
 		const int SLOTS = 8;
 		const int CANCEL_BY_USER = 0;
 
-		// [Match]: per play type, the time limit, the room AI players' tank, a new room's AI rank and the result's rewards.
+		// [Match]: per play type, the time limit, the room AI players' tank, a new room's AI rank, the result's rewards and the played tank's wear.
 		class MatchRow
 		{
 			public Server.PlayType mode;
@@ -27,6 +27,7 @@ namespace Servers
 			public int killPoint;
 			public int winPoint;
 			public int winCash;
+			public int wear;
 		}
 
 		class Room

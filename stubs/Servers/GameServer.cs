@@ -87,6 +87,7 @@ namespace Servers
 			StartFactory();
 			StartSocial();
 			StartRooms();
+			After(1, RefillTick);
 			server.AttachStub(stub);
 			server.ClientJoinHandler += OnClientJoin;
 			server.ClientLeaveHandler += OnClientLeave;
