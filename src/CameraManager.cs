@@ -1,4 +1,4 @@
-// CameraManager: on the main camera of a match; follows the target tank from a fixed offset and looks at it.
+// CameraManager: on the main camera of a match; follows the target tank, behind it (option Back) or above it (Top), and looks at it.
 using UnityEngine;
 
 public class CameraManager : MonoBehaviour
@@ -25,7 +25,8 @@ public class CameraManager : MonoBehaviour
 
 	private void Follow(float t) {
 		Vector3 targetPosition = target.transform.position;
-		transform.position = Vector3.Lerp(transform.position, targetPosition + offset, t);
+		Vector3 place = SaveData.instance.info.option.camType == 2 ? Vector3.up * offset.magnitude : Quaternion.Euler(0f, target.transform.eulerAngles.y, 0f) * offset;
+		transform.position = Vector3.Lerp(transform.position, targetPosition + place, t);
 		transform.LookAt(targetPosition);
 	}
 }

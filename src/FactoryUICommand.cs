@@ -2234,9 +2234,9 @@ public class FactoryUICommand : MonoBehaviour
          TimeSpan elapsedTime = DateTime.Now - SaveData.instance.info.lastADTime.Value;
          isShowADD = elapsedTime.TotalSeconds >= 5 * 60;
          if (!isShowADD) {
-            TimeSpan remain = TimeSpan.FromMinutes(5) - elapsedTime;
-            remainMinute = remain.Minutes;
-            remainSecond = remain.Seconds;
+            remainMinute = (4 - elapsedTime.Minutes);
+            remainSecond = (60 - elapsedTime.Seconds);
+            if (remainSecond == 60) { remainMinute++; remainSecond = 0; }
          }
       }
       else {

@@ -671,9 +671,9 @@ public partial class Server
 		return true;
 	}
 
-	// The invite was accepted but the room is gone or full: nothing has changed here.
+	// The invite was accepted but the room is gone or full: the user is told, and stays where they were.
 	private bool ReceiveFaildJoinInivteRoom(HostID remote, RmiContext rmiContext, int roomID) {
-		Debug.Log("Server, invite room " + roomID + " can not be joined");
+		CharacterMessageBox.instance.Active(StringTable.instance.GetString("inviteRoomFail"));
 		return true;
 	}
 

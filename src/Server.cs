@@ -131,6 +131,8 @@ public partial class Server : MonoBehaviour
 		receive.UpdateMailCount = ReceiveUpdateMailCount;
 		receive.UpdatePremiumService = ReceiveUpdatePremiumService;
 		receive.UpdateTutorialReward = ReceiveUpdateTutorialReward;
+		// The friends' page, emptied on the delete, asked for again as the friends tab does.
+		receive.UpdateRemoveFriend = (remote, rmiContext, result) => { RequestRanking(-2); return true; };
 		// Refusals and results nothing in the client shows: accepted and dropped.
 		receive.CancelTankCommand = (remote, rmiContext) => true;
 		receive.CancelCreateCard = ReceiveCancelCreateCard;
@@ -140,7 +142,6 @@ public partial class Server : MonoBehaviour
 		receive.CancelBuyShopResource = (remote, rmiContext) => true;
 		receive.CancelBuyStarterKit = (remote, rmiContext) => true;
 		receive.UpdateAddFriend = (remote, rmiContext, result) => true;
-		receive.UpdateRemoveFriend = (remote, rmiContext, result) => true;
 		receive.FailedDeleteFriend = (remote, rmiContext) => true;
 		receive.UpdateSearchID = (remote, rmiContext, data) => true;
 		receive.UpdateRankingOtherPlayer = (remote, rmiContext, data) => true;

@@ -137,7 +137,7 @@ public static class Shared
 	}
 
 	// Coin sprites as the daily reward uses them: coin_oil, coin_gp, coin_gem, coin_copper, coin_iron, coin_alumin, coin_titan.
-	static string GetCoinImage(string name) {
+	public static string GetCoinImage(string name) {
 		switch (name.ToLower()) {
 		case "gold": return "coin_gp";
 		case "cash": return "coin_gem";

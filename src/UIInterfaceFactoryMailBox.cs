@@ -36,7 +36,8 @@ public class UIInterfaceFactoryMailBox : MonoBehaviour {
 		{
 			string msg = info.msgType == 3 ? string.Format(StringTable.instance.GetString("yesnoAddFriend"), info.fromNick) : StringTable.instance.GetString("giftFriend");
 			string date = info.recvTime != null ? info.recvTime.year + "-" + info.recvTime.month.ToString("D2") + "-" + info.recvTime.day.ToString("D2") : string.Empty;
-			AddItem(info).SetValueItem(info.fromNick, msg, date, info.value.ToString(), string.Empty);
+			string coin = info.msgType == 3 ? string.Empty : Shared.GetCoinImage(((Defined.DailyReward)info.gift).ToString().Substring(3));
+			AddItem(info).SetValueItem(info.fromNick, msg, date, info.value.ToString(), coin);
 		}
 	}
 

@@ -87,6 +87,8 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour {
 					else
 					{
 						giftFriendLabel.text = (23 - diff.Hours).ToString("D2") + ":" + ((60 - diff.Minutes % 60)).ToString("D2");
+						if (diff.Minutes == 0)
+							giftFriendLabel.text = (24 - diff.Hours).ToString("D2") + ":00";
 					}	
 				}
 				else

@@ -209,6 +209,9 @@ namespace Tests
 			Assert.True(Until(() => Application.loadedLevelName == "logo"), Log);
 
 			Restart();
+			// The effect volume is kept where NGUI keeps it.
+			Assert.Equal(float.Parse(volume), PlayerPrefs.GetFloat("Sound"));
+			Assert.Equal(float.Parse(volume), NGUITools.soundVolume);
 			Do("call " + Fc + "OpenGameOption");
 			Assert.Equal("true", Show(Opt + "music.off.value"));
 			Assert.Equal("false", Show(Opt + "music.on.value"));

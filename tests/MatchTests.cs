@@ -23,6 +23,13 @@ namespace Tests
 			Assert.Equal(TankTable.instance.GetItem(member.tank.type).type, Me.model.name);
 			Assert.NotNull(Me.model.transform.Find("turret0/canon"));
 			Assert.Equal("false", Show("GameMode.ui.wait.panel.gameObject.activeSelf"));
+			// The camera option: behind the tank as it turns (Back), above it (Top).
+			Me.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+			Run(() => false, 2);
+			Assert.True(Vector3.Dot(Camera.main.transform.position - Me.transform.position, Me.transform.forward) < -10f);
+			SaveData.instance.info.option.camType = 2;
+			Run(() => false, 2);
+			Assert.True(Camera.main.transform.forward.y < -0.99f);
 		}
 
 		[Fact]

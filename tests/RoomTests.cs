@@ -198,7 +198,7 @@ namespace Tests
 			Assert.Equal("false", Slot(0, "leader.enabled"));
 		}
 
-		// A full room, then a room its leader has left, refuse the invited user, who stays on the factory's screen.
+		// A full room, then a room its leader has left, refuse the invited user, who is told and stays on the factory's screen.
 		[Fact]
 		public void FullOrGoneRoomRefusesInvite()
 		{
@@ -209,17 +209,17 @@ namespace Tests
 				Send(p => p.RequestAddAI(HostID.HostID_Server, RmiContext.ReliableSend, slot));
 			Wait(() => false, 0.5);
 			AcceptFirstInvite();
-			Assert.True(Wait(() => Log.Contains("invite room " + bot.roomID + " can not be joined")), Log);
+			Assert.True(Wait(() => Show("CharacterMessageBox.message.text") == Text("inviteRoomFail")), Log);
 			Assert.Equal("MS_INIT", Show("Server.instance.matchState"));
+			Do("call CharacterMessageBox.NextAction");
 
 			Send(p => p.RequestPlayerInvite(HostID.HostID_Server, RmiContext.ReliableSend, new System.Guid(bot.friendID)));
 			Assert.True(Wait(() => ServerData.instance.isNewInviteGame), Log);
 			OpenInvites();
-			int gone = bot.roomID;
 			Send(p => p.LeaveRoom(HostID.HostID_Server, RmiContext.ReliableSend));
 			Assert.True(Wait(() => bot.left), Log);
 			AcceptFirstInvite();
-			Assert.True(Wait(() => Log.Split("invite room " + gone + " can not be joined").Length == 3), Log);
+			Assert.True(Wait(() => Show("CharacterMessageBox.message.text") == Text("inviteRoomFail")), Log);
 			Assert.Equal("MS_INIT", Show("Server.instance.matchState"));
 		}
 

@@ -188,7 +188,7 @@ namespace Tests
 				Until(() => false, 1);
 				Do("call FactoryUICommand.ShowRewardVideo");
 				Answer();
-				Assert.Matches("^Next video in 4:5[0-9]$", Show("CharacterMessageBox.message.text"));
+				Assert.Matches("^Next video in (5:00|4:5[0-9])$", Show("CharacterMessageBox.message.text"));
 				Assert.Equal(gems + 3, Data.cash);
 			} finally {
 				Environment.SetEnvironmentVariable("AD_VIDEO_COMPLETE", null);

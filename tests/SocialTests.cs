@@ -80,27 +80,30 @@ namespace Tests
 			Do("call " + Ranking + "items.1.OnAddFriend");
 			Assert.Equal("Add Bolt as a friend?", Show("AlertYesNo.message.text"));
 			Yes();
+			Do("call " + Ranking + "items.3.OnAddFriend");
+			Yes();
 			// A nickname no account has: refused, nothing added.
 			Do("set " + Ranking + "items.2.name.text Nobody");
 			Do("call " + Ranking + "items.2.OnAddFriend");
 			Yes();
-			Assert.Equal(new[] { "Bolt" }, Account("test@example.com").data.friends.Select(f => f.nickname));
+			Assert.Equal(new[] { "Bolt", "Dozer" }, Account("test@example.com").data.friends.Select(f => f.nickname));
 
 			Tab(1);
 			Assert.Equal("2 Bolt 8700 mini_card_gunner_f_1", Row(Friends + "0"));
-			Assert.Equal("", Show(Friends + "1.name.text"));
+			Assert.Equal("Dozer", Show(Friends + "1.name.text"));
 			Assert.Equal("Gift", Show(Friends + "0.giftFriendLabel.text"));
 			Do("call " + Friends + "0.OnGiftFriend");
 			Answer();
 			Assert.Equal("false", Show(Friends + "0.giftFriend.isEnabled"));
 
-			Do("call " + Friends + "0.OnRemoveFriend");
-			Assert.Equal("Remove Bolt from your friends?", Show("AlertYesNo.message.text"));
+			// Dozer deleted: Bolt is listed again, its countdown never at ":60".
+			Do("call " + Friends + "1.OnRemoveFriend");
+			Assert.Equal("Remove Dozer from your friends?", Show("AlertYesNo.message.text"));
 			Yes();
-			Tab(0);
-			Tab(1);
-			Assert.Equal("", Show(Friends + "0.name.text"));
-			Assert.Empty(Account("test@example.com").data.friends);
+			Assert.True(Until(() => Show(Friends + "0.name.text") == "Bolt"), Log);
+			Assert.Equal("", Show(Friends + "1.name.text"));
+			Assert.DoesNotContain(":60", Show(Friends + "0.giftFriendLabel.text"));
+			Assert.Equal(new[] { "Bolt" }, Account("test@example.com").data.friends.Select(f => f.nickname));
 
 			// Bolt logs in on the same servers: the friend request and the gift wait in the mailbox.
 			Do("call FactoryUICommand.OptionLogout");
@@ -126,6 +129,7 @@ namespace Tests
 			Assert.Equal("3", Show(Mailbox + "countPage.text"));
 			Assert.Equal("Ace Headquarters Crusher", string.Join(" ", Enumerable.Range(0, 3).Select(i => Show(Mailbox + "items." + i + ".type.text"))));
 			Assert.Equal("100 5", Show(Mailbox + "items.0.value.text") + " " + Show(Mailbox + "items.1.value.text"));
+			Assert.Equal("coin_gp coin_gem", Show(Mailbox + "items.0.attachItem.spriteName") + " " + Show(Mailbox + "items.1.attachItem.spriteName"));
 
 			Do("call " + Mailbox + "items.0.OnBtnSelectMailItem");
 			Answer();

@@ -3,11 +3,10 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	static float mVolume = 1f;
-
+	// Kept in PlayerPrefs "Sound", as NGUI keeps it.
 	public static float soundVolume {
-		get { return mVolume; }
-		set { mVolume = Mathf.Clamp01(value); }
+		get { return PlayerPrefs.GetFloat("Sound", 1f); }
+		set { PlayerPrefs.SetFloat("Sound", Mathf.Clamp01(value)); }
 	}
 
 	public static void SetActive(GameObject go, bool state)
