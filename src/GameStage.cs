@@ -1,6 +1,7 @@
 // GameStage: the match scene's controller on the object tagged "GameStage": the server's in-game messages (the players' tanks built,
 // placed, killed and brought back), load complete and play, the local player's controls, the HUD, pause and resume, leaving,
 // the result, the app going to the background, and the scene's objectives.
+using System.Linq;
 using UnityEngine;
 using Nettention.Proud;
 
@@ -147,6 +148,12 @@ public partial class GameStage : MonoBehaviour
 		case Server.MatchEventType.ME_STAGEBOMBER:
 			OnStageEvent(e);
 			break;
+		case Server.MatchEventType.ME_BROADCAST: {
+			// Two tanks by identifier, as the message's reader names them (atkId, targetId).
+			ObjectState atk = Identifiers.instance.GetObject(e.a), target = Identifiers.instance.GetObject(e.b);
+			GameMode.instance.ui.alert.text = (atk != null ? atk.name : "") + " > " + (target != null ? target.name : "");
+			break;
+		}
 		case Server.MatchEventType.ME_RAIDTIMELIMIT:
 			timeLimit += e.a;
 			break;
@@ -318,6 +325,16 @@ public partial class GameStage : MonoBehaviour
 		ObjectState state = Player.instance.state;
 		ui.state.UpdatePlayerGauge(state.status.maxHP > 0 ? (float)state.hp / state.status.maxHP : 0f);
 		ui.state.playerPoint.text = state.killpoint.ToString();
+		// The score list: the members' tanks by kill points, most first.
+		Server.RoomMember[] ranked = server.roomMembers.Values.Where(m => m.objectState != null).OrderByDescending(m => m.objectState.killpoint).ToArray();
+		for (int i = 0; i < ui.state.points.Length; i++) {
+			NGUITools.SetActive(ui.state.points[i].gameObject, i < ranked.Length);
+			if (i < ranked.Length) {
+				ui.state.points[i].rank.text = (i + 1).ToString();
+				ui.state.points[i].name.text = ranked[i].name;
+				ui.state.points[i].point.text = ranked[i].objectState.killpoint.ToString();
+			}
+		}
 		ui.buttons.fire.GetComponent<UIInterfaceFire>().fillCount.fillAmount = state.fireAmount;
 		if (isRun) {
 			float played = Time.time - playStartTime;
@@ -415,17 +432,20 @@ public partial class ActiveHelthManager : MonoBehaviour
 		Vector3 hitDir = objectState.model.collider.ClosestPointOnBounds(bullet.transform.position) - transform.position;
 		float angle = Vector2.Angle(new Vector2(forward.x, forward.z), new Vector2(hitDir.x, hitDir.z));
 		float multiply = angle < 30.0f ? 0.5f : angle > 150.0f ? 1.5f : 1.0f;
-		Damage(Mathf.Max(1, (int)((bullet.damage + bullet.addDamage - objectState.status.armour) * multiply)), bullet.shooter);
+		int damage = Mathf.Max(1, (int)((bullet.damage + bullet.addDamage - objectState.status.armour) * multiply));
+		Damage(damage, bullet.shooter, damage == 1 ? Defined.HitType.TICK : multiply < 1 ? Defined.HitType.FRONT : multiply > 1 ? Defined.HitType.BACK : Defined.HitType.SIDE);
 	}
 
 	// Sent by Server only to the owner of the rammed tank.
 	private void OnRam(Defined.RamData rData) {
 		if (objectState.isAlive)
-			Damage(Mathf.Max(1, (int)(rData.rammer.status.weight * rData.power * 0.01f) - objectState.status.armour), rData.rammer);
+			Damage(Mathf.Max(1, (int)(rData.rammer.status.weight * rData.power * 0.01f) - objectState.status.armour), rData.rammer, Defined.HitType.RAM);
 	}
 
-	private void Damage(int damage, ObjectState attacker) {
+	// The damage numbers show over the tank on its owner's screen, where the damage is worked out.
+	private void Damage(int damage, ObjectState attacker, Defined.HitType type = Defined.HitType.FRONT) {
 		objectState.AddDamage(damage);
+		objectState.hudDisplay.AddHudDamage(damage, type);
 		Server.instance.P2PActiveHit(objectState.hp);
 		if (objectState.isDead)
 			Server.instance.RequestDead(attacker != null ? attacker.identifier : 0);

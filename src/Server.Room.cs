@@ -42,11 +42,9 @@ public partial class Server
 		ME_REGEN,			// a = identifier, b = genIndex
 		ME_DEAD,			// a = deader, b = killer
 		ME_AIDEAD,			// a = aiSlot, b = killer
-		ME_BROADCAST,		// a = targetID, b = type
+		ME_BROADCAST,		// a = attacker's identifier, b = target's
 		ME_RAIDTIMELIMIT,	// a = added time
 		ME_RESULT,			// mvpInfo and resultInfo hold the result; goes to GameMode.ResultGame
-		ME_CREATEMOVEAI,	// a = aiSlot, b = APC index, c = rank
-		ME_AICHANGESTATE,	// a = aiSlot, b = type, c = value
 		ME_ACTIVESKILL,		// remote = the member who used the skill
 		ME_STAGEBOMBER		// remote = sender, pos, dir
 	}
@@ -57,7 +55,7 @@ public partial class Server
 	{
 		public MatchEventType type;
 		public HostID remote;
-		public int a, b, c;
+		public int a, b;
 		public long time;
 		public Vector3 pos, dir;
 		public object data;
@@ -145,14 +143,12 @@ public partial class Server
 		receiveP2P.ActiveBuff = ReceiveActiveBuff;
 		receiveP2P.ActiveStageBomber = ReceiveActiveStageBomber;
 		receiveP2P.ActiveRam = ReceiveActiveRam;
-		receiveP2P.CreateMoveAI = ReceiveCreateMoveAI;
 		receiveP2P.UpdateAIPathPos = ReceiveUpdateAIPathPos;
 		receiveP2P.UpdateAIMove = ReceiveUpdateAIMove;
 		receiveP2P.UpdateAITarget = ReceiveUpdateAITarget;
 		receiveP2P.UpdateAIAttack = ReceiveUpdateAIAttack;
 		receiveP2P.UpdateAIErect = ReceiveUpdateAIErect;
 		receiveP2P.UpdateAIHit = ReceiveUpdateAIHit;
-		receiveP2P.UpdateAIChangeState = ReceiveUpdateAIChangeState;
 		receiveP2P.UpdateAIRam = ReceiveUpdateAIRam;
 		receiveP2P.SetRoomTimer = ReceiveSetRoomTimer;
 		receiveP2P.UpdateMemberState = ReceiveUpdateMemberState;
@@ -703,8 +699,8 @@ public partial class Server
 		return true;
 	}
 
-	private bool ReceiveIngameBroadcastMessage(HostID remote, RmiContext rmiContext, int targetID, int type) {
-		AddMatchEvent(MatchEventType.ME_BROADCAST, targetID, type);
+	private bool ReceiveIngameBroadcastMessage(HostID remote, RmiContext rmiContext, int atkID, int targetID) {
+		AddMatchEvent(MatchEventType.ME_BROADCAST, atkID, targetID);
 		return true;
 	}
 
@@ -820,11 +816,6 @@ public partial class Server
 		return true;
 	}
 
-	private bool ReceiveCreateMoveAI(HostID remote, RmiContext rmiContext, int aiSlot, int index, byte rank) {
-		matchEvents.Enqueue(new MatchEvent { type = MatchEventType.ME_CREATEMOVEAI, a = aiSlot, b = index, c = rank });
-		return true;
-	}
-
 	private bool ReceiveUpdateAIPathPos(HostID remote, RmiContext rmiContext, int aiSlot, Vector3 to, Vector3 from) {
 		ObjectState obj = GetAIObject(aiSlot);
 		if (obj != null)
@@ -867,11 +858,6 @@ public partial class Server
 		ObjectState obj = GetAIObject(aiSlot);
 		if (obj != null)
 			obj.SendMessage("SetHit", nowhp);
-		return true;
-	}
-
-	private bool ReceiveUpdateAIChangeState(HostID remote, RmiContext rmiContext, int aiSlot, int type, int value) {
-		matchEvents.Enqueue(new MatchEvent { type = MatchEventType.ME_AICHANGESTATE, a = aiSlot, b = type, c = value });
 		return true;
 	}
 

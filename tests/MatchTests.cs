@@ -1,4 +1,6 @@
 // Jobs 20, 21, 25 and 26, the match: start, driving and fighting, the HUD, pause, leave and the result; a second player is a bot client.
+using System.Reflection;
+using Nettention.Proud;
 using UnityEngine;
 using Xunit;
 
@@ -64,7 +66,7 @@ namespace Tests
 		[Fact]
 		public void HudBarsLabelsRadarTimerAndRighting()
 		{
-			ToMatch();
+			ToMatch(withBot: true);
 			string hp = ((float)Me.hp / Me.status.maxHP).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Assert.Equal(hp, Show("Player.state.hudDisplay.hp.value"));
 			Assert.Equal(ServerData.instance.nickName, Show("Player.state.hudDisplay.userName.text"));
@@ -81,6 +83,18 @@ namespace Tests
 			Run(() => false, 0.1f);
 			Assert.False(Me.isOverturn);
 			Assert.Equal("false", Show("GameMode.ui.erect.gameObject.activeSelf"));
+
+			// Rammed to death by the other player: the damage shows over my tank, and the score list ranks its kill above me.
+			Server.RoomMember other = Server.instance.roomMembers.Values[1];
+			bot.p2p.ActiveRam(bot.group, RmiContext.ReliableSend, Me.identifier, 1e6f);
+			UIInterfacePointNotice[] p = GameMode.instance.ui.state.points;
+			Assert.True(Run(() => p[0].point.text == "1", 5), Log);
+			Assert.Single(Me.hudDisplay.damageRam.entries);
+			Assert.Equal("1 " + other.name + " 1, 2 " + ServerData.instance.nickName + " 0, False", string.Join(", ", p[0].rank.text + " " + p[0].name.text + " " + p[0].point.text, p[1].rank.text + " " + p[1].name.text + " " + p[1].point.text, p[2].gameObject.activeSelf));
+
+			// The server's broadcast names the attacker and the target.
+			typeof(Server).GetMethod("ReceiveIngameBroadcastMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Server.instance, new object[] { HostID.HostID_Server, RmiContext.ReliableSend, other.identifier, Me.identifier });
+			Assert.True(Run(() => Show("GameMode.ui.alert.text") == other.name + " > " + Me.name, 1), Log);
 		}
 
 		[Fact]

@@ -600,6 +600,21 @@ namespace UnityEngine
 			Time.Advance(dt);
 			Input.BeginFrame();
 			StepLoads();
+			Starts();
+			foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.m_started && mb.m_onEnabled && !mb.m_destroyed) Call(mb, "Update");
+			RunCoroutines();
+			RunInvokes();
+			Animation.Step(Time.deltaTime);
+			foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.m_started && mb.m_onEnabled && !mb.m_destroyed) Call(mb, "LateUpdate");
+			// What the frame made starts before the physics meets it.
+			Starts();
+			Physics.Step();
+			RunDestroys();
+			Input.EndFrame();
+		}
+
+		static void Starts()
+		{
 			for (int pass = 0; pass < 8; pass++) {
 				bool any = false;
 				foreach (MonoBehaviour mb in LiveBehaviours()) {
@@ -609,14 +624,6 @@ namespace UnityEngine
 				}
 				if (!any) break;
 			}
-			foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.m_started && mb.m_onEnabled && !mb.m_destroyed) Call(mb, "Update");
-			RunCoroutines();
-			RunInvokes();
-			Animation.Step(Time.deltaTime);
-			foreach (MonoBehaviour mb in LiveBehaviours()) if (mb.m_started && mb.m_onEnabled && !mb.m_destroyed) Call(mb, "LateUpdate");
-			Physics.Step();
-			RunDestroys();
-			Input.EndFrame();
 		}
 
 		internal static void Reset()
