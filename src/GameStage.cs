@@ -26,9 +26,6 @@ public partial class GameStage : MonoBehaviour
 	private int waveCount;
 	private float nextMoveSendTime;
 
-	// The campaign's objective: the move-clear area was reached.
-	public bool isMoveClear { get; private set; }
-
 	public bool IsRun() {
 		return isRun;
 	}
@@ -106,8 +103,10 @@ public partial class GameStage : MonoBehaviour
 		}
 	}
 
+	// The campaign's objective reached: the stage-clear notice, as for a cleared wave.
 	private void MoveClear() {
-		isMoveClear = true;
+		GameMode.instance.ui.miniResult.SetData(0, new Defined.MetalInfo(), StringTable.instance.GetString("ingameClear"));
+		GameMode.instance.ui.miniResult.StepStart();
 	}
 
 	#region The server's in-game messages (Server.matchEvents, in the order they came)

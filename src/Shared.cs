@@ -97,11 +97,11 @@ public static class Shared
 	public const float SLIDER_MAX_DAMAGE = 1000f;
 	public const float SLIDER_MAX_ARMOUR = 500f;
 	public const float SLIDER_MAX_HP = 5000f;
-	public const float SLIDER_MAX_MSPEED = 20f;
+	public const float SLIDER_MAX_MSPEED = 100f;
 	public const float SLIDER_MAX_RSPEED = 100f;
 	public const float SLIDER_MAX_TSPEED = 100f;
 	public const float SLIDER_MAX_TRANGE = 200f;
-	public const float SLIDER_MAX_FIRETIME = 10f;
+	public const float SLIDER_MAX_FIRETIME = 300f;
 	public const float SLIDER_MAX_RADAR = 500f;
 	public const float SLIDER_MAX_RADIO = 1000f;
 

@@ -48,8 +48,13 @@ namespace Tests
 				Assert.Equal("m4", ais[i].model.name);
 			}
 
-			// They pick my tank, turn their turrets on it and fire; their shells damage me.
+			// They pick my tank across the map, out of their range, and drive towards it along their path; in range, they turn their
+			// turrets on it and fire; their shells damage me.
 			Assert.True(Run(() => ais.All(a => a.target == Me), 5), Log);
+			Func<float> dist = () => Vector3.Distance(ais[0].transform.position, Me.transform.position);
+			Assert.True(dist() > ais[0].status.turretRange);
+			Assert.True(Run(() => dist() < ais[0].status.turretRange, 20), Log);
+			Assert.True(Vector3.Distance(ais[0].pathPos, Me.transform.position) <= ais[0].status.turretRange + 2f);
 			int full = Me.hp;
 			Assert.True(Run(() => Me.hp < full, 20), Log);
 			Assert.NotEqual(Quaternion.identity, ais[0].model.transform.Find("turret0").localRotation);
@@ -57,18 +62,11 @@ namespace Tests
 			// My shells damage them; the kill is reported, the server's AIDead credits me, and the room AI comes back.
 			ObjectState hit = null;
 			Assert.True(Fight(() => (hit = ais.FirstOrDefault(a => a.hp < a.status.maxHP)) != null, 20), Log);
-			Assert.True(Fight(() => ais.Any(a => a.isDead), 30), Log);
+			Assert.True(Fight(() => ais.Any(a => a.isDead), 60), Log);
 			ObjectState dead = ais.First(a => a.isDead);
 			Do("call GameStage.OnFire false");
 			Assert.True(Run(() => Me.killpoint > 0, 5), Log);
 			Assert.True(Run(() => dead.isAlive && dead.hp == dead.status.maxHP, 30), Log);
-
-			// Out of their range, they drive towards me along their path.
-			Assert.True(Run(() => Me.isAlive, 30), Log);
-			Me.transform.position += new Vector3(0f, 0f, -300f);
-			float before = Vector3.Distance(ais[0].transform.position, Me.transform.position);
-			Assert.True(Run(() => Vector3.Distance(ais[0].transform.position, Me.transform.position) < before - 3f, 20), Log);
-			Assert.True(Vector3.Distance(ais[0].pathPos, Me.transform.position) <= ais[0].status.turretRange + 2f);
 		}
 
 		[Fact]
@@ -95,8 +93,8 @@ namespace Tests
 			Run(() => false, 2);
 			Assert.Equal(start, ai.transform.position);
 
-			// The leader's position and path: it moves there and drives along the path.
-			Vector3 pos = start + new Vector3(5f, 0f, 0f);
+			// The leader's position (in my range) and path: it moves there and drives along the path.
+			Vector3 pos = Me.transform.position + new Vector3(5f, 0f, 60f);
 			bot.p2p.UpdateAIMove(bot.group, RmiContext.ReliableSend, 1, new Vector3(0f, 90f, 0f), pos);
 			Assert.True(Run(() => ai.transform.position == pos, 5), Log);
 			Vector3 to = pos + new Vector3(30f, 0f, 0f);
@@ -137,6 +135,7 @@ namespace Tests
 			Defined.Status status = APCStatusTable.instance.GetStatus(501, (Defined.TankRank)Server.instance.aiRank);
 			foreach (ObjectState ai in wave) {
 				Assert.Equal("apc_truck", ai.model.name);
+				Assert.Equal("Supply truck", ai.hudDisplay.userName.text);
 				Assert.Equal(status.maxHP, ai.hp);
 				Assert.NotEqual(Me.alliance, ai.alliance);
 				Assert.True(Vector3.Distance(Stage.waveGens[0].transform.position, ai.transform.position) < 10f);

@@ -76,6 +76,8 @@ namespace Tests
 	public abstract class MatchGame : Game, IDisposable
 	{
 		internal Bot bot;
+		// The gold in the room just before the start.
+		protected int roomGold;
 
 		public new void Dispose()
 		{
@@ -93,12 +95,20 @@ namespace Tests
 		protected static GameStage Stage { get { return GameMode.instance.stage; } }
 		protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
+		// The other player's tank, its copy here moved 30 units to the right of mine: the teams start out of each other's range.
+		protected static ObjectState Other()
+		{
+			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
+			other.transform.position = Me.transform.position + Me.transform.right * 30f;
+			return other;
+		}
+
 		// The stand-in server's waits (real seconds): matching, the leader's start count, death to Regen, the match's time limit.
 		protected static void Waits(string matchSeconds = "0")
 		{
 			Environment.SetEnvironmentVariable("GAME_MATCHING_SECONDS", "0.1");
 			Environment.SetEnvironmentVariable("GAME_START_SECONDS", "0.1");
-			Environment.SetEnvironmentVariable("GAME_REGEN_SECONDS", "0.5");
+			Environment.SetEnvironmentVariable("GAME_REGEN_SECONDS", "0.1");
 			Environment.SetEnvironmentVariable("GAME_MATCH_SECONDS", matchSeconds);
 		}
 
@@ -110,34 +120,33 @@ namespace Tests
 			Assert.True(Run(() => GameMode.instance != null && GameMode.instance.stage != null && Stage.IsRun(), 30), Log);
 		}
 
-		// From the start: the factory, a new room of the given kind, (skill: the first skill of the room's shop chosen), (the bot
-		// joins, with the goliath when skill), ready = start; the map loads and play begins.
-		protected void ToMatch(string create = "CreateTeam4", string map = "desert", bool skill = false, bool withBot = false, string matchSeconds = "0")
+		// From the start: the factory, a new room of the given kind, (skill: that button of the room's shop chosen), (the bot
+		// joins, with the bombardment when skill), ready = start; the map loads and play begins.
+		protected void ToMatch(string create = "CreateTeam4", string map = "desert", int skill = 0, bool withBot = false, string matchSeconds = "0")
 		{
 			Waits(matchSeconds);
 			ToFactory();
 			Do("call FactoryUICommand." + create);
 			Assert.True(Run(() => Server.instance.IsRoom()), Log);
-			if (skill)
-				Do("call FactoryUICommand.ui.room.shop.btn1.image.UIButton.OnClick");
+			if (skill > 0)
+				Do("call FactoryUICommand.ui.room.shop.btn" + skill + ".image.UIButton.OnClick");
 			if (withBot) {
 				bot = new Bot("ace@example.com");
 				Run(() => false, 0.5f);
 				bot.Match();
 				Assert.True(Run(() => Server.instance.roomMembers.Count == 2 && Server.instance.groupHostID != HostID.HostID_None), Log);
-				if (skill)
-					bot.SelectSkill(70004);
+				if (skill > 0)
+					bot.SelectSkill(70001);
 			}
+			roomGold = ServerData.instance.gold;
 			Do("call FactoryUICommand.RequestToggleReady");
 			Play(map);
 		}
 
-		// The move pad held up (forward) or let go.
-		protected static void Drive(bool forward)
+		// The move pad held up (forward) or let go, as typed.
+		protected void Drive(bool forward)
 		{
-			Rect r = Find<VirtualJoystick>().GetComponent<GUITexture>().pixelInset;
-			EngineHost.SetTouches(!forward ? null : new[] {
-				new UnityEngine.Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(r.center.x, r.center.y + 0.9f * r.height / 2) } });
+			Do(forward ? "pad 0 1" : "pad 0 0");
 		}
 	}
 }

@@ -126,7 +126,7 @@ namespace Tests
 			// Not owned: its details and its price.
 			TapTank(1);
 			Assert.Equal(Text("cromwell"), Show(Tanks + "tankName.text"));
-			Assert.Equal("120", Show(Tanks + "damage.text"));
+			Assert.Equal("250", Show(Tanks + "damage.text"));
 			Assert.Equal("1000", Show(Tanks + "maxhp.text"));
 			Assert.True(Active(Tanks + "buyTank.widget.gameObject"));
 			Assert.Equal("3000", Show(Tanks + "buyTank.price.text"));

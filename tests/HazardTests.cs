@@ -21,10 +21,12 @@ namespace Tests
 		[Fact]
 		public void DropsBuffsBombardmentGoliathAndSkill()
 		{
-			ToMatch(skill: true, withBot: true);
-			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
+			// The goliath, the shop's third skill, chosen in the room: its price leaves the gold at the start.
+			ToMatch(skill: 3, withBot: true);
+			ObjectState other = Other();
 			Assert.True(Run(() => Show("SkillButtonManager.button.activeSelf") == "true", 1), Log);
-			Assert.Equal("skill_bombard", Show("SkillButtonManager.uiSkill.icon.spriteName"));
+			Assert.Equal("skill_goliath", Show("SkillButtonManager.uiSkill.icon.spriteName"));
+			Assert.True(Run(() => ServerData.instance.gold == roomGold - 120, 1), Log);
 
 			// The stage's bombers: another peer's strike lands on the tank after its delay; the damage is told back.
 			int full = Me.hp;
@@ -44,29 +46,24 @@ namespace Tests
 			Assert.Equal(healed, Me.hp);
 			Assert.True(Run(() => bot.lastHeal == healed && bot.buff == InstanceBuffTable.NOS_BUFF_INDEX, 2), Log);
 			Assert.Equal(40, Me.skillPoint);
-			Assert.Equal(speed + 1.5f, Me.status.moveSpeed);
+			Assert.Equal(speed + 30f, Me.status.moveSpeed);
 			Assert.True(Run(() => ServerData.instance.gold == gold + 120, 3), Log);
 			Assert.Equal("120", Show("GameMode.ui.state.reward.gold.text"));
 			Assert.True(Run(() => Me.status.moveSpeed == speed, 6), Log);
 
-			// The chosen skill is ready: the button strikes the nearest enemy and the others replay it.
-			Assert.True(Run(() => Show("SkillButtonManager.uiSkill.icon.spriteName") == "skill_bombard_active", 1), Log);
+			// The chosen skill is ready: the button sends a goliath at the nearest enemy and the others replay it.
+			Assert.True(Run(() => Show("SkillButtonManager.uiSkill.icon.spriteName") == "skill_goliath_active", 1), Log);
 			Do("call GameMode.ui.buttons.skillA.UIButton.OnClick");
-			Assert.Equal(10, Me.skillPoint);
+			Assert.Equal(0, Me.skillPoint);
 			Assert.Same(other, Me.target);
-			BombardmentInfo strike = Find<BombardmentInfo>();
-			Assert.Equal(other.transform.position, strike.transform.position);
-			Assert.Equal(Me.alliance, strike.alliance);
+			Assert.Equal(Me.alliance, Find<GoliathManager>().alliance);
 			Assert.True(Run(() => bot.skills == 1, 2), Log);
 
-			// The other player's goliath runs at this tank and blows up on it.
+			// The other player's bombardment lands on this tank.
 			int hp = Me.hp;
 			bot.Skill(Me.identifier);
-			Assert.True(Run(() => Find<GoliathManager>() != null, 2), Log);
-			Assert.True(Run(() => Me.hp < hp, 20), Log);
-			Assert.Equal(hp - (300 - Me.status.armour), Me.hp);
-			Run(() => false, 0.1f);
-			Assert.Null(Find<GoliathManager>());
+			Assert.True(Run(() => Me.hp < hp, 5), Log);
+			Assert.Equal(hp - (200 - Me.status.armour), Me.hp);
 		}
 
 		// The rules the pickups and the skill rest on: an item the other player's tank drives over gives this client nothing; the
@@ -74,8 +71,8 @@ namespace Tests
 		[Fact]
 		public void OthersPickupsAndSkillPointsAndCoolDown()
 		{
-			ToMatch(skill: true, withBot: true);
-			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
+			ToMatch(skill: 1, withBot: true);
+			ObjectState other = Other();
 			int gold = ServerData.instance.gold;
 			GameObject item = Shared.CreateItem(Shared.itemGold, other.transform.position + Vector3.up, Quaternion.identity);
 			item.SendMessage("SetValue", 50);
@@ -104,6 +101,13 @@ namespace Tests
 			ObjectState howitzer = Find<HowitzerManager>().GetComponent<ObjectState>();
 			Assert.Same(howitzer, Server.instance.aiMembers[howitzer.slot].objectState);
 			Assert.Same(howitzer, Identifiers.instance.GetObject(howitzer.identifier));
+			// Both at their rows' status for the room's AI rank, named from their models.
+			Defined.TankRank rank = (Defined.TankRank)Server.instance.aiRank;
+			Assert.Equal(APCStatusTable.instance.GetStatus(504, rank).maxHP, howitzer.hp);
+			Assert.Equal(APCStatusTable.instance.GetStatus(503, rank).maxHP, hq.GetComponent<ObjectState>().hp);
+			Assert.Equal("Howitzer bunker", howitzer.hudDisplay.userName.text);
+			Assert.Equal("Headquarters", Show("HQManager.ObjectState.hudDisplay.userName.text"));
+			Assert.DoesNotContain("no receiver", Log);
 
 			// The golden truck drives its route, waypoint to waypoint.
 			StageGoldenTruck route = Find<StageGoldenTruck>();
@@ -120,7 +124,7 @@ namespace Tests
 			Drive(false);
 			Assert.True(Me.hp <= full - 150, Me.hp + " of " + full);
 
-			// The howitzer holds its fire at the spawn ring and fires at a tank in its range.
+			// The howitzer holds its fire at the spawn row and fires at a tank in its range.
 			Func<bool> howitzerShell = () => UnityEngine.Object.FindObjectsOfType<BulletInfo>().Any(b => b.shooter == howitzer);
 			Assert.False(howitzerShell());
 			Me.transform.position = howitzer.transform.position + new Vector3(0f, 2f, -30f);
@@ -128,13 +132,14 @@ namespace Tests
 			Assert.True(Run(howitzerShell, 5), Log);
 			Assert.True(Run(() => Me.hp < hp, 5), Log);
 
-			// Driving into the move-clear area tells the stage.
-			Me.transform.position = new Vector3(600f, 2f, 590f);
+			// Driving into the move-clear area shows the stage-clear notice.
+			Me.transform.position = new Vector3(550f, 2f, 428f);
 			Me.transform.rotation = Quaternion.identity;
-			Assert.False(Stage.isMoveClear);
+			Assert.Equal("false", Show("GameMode.ui.miniResult.gameObject.activeSelf"));
 			Drive(true);
-			Assert.True(Run(() => Stage.isMoveClear, 5), Log);
+			Assert.True(Run(() => Show("GameMode.ui.miniResult.gameObject.activeSelf") == "true", 5), Log);
 			Drive(false);
+			Assert.Equal(StringTable.instance.GetString("ingameClear"), Show("GameMode.ui.miniResult.head.text"));
 
 			// The headquarters falls to the leader's hit: game over, the match is lost.
 			Do("call HQManager.AITransmitState.OnHit 5000");

@@ -29,10 +29,10 @@ namespace Tests
 		public void DriveFireHitDieAndComeBack()
 		{
 			ToMatch(withBot: true);
-			ObjectState other = Server.instance.roomMembers.Values[1].objectState;
+			ObjectState other = Other();
 			Assert.NotEqual(Me.alliance, other.alliance);
 
-			// The pad pushed up drives the tank forward; released, it stops.
+			// The pad pushed up (typed, as a finger on it) drives the tank forward; released, it stops.
 			Vector3 start = Me.transform.position;
 			Drive(true);
 			Run(() => false, 1);

@@ -1,4 +1,4 @@
-// The start's stand-in for the touch screen: typed commands (call, set, show, key, wait) carried out between frames.
+// The start's stand-in for the touch screen: typed commands (call, set, show, key, pad, wait) carried out between frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,6 +34,7 @@ namespace Host
 				case "set": return Set(arg, rest);
 				case "show": return Show(arg);
 				case "key": return Key(arg);
+				case "pad": return Pad(arg, rest);
 				case "wait": return Wait(arg);
 				}
 				return "error: unknown command '" + verb + "'";
@@ -55,6 +56,21 @@ namespace Host
 		{
 			EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 			return "key " + arg;
+		}
+
+		// A finger held on the move pad at its centre plus x, y (each -1 to 1) of its half size, a pixel inside the edge at 1;
+		// `pad 0 0` lets go.
+		string Pad(string xs, string ys)
+		{
+			Vector2 d = new Vector2(float.Parse(xs, CultureInfo.InvariantCulture), float.Parse(ys, CultureInfo.InvariantCulture));
+			Component pad = FindComponent(typeof(VirtualJoystick));
+			if (pad == null)
+				throw new ArgumentException("no VirtualJoystick in the scene");
+			// The pad's rect at rest: the touched one follows the finger.
+			Rect r = (Rect)Get(Member(pad.GetType(), "defaultRect"), pad);
+			Vector2 at = r.center + Vector2.Scale(d, r.size * 0.5f - Vector2.one);
+			EngineHost.SetTouches(d == Vector2.zero ? null : new[] { new Touch { fingerId = 1, phase = TouchPhase.Moved, position = at } });
+			return "pad " + xs + " " + ys;
 		}
 
 		string Show(string path)

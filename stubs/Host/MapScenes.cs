@@ -159,12 +159,12 @@ namespace Host
 			stage.gameObject.tag = "GameStage";
 			stage.playerHud = new GameObject[] { ui.radar.gameObject };
 			stage.gens = new GenManager[gens];
-			// The spawn points on a ring around the middle, each facing the centre.
+			// The spawn points in two rows 150 units apart (beyond every turret's range), facing each other: the even ones (team 0)
+			// to the south, the odd ones to the north, 10 units apart in a row.
 			for (int i = 0; i < gens; i++) {
 				GenManager g = Add<GenManager>("Gen" + i, stage.transform);
-				float a = 360f * i / gens;
-				g.transform.position = new Vector3(500f, 0f, 500f) + Quaternion.Euler(0f, a, 0f) * new Vector3(0f, 0f, -60f);
-				g.transform.rotation = Quaternion.Euler(0f, a, 0f);
+				g.transform.position = new Vector3(500f + 10f * (i / 2 - (gens / 2 - 1) * 0.5f), 0f, i % 2 == 0 ? 425f : 575f);
+				g.transform.rotation = Quaternion.Euler(0f, i % 2 == 0 ? 0f : 180f, 0f);
 				stage.gens[i] = g;
 			}
 			WaveGens(stage);
@@ -185,8 +185,8 @@ namespace Host
 
 	public static partial class Scenes
 	{
-		// The computer tanks' waves: two groups' spawn points 40 units from the middle (group 0 across from spawn point 0, group 1 to
-		// its right), each facing the middle; group 1 drives a route of two points through the middle.
+		// The computer tanks' waves: two groups' spawn points 20 units from the middle (group 0 north of it, in range of the south
+		// row, group 1 east), each facing the middle; group 1 drives a route of two points through the middle.
 		static void WaveGens(GameStage stage)
 		{
 			stage.waveGens = new GenManager[2];
@@ -197,7 +197,7 @@ namespace Host
 			for (int i = 0; i < 2; i++) {
 				GenManager g = Add<GenManager>("WaveGen" + i, stage.transform);
 				float a = 180f + 90f * i;
-				g.transform.position = new Vector3(500f, 0f, 500f) + Quaternion.Euler(0f, a, 0f) * new Vector3(0f, 0f, -40f);
+				g.transform.position = new Vector3(500f, 0f, 500f) + Quaternion.Euler(0f, a, 0f) * new Vector3(0f, 0f, -20f);
 				g.transform.rotation = Quaternion.Euler(0f, a, 0f);
 				stage.waveGens[i] = g;
 			}

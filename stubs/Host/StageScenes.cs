@@ -93,19 +93,18 @@ namespace Host
 			if (!map.StartsWith("campaign"))
 				return;
 
-			// The players' headquarters on one side, the enemy howitzer in the middle (its range short of the spawn ring).
-			ObjectState hq = StageObject("HQ", "hq", new Vector3(500f, 0f, 380f), Shared.ALLIANCE_BLUE, 0,
-				new Defined.Status { maxHP = 2000, armour = 30 });
+			// The players' headquarters behind the south row, the enemy howitzer in the middle (its range short of the rows); their
+			// status is their APC rows' at the room's AI rank.
+			ObjectState hq = StageObject("HQ", "hq", new Vector3(500f, 0f, 400f), Shared.ALLIANCE_BLUE, 503);
 			hq.gameObject.AddComponent<HQManager>();
-			ObjectState hw = StageObject("Howitzer", "bunker", new Vector3(500f, 0f, 500f), Shared.ALLIANCE_BLUE + 1, 1,
-				new Defined.Status { damage = 100, armour = 30, maxHP = 1500, turretSpeed = 60f, turretRange = 50f, elevationAngle = 20f, fireTime = 200f });
+			ObjectState hw = StageObject("Howitzer", "bunker", new Vector3(500f, 0f, 500f), Shared.ALLIANCE_BLUE + 1, 504);
 			hw.gameObject.AddComponent<UserAttackManager>();
 			BunkerBulletInfo shell = hw.model.AddComponent<BunkerBulletInfo>();
 			shell.bullet = Load("Bullet/shell_medium");
 			hw.gameObject.AddComponent<HowitzerManager>().bullet = shell.bullet;
 
 			// Mines on the ground, one ahead of the first spawn point.
-			Vector3[] mines = { new Vector3(500f, 0f, 447f), new Vector3(460f, 0f, 470f), new Vector3(540f, 0f, 470f) };
+			Vector3[] mines = { new Vector3(495f, 0f, 432f), new Vector3(460f, 0f, 470f), new Vector3(540f, 0f, 470f) };
 			for (int i = 0; i < mines.Length; i++) {
 				GameObject m = Obj("Mine" + i, null);
 				m.tag = Shared.mine;
@@ -127,14 +126,15 @@ namespace Host
 				Box(route.wayPoints[i].gameObject, new Vector3(2f, 6f, 2f), true);
 			}
 
+			// The move-clear area, a short drive east of the south row.
 			GameObject clear = Obj("MoveClear", null);
-			clear.transform.position = new Vector3(600f, 0f, 600f);
+			clear.transform.position = new Vector3(550f, 0f, 440f);
 			clear.AddComponent<MoveClearTrigger>();
 			Box(clear, new Vector3(10f, 6f, 10f), true);
 		}
 
-		// A stage object held like a computer tank: its state (the map's index, side and status), the AI parts, and its model.
-		static ObjectState StageObject(string name, string model, Vector3 pos, int alliance, int index, Defined.Status status)
+		// A stage object held like a computer tank: its state (its APC index and side), the AI parts, and its model.
+		static ObjectState StageObject(string name, string model, Vector3 pos, int alliance, int index)
 		{
 			GameObject go = Obj(name, null);
 			go.transform.position = pos;
@@ -142,14 +142,13 @@ namespace Host
 			ObjectState state = go.AddComponent<ObjectState>();
 			state.model = Obj(model, go.transform);
 			TankModel(state.model);
-			state.status = status;
-			state.hp = status.maxHP;
 			state.alliance = alliance;
 			state.objectIndex = index;
 			go.AddComponent<AIManager>();
 			go.AddComponent<AIHelthManager>();
 			go.AddComponent<AITransmitState>();
 			go.AddComponent<AIReceiveState>();
+			go.AddComponent<AIRankManager>();
 			return state;
 		}
 

@@ -82,6 +82,7 @@ namespace Servers
 		List<WaveRow> waveRows;
 		List<WaveUnitRow> waveUnits;
 		List<CampainInfoTable.Item> campainTable;
+		List<ActiveSkillTable.Item> skillTable;
 
 		void StartMatches()
 		{
@@ -89,6 +90,7 @@ namespace Servers
 			waveRows = data.Rows<WaveRow>("Wave");
 			waveUnits = data.Rows<WaveUnitRow>("WaveUnit");
 			campainTable = data.Rows<CampainInfoTable.Item>("CampainInfo");
+			skillTable = data.Rows<ActiveSkillTable.Item>("ActiveSkill");
 			stub.RequestLoadComplete = OnRequestLoadComplete;
 			stub.RequestDead = OnRequestDead;
 			stub.RequestAIDead = OnRequestAIDead;
@@ -145,8 +147,8 @@ namespace Servers
 			return free.Count > 0 ? free[random.Next(free.Count)] : u.slot % mt.gens;
 		}
 
-		// Each tank's oil is paid; StartMatch with the map's scene, then the members, the identifiers, the room AI,
-		// Regen at the spawn points and, in raid and campaign, the first wave.
+		// Each tank's oil and each skill's price in gold (chosen with SelectSkill) are paid; StartMatch with the map's scene, then
+		// the members, the identifiers, the room AI, Regen at the spawn points and, in raid and campaign, the first wave.
 		void StartMatch(Room r)
 		{
 			Cancel(r.startTimer);
@@ -172,6 +174,9 @@ namespace Servers
 					d.lastOilTime = Now();
 				d.oil = (short)Math.Max(0, d.oil - tankTable.Find(t => t.index == r.tanks[x]).oil);
 				SendOil(x, a);
+				ActiveSkillTable.Item skill = skillTable.Find(i => r.skills.TryGetValue(x, out int s) && s == i.index);
+				if (skill != null)
+					Pay(x, a, skill.price, 0);
 				mt.metal[x] = new Defined.MetalInfo();
 			}
 			Message m = StructWriter.Begin(S2C.Common.StartMatch);
