@@ -58,7 +58,6 @@ public partial class Server
 		public MatchEventType type;
 		public HostID remote;
 		public int a, b, c;
-		public long time;
 		public Vector3 pos, dir;
 		public object data;
 	}
@@ -404,14 +403,6 @@ public partial class Server
 		send.RequestGetRewardItem(HostID.HostID_Server, RmiContext.ReliableSend, type, value);
 	}
 
-	public void NotifyStageGenInfo(int genIndex, bool isUseble) {
-		send.NotifyStageGenInfo(HostID.HostID_Server, RmiContext.ReliableSend, (byte)genIndex, isUseble);
-	}
-
-	public void ClearTutorial(int type) {
-		send.ClearTutorial(HostID.HostID_Server, RmiContext.ReliableSend, type);
-	}
-
 	#endregion
 
 	#region P2P requests (to the room's P2P group, which does not echo to the sender)
@@ -646,7 +637,7 @@ public partial class Server
 	}
 
 	private bool ReceivePlayMatch(HostID remote, RmiContext rmiContext, long time) {
-		matchEvents.Enqueue(new MatchEvent { type = MatchEventType.ME_PLAYMATCH, time = time });
+		AddMatchEvent(MatchEventType.ME_PLAYMATCH, 0, 0);
 		return true;
 	}
 

@@ -56,11 +56,6 @@ namespace Tests
 		}
 
 		// StartMatch's LoadLevel: the map scene is loaded, or refused when it is not registered.
-		bool Loads(string map)
-		{
-			return Application.loadedLevelName == map || Log.Contains("Level '" + map + "' couldn't be loaded");
-		}
-
 		[Fact]
 		public void CreateEachRoomThenMapAIRankAISlotsAndChat()
 		{
@@ -261,7 +256,7 @@ namespace Tests
 			PeerMatch(Server.PlayType.PT_Team4, false);
 			Assert.True(bot.p2p.SetRoomTimer(bot.group, RmiContext.ReliableSend, (DateTime.UtcNow.Second - Server.ROOM_TIMER + 2 + 60) % 60));
 			Assert.True(Wait(() => Show(Room + "timeCount.text") != "---"), Log);
-			Assert.True(Wait(() => Loads("desert") && bot.map == "desert"), Log);
+			Assert.True(Wait(() => Application.loadedLevelName == "desert" && bot.map == "desert"), Log);
 		}
 
 		// The leader's start shows a count; cancelled within it, nothing starts; not cancelled, the map loads.
@@ -279,9 +274,9 @@ namespace Tests
 			Do("call FactoryUICommand.RequestToggleReady");
 			Assert.True(Wait(() => Show(Room + "readyButton.label.text") == Text("start")), Log);
 			Wait(() => false, 1.5);
-			Assert.False(Loads("campaign_1"));
+			Assert.NotEqual("campaign_1", Application.loadedLevelName);
 			Do("call FactoryUICommand.RequestToggleReady");
-			Assert.True(Wait(() => Loads("campaign_1")), Log);
+			Assert.True(Wait(() => Application.loadedLevelName == "campaign_1"), Log);
 		}
 	}
 }

@@ -96,7 +96,6 @@ public class UIInput : MonoBehaviour
 	public static UIInput current;
 
 	public List<EventDelegate> onChange = new List<EventDelegate>();
-	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	public UILabel label;
 	string mValue = "";
 
@@ -112,12 +111,6 @@ public class UIInput : MonoBehaviour
 				label.text = value;
 			Run(onChange);
 		}
-	}
-
-	// Sent when the user confirms the text.
-	public void Submit()
-	{
-		Run(onSubmit);
 	}
 
 	void Run(List<EventDelegate> list)
@@ -208,22 +201,13 @@ public class UITextList : MonoBehaviour
 
 public class UIPlaySound : MonoBehaviour
 {
-	public AudioClip audioClip;
 	public float volume = 1f;
-	public float pitch = 1f;
-
-	void OnClick()
-	{
-		if (enabled)
-			NGUITools.PlaySound(audioClip, volume, pitch);
-	}
 }
 
 // Lays out nothing: Reposition only marks the request done.
 public class UIGrid : MonoBehaviour
 {
 	public bool repositionNow;
-	public int repositionCount;
 
 	void Update()
 	{
@@ -234,7 +218,6 @@ public class UIGrid : MonoBehaviour
 	public void Reposition()
 	{
 		repositionNow = false;
-		repositionCount++;
 	}
 }
 
@@ -242,18 +225,6 @@ public class UIGrid : MonoBehaviour
 public class SpringPanel : MonoBehaviour
 {
 	public Vector3 target;
-	public float strength = 10f;
-
-	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
-	{
-		SpringPanel sp = go.GetComponent<SpringPanel>();
-		if (sp == null)
-			sp = go.AddComponent<SpringPanel>();
-		sp.target = pos;
-		sp.strength = strength;
-		sp.enabled = true;
-		return sp;
-	}
 }
 
 // Places the widget over the target as the game camera sees it.

@@ -15,10 +15,6 @@ public class HUDText : MonoBehaviour
 	public int maxEntries = 10;
 	public readonly List<Entry> entries = new List<Entry>();
 
-	public bool isVisible {
-		get { return entries.Count > 0; }
-	}
-
 	public void Add(object obj, Color c, float stayDuration)
 	{
 		if (obj == null)

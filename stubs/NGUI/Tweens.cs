@@ -59,17 +59,6 @@ public class EventDelegate
 		list.Add(d);
 		return d;
 	}
-
-	public static void Set(List<EventDelegate> list, Callback callback)
-	{
-		list.Clear();
-		Add(list, callback);
-	}
-
-	public static bool Remove(List<EventDelegate> list, Callback callback)
-	{
-		return list.RemoveAll(d => d != null && d.callback == callback) > 0;
-	}
 }
 
 public abstract class UITweener : MonoBehaviour
@@ -87,15 +76,6 @@ public abstract class UITweener : MonoBehaviour
 	float mFactor;
 	float mDirection = 1f;
 	float mDelayLeft = -1f;
-
-	public float tweenFactor {
-		get { return mFactor; }
-		set { mFactor = Mathf.Clamp01(value); }
-	}
-
-	public bool isForward {
-		get { return mDirection > 0f; }
-	}
 
 	void Update()
 	{
@@ -147,11 +127,6 @@ public abstract class UITweener : MonoBehaviour
 	public void PlayForward()
 	{
 		Play(true);
-	}
-
-	public void PlayReverse()
-	{
-		Play(false);
 	}
 
 	public void Play(bool forward)

@@ -11,7 +11,6 @@ public class UIWidget : UIRect
 	Color mColor = Color.white;
 	int mWidth = 100;
 	int mHeight = 100;
-	public int depth;
 
 	public Color color {
 		get { return mColor; }
@@ -65,7 +64,6 @@ public class UISprite : UIBasicSprite
 
 public class UITexture : UIBasicSprite
 {
-	public Texture mainTexture { get; set; }
 }
 
 public class UILabel : UIWidget
@@ -88,7 +86,6 @@ public class UILabel : UIWidget
 public class UIPanel : UIRect
 {
 	float mAlpha = 1f;
-	public int depth;
 
 	public override float alpha {
 		get { return mAlpha; }

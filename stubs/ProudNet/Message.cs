@@ -76,15 +76,10 @@ namespace Nettention.Proud
 
 		public void Write(bool v) { Grow(1)[0] = (byte)(v ? 1 : 0); }
 		public void Write(byte v) { Grow(1)[0] = v; }
-		public void Write(sbyte v) { Grow(1)[0] = (byte)v; }
 		public void Write(short v) { BinaryPrimitives.WriteInt16LittleEndian(Grow(2), v); }
-		public void Write(ushort v) { BinaryPrimitives.WriteUInt16LittleEndian(Grow(2), v); }
 		public void Write(int v) { BinaryPrimitives.WriteInt32LittleEndian(Grow(4), v); }
-		public void Write(uint v) { BinaryPrimitives.WriteUInt32LittleEndian(Grow(4), v); }
 		public void Write(long v) { BinaryPrimitives.WriteInt64LittleEndian(Grow(8), v); }
-		public void Write(ulong v) { BinaryPrimitives.WriteUInt64LittleEndian(Grow(8), v); }
 		public void Write(float v) { BinaryPrimitives.WriteSingleLittleEndian(Grow(4), v); }
-		public void Write(double v) { BinaryPrimitives.WriteDoubleLittleEndian(Grow(8), v); }
 		public void Write(System.Guid v) { v.TryWriteBytes(Grow(16)); }
 		public void Write(HostID v) { Write((int)v); }
 		public void Write(RmiID v) { Write((int)v); }
@@ -118,24 +113,10 @@ namespace Nettention.Proud
 			return ok;
 		}
 
-		public bool Read(out sbyte v)
-		{
-			bool ok = Take(1, out int at);
-			v = ok ? (sbyte)buf[at] : (sbyte)0;
-			return ok;
-		}
-
 		public bool Read(out short v)
 		{
 			bool ok = Take(2, out int at);
 			v = ok ? BinaryPrimitives.ReadInt16LittleEndian(buf.AsSpan(at)) : (short)0;
-			return ok;
-		}
-
-		public bool Read(out ushort v)
-		{
-			bool ok = Take(2, out int at);
-			v = ok ? BinaryPrimitives.ReadUInt16LittleEndian(buf.AsSpan(at)) : (ushort)0;
 			return ok;
 		}
 
@@ -146,13 +127,6 @@ namespace Nettention.Proud
 			return ok;
 		}
 
-		public bool Read(out uint v)
-		{
-			bool ok = Take(4, out int at);
-			v = ok ? BinaryPrimitives.ReadUInt32LittleEndian(buf.AsSpan(at)) : 0;
-			return ok;
-		}
-
 		public bool Read(out long v)
 		{
 			bool ok = Take(8, out int at);
@@ -160,24 +134,10 @@ namespace Nettention.Proud
 			return ok;
 		}
 
-		public bool Read(out ulong v)
-		{
-			bool ok = Take(8, out int at);
-			v = ok ? BinaryPrimitives.ReadUInt64LittleEndian(buf.AsSpan(at)) : 0;
-			return ok;
-		}
-
 		public bool Read(out float v)
 		{
 			bool ok = Take(4, out int at);
 			v = ok ? BinaryPrimitives.ReadSingleLittleEndian(buf.AsSpan(at)) : 0;
-			return ok;
-		}
-
-		public bool Read(out double v)
-		{
-			bool ok = Take(8, out int at);
-			v = ok ? BinaryPrimitives.ReadDoubleLittleEndian(buf.AsSpan(at)) : 0;
 			return ok;
 		}
 
@@ -236,34 +196,18 @@ namespace Nettention.Proud
 	{
 		public static bool Read(Message m, out bool v) { return m.Read(out v); }
 		public static bool Read(Message m, out byte v) { return m.Read(out v); }
-		public static bool Read(Message m, out sbyte v) { return m.Read(out v); }
 		public static bool Read(Message m, out short v) { return m.Read(out v); }
-		public static bool Read(Message m, out ushort v) { return m.Read(out v); }
 		public static bool Read(Message m, out int v) { return m.Read(out v); }
-		public static bool Read(Message m, out uint v) { return m.Read(out v); }
 		public static bool Read(Message m, out long v) { return m.Read(out v); }
-		public static bool Read(Message m, out ulong v) { return m.Read(out v); }
 		public static bool Read(Message m, out float v) { return m.Read(out v); }
-		public static bool Read(Message m, out double v) { return m.Read(out v); }
 		public static bool Read(Message m, out string v) { return m.Read(out v); }
 		public static bool Read(Message m, out System.Guid v) { return m.Read(out v); }
-		public static bool Read(Message m, out HostID v) { return m.Read(out v); }
-		public static bool Read(Message m, out ByteArray v) { return m.Read(out v); }
 
 		public static void Write(Message m, bool v) { m.Write(v); }
 		public static void Write(Message m, byte v) { m.Write(v); }
-		public static void Write(Message m, sbyte v) { m.Write(v); }
-		public static void Write(Message m, short v) { m.Write(v); }
-		public static void Write(Message m, ushort v) { m.Write(v); }
 		public static void Write(Message m, int v) { m.Write(v); }
-		public static void Write(Message m, uint v) { m.Write(v); }
-		public static void Write(Message m, long v) { m.Write(v); }
-		public static void Write(Message m, ulong v) { m.Write(v); }
 		public static void Write(Message m, float v) { m.Write(v); }
-		public static void Write(Message m, double v) { m.Write(v); }
 		public static void Write(Message m, string v) { m.Write(v); }
 		public static void Write(Message m, System.Guid v) { m.Write(v); }
-		public static void Write(Message m, HostID v) { m.Write(v); }
-		public static void Write(Message m, ByteArray v) { m.Write(v); }
 	}
 }

@@ -19,20 +19,16 @@ namespace Nettention.Proud
 	public enum EncryptMode
 	{
 		EM_None,
-		EM_Secure,
-		EM_Fast,
 	}
 
 	public enum CompressMode
 	{
 		CM_None,
-		CM_Zip,
 	}
 
 	public enum ErrorType
 	{
 		Ok,
-		Unexpected,
 		TCPConnectFailure,
 		ProtocolVersionMismatch,
 		DisconnectFromRemote,
@@ -73,8 +69,6 @@ namespace Nettention.Proud
 	public class ByteArray : List<byte>
 	{
 		public ByteArray() {}
-
-		public ByteArray(IEnumerable<byte> data) : base(data) {}
 	}
 
 	// Protocol version id; built from the "{0x..,0x..,0x..,{0x..,...}}" form or from a System.Guid.
@@ -87,16 +81,6 @@ namespace Nettention.Proud
 		public Guid(string text)
 		{
 			value = System.Guid.Parse(text);
-		}
-
-		public Guid(System.Guid g)
-		{
-			value = g;
-		}
-
-		public static implicit operator Guid(System.Guid g)
-		{
-			return new Guid(g);
 		}
 
 		public override bool Equals(object o)

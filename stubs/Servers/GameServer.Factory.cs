@@ -60,8 +60,6 @@ namespace Servers
 
 		// GAME_REINFORCE_FAIL=1: the next part reinforcement fails.
 		public bool failReinforce = Environment.GetEnvironmentVariable("GAME_REINFORCE_FAIL") == "1";
-		// RequestBillingDebug lines, as the client sends them.
-		public readonly List<string> billingLog = new List<string>();
 
 		List<TankTable.Item> tankTable;
 		List<ReinforcePartTable.Item> partTable;
@@ -527,9 +525,9 @@ namespace Servers
 			return true;
 		}
 
+		// The client's billing trace: taken and kept nowhere.
 		bool OnRequestBillingDebug(HostID remote, RmiContext rmiContext, string fileName, string functionName, string functionLocation, string time, string data)
 		{
-			billingLog.Add(string.Join(" | ", fileName, functionName, functionLocation, time, data));
 			return true;
 		}
 

@@ -58,8 +58,6 @@ namespace Servers
 		{
 			public readonly List<Unit> units = new List<Unit>();
 			public readonly HashSet<HostID> loaded = new HashSet<HostID>();
-			// Spawn points the clients reported as taken (NotifyStageGenInfo).
-			public readonly HashSet<int> blocked = new HashSet<int>();
 			// The metal each member got in the match, for the result.
 			public readonly Dictionary<HostID, Defined.MetalInfo> metal = new Dictionary<HostID, Defined.MetalInfo>();
 			public int gens;
@@ -92,7 +90,6 @@ namespace Servers
 			stub.RequestLoadComplete = OnRequestLoadComplete;
 			stub.RequestDead = OnRequestDead;
 			stub.RequestAIDead = OnRequestAIDead;
-			stub.NotifyStageGenInfo = OnNotifyStageGenInfo;
 			stub.RequestGetRewardItem = OnRequestGetRewardItem;
 			stub.ModeCommand = OnModeCommand;
 			timerStub.run = id => {
@@ -138,10 +135,10 @@ namespace Servers
 			return r.mode == Server.PlayType.PT_Team4 ? slot % 2 : r.mode == Server.PlayType.PT_FreeForAll8 ? slot : 0;
 		}
 
-		// A free spawn point of the unit's side (team matches), at random; its slot's point when none is free.
+		// A spawn point of the unit's side (team matches), at random; its slot's point when the side has none.
 		int Gen(Room r, Battle mt, Unit u)
 		{
-			List<int> free = Enumerable.Range(0, mt.gens).Where(g => !mt.blocked.Contains(g) && (r.mode != Server.PlayType.PT_Team4 || g % 2 == u.team)).ToList();
+			List<int> free = Enumerable.Range(0, mt.gens).Where(g => r.mode != Server.PlayType.PT_Team4 || g % 2 == u.team).ToList();
 			return free.Count > 0 ? free[random.Next(free.Count)] : u.slot % mt.gens;
 		}
 
@@ -342,16 +339,6 @@ namespace Servers
 			to.iron += add.iron;
 			to.aluminium += add.aluminium;
 			to.titanium += add.titanium;
-		}
-
-		bool OnNotifyStageGenInfo(HostID remote, RmiContext rmiContext, byte index, bool isUseble)
-		{
-			Room r = MatchRoom(remote);
-			if (r != null && isUseble)
-				r.match.blocked.Remove(index);
-			else if (r != null)
-				r.match.blocked.Add(index);
-			return true;
 		}
 
 		// A picked-up metal or gold drop (Defined.DropItemType) is added to the account and sent.

@@ -10,7 +10,6 @@ namespace Servers
 	public partial class GameServer
 	{
 		const int PRE_CONTACT = 100;
-		const int MODE_LOGIN = 0;
 		const int MODE_NEW_ACCOUNT = 1;
 		const int MODE_LOGIN_ALREADY = 2;
 

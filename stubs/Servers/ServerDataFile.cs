@@ -53,21 +53,11 @@ namespace Servers
 			return file;
 		}
 
-		public bool Has(string section)
-		{
-			return sections.ContainsKey(section);
-		}
-
 		Section Get(string section)
 		{
 			if (!sections.TryGetValue(section, out Section s))
 				throw new KeyNotFoundException("ServerData: no section [" + section + "]");
 			return s;
-		}
-
-		public int Count(string section)
-		{
-			return Get(section).rows.Count;
 		}
 
 		// The raw text of one cell; null when the field or row is missing.

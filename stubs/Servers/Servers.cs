@@ -14,13 +14,7 @@ namespace Servers
 		public static EntryServer Entry { get; private set; }
 		// Contact and game server, on Shared.serverPort.
 		public static NetServer Game { get; private set; }
-		public static ContactServer Contact { get; private set; }
 		public static GameServer GameServer { get; private set; }
-
-		public static bool IsRunning
-		{
-			get { return Entry != null; }
-		}
 
 		// data: null for ServerData.txt beside this assembly.
 		public static void Start(ServerDataFile data = null)
@@ -33,7 +27,7 @@ namespace Servers
 				Entry = new EntryServer(Data);
 				Entry.net.protocolVersion = version;
 				Game = new NetServer { protocolVersion = version };
-				Contact = new ContactServer(Game, Data);
+				new ContactServer(Game, Data);
 				GameServer = new GameServer(Data);
 				GameServer.Start(Game);
 				try {
@@ -53,7 +47,6 @@ namespace Servers
 				Game?.Stop();
 				Entry = null;
 				Game = null;
-				Contact = null;
 				GameServer = null;
 			}
 		}

@@ -15,7 +15,7 @@ namespace UnityEngine
 		static List<Component> pending = new List<Component>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static List<InvokeEntry> invokes = new List<InvokeEntry>();
-		static List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+		static List<Object> destroyQueue = new List<Object>();
 		internal static List<AsyncOperation> loads = new List<AsyncOperation>();
 		internal static List<string> sceneNames = new List<string>();
 		internal static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -57,8 +57,7 @@ namespace UnityEngine
 				return null;
 			}
 			foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type r in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (r != null && go.GetComponent(r) is null) AddComponent(go, Concrete(r) ?? r);
+				if (go.GetComponent(rc.m_Type0) is null) AddComponent(go, Concrete(rc.m_Type0) ?? rc.m_Type0);
 			Component c = Create(go, t);
 			Created(c);
 			return c;
@@ -140,7 +139,7 @@ namespace UnityEngine
 			foreach (Component c in go.m_comps.ToArray()) {
 				if (!(c is MonoBehaviour mb)) continue;
 				if (now) Wake(mb);
-				else { Sleep(mb); StopCoroutines(mb, x => true); }
+				else { Sleep(mb); StopCoroutines(mb); }
 			}
 			foreach (Transform ch in go.m_tr.m_children.ToArray()) if (ch.m_go.m_activeSelf) Walk(ch.m_go, now);
 		}
@@ -222,9 +221,9 @@ namespace UnityEngine
 		{
 			bool got = false;
 			if (mode == 2) got = Broadcast(go, name, arg, hasArg);
-			else for (Transform t = go.m_tr; !(t is null); t = mode == 1 ? t.m_parent : null) got |= SendTo(t.m_go, name, arg, hasArg);
+			else got = SendTo(go, name, arg, hasArg);
 			if (!got && opt == SendMessageOptions.RequireReceiver)
-				Debug.LogError((mode == 2 ? "BroadcastMessage " : mode == 1 ? "SendMessageUpwards " : "SendMessage ") + name + " has no receiver!");
+				Debug.LogError((mode == 2 ? "BroadcastMessage " : "SendMessage ") + name + " has no receiver!");
 		}
 
 		static bool Broadcast(GameObject go, string name, object arg, bool hasArg)
@@ -284,10 +283,10 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb, Predicate<Coroutine> which)
+		internal static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine c in coroutines.ToArray())
-				if (ReferenceEquals(c.m_owner, mb) && which(c)) { c.m_done = true; coroutines.Remove(c); }
+				if (ReferenceEquals(c.m_owner, mb)) { c.m_done = true; coroutines.Remove(c); }
 		}
 
 		static void RunCoroutines()
@@ -303,17 +302,6 @@ namespace UnityEngine
 		internal static void AddInvoke(MonoBehaviour mb, string name, float time, float rate)
 		{
 			invokes.Add(new InvokeEntry { mb = mb, name = name, time = Time.time + time, rate = rate });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour mb, string name)
-		{
-			foreach (InvokeEntry e in invokes) if (ReferenceEquals(e.mb, mb) && (name == null || e.name == name)) e.dead = true;
-			invokes.RemoveAll(e => e.dead);
-		}
-
-		internal static bool IsInvoking(MonoBehaviour mb, string name)
-		{
-			return invokes.Exists(e => !e.dead && ReferenceEquals(e.mb, mb) && (name == null || e.name == name));
 		}
 
 		static void RunInvokes()
@@ -333,13 +321,13 @@ namespace UnityEngine
 
 		// ---- destruction ----
 
-		internal static void Destroy(Object o, float t)
+		internal static void Destroy(Object o)
 		{
 			if (o is null || o.m_destroyed) return;
 			if (o is Transform) { Debug.LogError("Can't destroy Transform component of '" + o.name + "'."); return; }
 			GameObject go = o as GameObject ?? (o as Component)?.m_go;
 			if (go != null && go.m_asset) { Debug.LogError("Destroying assets is not permitted to avoid data loss."); return; }
-			destroyQueue.Add(new KeyValuePair<Object, float>(o, Time.time + t));
+			destroyQueue.Add(o);
 		}
 
 		internal static void DestroyNow(Object o)
@@ -371,7 +359,7 @@ namespace UnityEngine
 				g.m_destroyed = true;
 				foreach (Component c in g.m_comps) {
 					c.m_destroyed = true;
-					if (c is MonoBehaviour mb) StopCoroutines(mb, x => true);
+					if (c is MonoBehaviour mb) StopCoroutines(mb);
 				}
 			}
 		}
@@ -381,7 +369,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb) {
 				Sleep(mb);
 				if (mb.m_awoken) Call(mb, "OnDestroy");
-				StopCoroutines(mb, x => true);
+				StopCoroutines(mb);
 			}
 			c.m_go.m_comps.Remove(c);
 			c.m_destroyed = true;
@@ -389,10 +377,9 @@ namespace UnityEngine
 
 		static void RunDestroys()
 		{
-			foreach (KeyValuePair<Object, float> e in destroyQueue.ToArray()) {
-				if (e.Value > Time.time && !e.Key.m_destroyed) continue;
-				destroyQueue.Remove(e);
-				DestroyNow(e.Key);
+			foreach (Object o in destroyQueue.ToArray()) {
+				destroyQueue.Remove(o);
+				DestroyNow(o);
 			}
 			Compact();
 		}
@@ -574,9 +561,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (!go.m_destroyed && go.m_tr.m_parent is null && !go.m_keep) DestroyObject(go);
 			Compact();
-			Application.s_level = index;
 			Application.s_levelName = sceneNames[index];
-			Time.s_levelStart = Time.time;
 			Build(scenes[sceneNames[index]]);
 		}
 
@@ -639,7 +624,6 @@ namespace UnityEngine
 			resourceCache.Clear();
 			assetMode = false;
 			deferDepth = 0;
-			Application.s_level = 0;
 			Application.s_levelName = "";
 			Time.Reset();
 			Input.Reset();

@@ -8,10 +8,8 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		static Camera s_lazy;
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f, depth;
+		public float fieldOfView = 60f, orthographicSize = 5f;
 		public bool orthographic;
-		public int cullingMask = -1;
-		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 
 		public float pixelWidth { get { return Screen.width * rect.width; } }
@@ -38,8 +36,6 @@ namespace UnityEngine
 				return s_lazy;
 			}
 		}
-		public static Camera current { get { return null; } }
-		public static Camera[] allCameras { get { return Object.FindObjectsOfType<Camera>(); } }
 
 		float HalfHeight(float z) { return orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); }
 
@@ -60,13 +56,6 @@ namespace UnityEngine
 		public Vector3 ScreenToViewportPoint(Vector3 s) { Rect r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
 		public Vector3 WorldToScreenPoint(Vector3 p) { return ViewportToScreenPoint(WorldToViewportPoint(p)); }
 		public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(ScreenToViewportPoint(s)); }
-		public Ray ViewportPointToRay(Vector3 v)
-		{
-			Vector3 near = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane));
-			Vector3 far = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane + 1f));
-			return new Ray(near, far - near);
-		}
-		public Ray ScreenPointToRay(Vector3 s) { return ViewportPointToRay(ScreenToViewportPoint(s)); }
 	}
 
 	public class GUIElement : Behaviour
@@ -85,24 +74,10 @@ namespace UnityEngine
 	public class GUITexture : GUIElement
 	{
 		public Rect pixelInset;
-		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-		public Texture texture;
-	}
-
-	public class Texture : Object
-	{
-		public int width { get; set; }
-		public int height { get; set; }
-	}
-
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
 	public class Shader : Object
 	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	public class Material : Object
@@ -110,7 +85,6 @@ namespace UnityEngine
 		Dictionary<string, object> m_props = new Dictionary<string, object>();
 		public Shader shader;
 		internal Material() { }
-		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source)
 		{
 			shader = source.shader;
@@ -119,30 +93,14 @@ namespace UnityEngine
 		}
 		internal override Object CloneObject() { return new Material(this); }
 		T Get<T>(string p, T d) { return m_props.TryGetValue(p, out object v) && v is T t ? t : d; }
-		public bool HasProperty(string propertyName) { return m_props.ContainsKey(propertyName); }
 		public void SetColor(string propertyName, Color color) { m_props[propertyName] = color; }
-		public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
-		public void SetFloat(string propertyName, float value) { m_props[propertyName] = value; }
-		public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-		public void SetVector(string propertyName, Vector4 value) { m_props[propertyName] = value; }
-		public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
-		public void SetTexture(string propertyName, Texture texture) { m_props[propertyName] = texture; }
-		public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureOffset { get { return Get("_MainTex_Offset", Vector2.zero); } set { m_props["_MainTex_Offset"] = value; } }
-		public Vector2 mainTextureScale { get { return Get("_MainTex_Scale", Vector2.one); } set { m_props["_MainTex_Scale"] = value; } }
 	}
 
 	public class Renderer : Component
 	{
-		bool m_Enabled = true;
 		Material m_Material;
 		[NonSerialized] bool m_own;
-		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool castShadows = true, receiveShadows = true;
-		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
-		public Material sharedMaterial { get { return m_Material; } set { m_Material = value; m_own = false; } }
 		// Like Unity, the first read of material gives this renderer its own copy.
 		public Material material {
 			get {
@@ -151,23 +109,9 @@ namespace UnityEngine
 			}
 			set { m_Material = value; m_own = true; }
 		}
-		public Material[] materials { get { return new Material[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
-		public Material[] sharedMaterials { get { return new Material[] { m_Material }; } set { sharedMaterial = value.Length > 0 ? value[0] : null; } }
 	}
 
 	public class MeshRenderer : Renderer { }
-
-	public class LineRenderer : Renderer
-	{
-		public bool useWorldSpace = true;
-		public Vector3[] positions = new Vector3[2];
-		public float startWidth = 1f, endWidth = 1f;
-		public Color startColor = Color.white, endColor = Color.white;
-		public void SetVertexCount(int count) { Array.Resize(ref positions, count); }
-		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
-		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-	}
 
 	public class AudioClip : Object
 	{
@@ -178,25 +122,18 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f, time;
-		public bool loop, mute, playOnAwake = true;
+		public bool loop;
 		[NonSerialized] bool m_playing;
 		public bool isPlaying { get { return m_playing; } }
 		public void Play() { m_playing = true; time = 0f; }
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { m_playing = false; }
 		public void Pause() { m_playing = false; }
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f) { }
 	}
 
-	public class AudioListener : Behaviour
-	{
-		public static float volume { get; set; } = 1f;
-		public static bool pause { get; set; }
-	}
-
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum PlayMode { StopSameLayer = 0 }
 
 	public class AnimationClip : Object
 	{
@@ -213,9 +150,8 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public AnimationClip clip;
-		public float time, speed = 1f, weight;
+		public float time, speed = 1f;
 		public bool enabled;
 		internal int fired;
 		public float length { get { return clip is null ? 0f : clip.length; } }
@@ -235,19 +171,15 @@ namespace UnityEngine
 					List<AnimationClip> all = new List<AnimationClip>(clips);
 					if (!(clip is null)) all.Add(clip);
 					foreach (AnimationClip c in all)
-						if (!(c is null) && !m_states.ContainsKey(c.name)) m_states[c.name] = new AnimationState { name = c.name, clip = c };
+						if (!(c is null) && !m_states.ContainsKey(c.name)) m_states[c.name] = new AnimationState { clip = c };
 				}
 				return m_states;
 			}
 		}
 		public AnimationState this[string name] { get { States.TryGetValue(name, out AnimationState s); return s; } }
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(States.Values).GetEnumerator(); }
-		public int GetClipCount() { return States.Count; }
-		public void AddClip(AnimationClip clip, string newName) { States[newName] = new AnimationState { name = newName, clip = clip }; }
 		public bool isPlaying { get { foreach (AnimationState s in States.Values) if (s.enabled) return true; return false; } }
-		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 		public bool Play() { return clip is null ? false : Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string animation, PlayMode mode = PlayMode.StopSameLayer)
 		{
 			AnimationState s = this[animation];
@@ -278,46 +210,20 @@ namespace UnityEngine
 				}
 			}
 		}
-		public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer) { Play(animation, mode); }
 		public AnimationState PlayQueued(string animation, QueueMode queue = QueueMode.CompleteOthers, PlayMode mode = PlayMode.StopSameLayer)
 		{
 			if (queue == QueueMode.PlayNow || !isPlaying) Play(animation, mode);
 			return this[animation];
 		}
-		public void Stop() { foreach (AnimationState s in States.Values) s.enabled = false; }
-		public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.enabled = false; }
-		public void Rewind() { foreach (AnimationState s in States.Values) s.time = 0f; }
-		public void Sample() { }
 	}
 
 	public class ParticleSystem : Component
 	{
-		public bool loop = true, playOnAwake = true, enableEmission = true;
-		public float duration = 5f, startDelay;
-		[NonSerialized] bool m_playing, m_paused;
-		[NonSerialized] int m_count;
-		public bool isPlaying { get { return m_playing; } }
-		public bool isPaused { get { return m_paused; } }
-		public bool isStopped { get { return !m_playing && !m_paused; } }
-		public int particleCount { get { return m_count; } }
-		public void Play(bool withChildren = true) { m_playing = true; m_paused = false; if (withChildren) foreach (ParticleSystem p in Children()) { p.m_playing = true; p.m_paused = false; } }
-		public void Stop(bool withChildren = true) { m_playing = m_paused = false; if (withChildren) foreach (ParticleSystem p in Children()) p.m_playing = p.m_paused = false; }
-		public void Pause(bool withChildren = true) { if (m_playing) { m_playing = false; m_paused = true; } }
-		public void Clear(bool withChildren = true) { m_count = 0; }
-		public void Emit(int count) { m_count += count; }
-		ParticleSystem[] Children() { return GetComponentsInChildren<ParticleSystem>(true); }
+		public void Play(bool withChildren = true) { }
 	}
 
 	public class ParticleEmitter : Component
 	{
-		bool m_Enabled = true;
-		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool emit = true;
-		public float minSize = 0.1f, maxSize = 0.1f, minEnergy = 3f, maxEnergy = 3f, minEmission = 50f, maxEmission = 50f;
-		[NonSerialized] int m_count;
-		public int particleCount { get { return m_count; } }
-		public void Emit() { m_count++; }
-		public void Emit(int count) { m_count += count; }
-		public void ClearParticles() { m_count = 0; }
 	}
 }

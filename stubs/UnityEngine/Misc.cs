@@ -7,24 +7,13 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-
 	public static class Application
 	{
-		internal static int s_level;
 		internal static string s_levelName = "";
 		public static bool isPlaying { get { return true; } }
 		public static bool isEditor { get { return false; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
-		public static int loadedLevel { get { return s_level; } }
 		public static string loadedLevelName { get { return s_levelName; } }
-		public static int levelCount { get { return Engine.sceneNames.Count; } }
-		public static bool isLoadingLevel { get { return Engine.loads.Count > 0; } }
-		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 
-		public static void LoadLevel(int index) { if (Known(index, index.ToString())) Engine.LoadLevel(index); }
 		public static void LoadLevel(string name) { int i = Engine.SceneIndex(name); if (Known(i, name)) Engine.LoadLevel(i); }
 		public static AsyncOperation LoadLevelAsync(int index) { return Async(index, index.ToString()); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Async(Engine.SceneIndex(name), name); }
@@ -52,7 +41,6 @@ namespace UnityEngine
 		internal bool m_done;
 		public bool isDone { get { return m_done; } }
 		public float progress { get { return m_progress; } }
-		public int priority { get; set; }
 		public bool allowSceneActivation { get; set; } = true;
 	}
 
@@ -78,29 +66,23 @@ namespace UnityEngine
 			}
 			return o;
 		}
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_progress = 1f, m_done = true }; }
 	}
 
 	public static class Time
 	{
-		internal static float s_time, s_dt, s_udt, s_smooth, s_real, s_levelStart;
+		internal static float s_time, s_dt, s_smooth, s_real;
 		internal static int s_frame;
 		public static float time { get { return s_time; } }
 		public static float deltaTime { get { return s_dt; } }
-		public static float unscaledDeltaTime { get { return s_udt; } }
 		public static float smoothDeltaTime { get { return s_smooth * timeScale; } }
 		public static float realtimeSinceStartup { get { return s_real; } }
-		public static float unscaledTime { get { return s_real; } }
-		public static float timeSinceLevelLoad { get { return s_time - s_levelStart; } }
 		public static int frameCount { get { return s_frame; } }
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 
 		internal static void Advance(float dt)
 		{
 			s_frame++;
-			s_udt = dt;
 			s_dt = dt * timeScale;
 			s_time += s_dt;
 			s_real += dt;
@@ -108,26 +90,20 @@ namespace UnityEngine
 		}
 		internal static void Reset()
 		{
-			s_time = s_dt = s_udt = s_smooth = s_real = s_levelStart = 0f;
+			s_time = s_dt = s_smooth = s_real = 0f;
 			s_frame = 0;
 			timeScale = 1f;
 		}
 	}
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Menu = 319
-	}
+	public enum KeyCode { Escape = 27 }
 
-	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+	public enum TouchPhase { Moved = 1, Ended = 3, Canceled = 4 }
 
 	public struct Touch
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
 		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
@@ -137,20 +113,8 @@ namespace UnityEngine
 		static HashSet<KeyCode> s_pressed = new HashSet<KeyCode>(), s_held = new HashSet<KeyCode>(), s_last = new HashSet<KeyCode>();
 		internal static Touch[] s_touches = new Touch[0];
 		public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return s_held.Contains(key) && !s_last.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !s_held.Contains(key) && s_last.Contains(key); }
-		public static bool anyKey { get { return s_held.Count > 0; } }
-		public static bool anyKeyDown { get { foreach (KeyCode k in s_held) if (!s_last.Contains(k)) return true; return false; } }
 		public static int touchCount { get { return s_touches.Length; } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
-		public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
-		public static bool multiTouchEnabled { get; set; } = true;
-		public static Vector3 mousePosition { get; internal set; }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
-		public static float GetAxis(string axisName) { return 0f; }
-		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		internal static void Press(KeyCode k) { s_pressed.Add(k); }
 		internal static void BeginFrame()
@@ -168,20 +132,16 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
+	public enum TouchScreenKeyboardType { Default = 0 }
 
 	// No on-screen keyboard: the host or a test sets text and done.
 	public class TouchScreenKeyboard
 	{
 		public string text { get; set; }
-		public bool active { get; set; }
 		public bool done { get; set; }
-		public bool wasCanceled { get; set; }
-		public static bool hideInput { get; set; }
-		public static bool visible { get { return false; } }
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
 		{
-			return new TouchScreenKeyboard { text = text ?? "", active = true };
+			return new TouchScreenKeyboard { text = text ?? "" };
 		}
 	}
 
@@ -230,39 +190,21 @@ namespace UnityEngine
 		static void Set(string key, char type, string value) { Data[key] = new KeyValuePair<char, string>(type, value); Save(); }
 		static string Get(string key, char type) { return Data.TryGetValue(key, out KeyValuePair<char, string> v) && v.Key == type ? v.Value : null; }
 
-		public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
-		public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
-		public static float GetFloat(string key, float defaultValue = 0f) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, 's') ?? defaultValue; }
-		public static bool HasKey(string key) { return Data.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
-		public static void DeleteAll() { Data.Clear(); Save(); }
 	}
 
 	public static class Debug
 	{
 		static void Write(string prefix, object message) { Console.Out.WriteLine(prefix + (message == null ? "Null" : message.ToString())); }
 		public static void Log(object message) { Write("", message); }
-		public static void Log(object message, Object context) { Write("", message); }
-		public static void LogWarning(object message) { Write("[Warning] ", message); }
-		public static void LogWarning(object message, Object context) { Write("[Warning] ", message); }
 		public static void LogError(object message) { Write("[Error] ", message); }
-		public static void LogError(object message, Object context) { Write("[Error] ", message); }
 		public static void LogException(Exception exception) { Write("[Error] ", exception); }
-		public static void LogException(Exception exception, Object context) { Write("[Error] ", exception); }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f, bool depthTest = true) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f, bool depthTest = true) { }
-		public static void Break() { }
-		public static bool isDebugBuild { get { return true; } }
 	}
 
 	public static class Screen
 	{
 		public static int width { get { return 1280; } }
 		public static int height { get { return 720; } }
-		public static float dpi { get { return 160f; } }
-		public static int sleepTimeout { get; set; }
 	}
 }

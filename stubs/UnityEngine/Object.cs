@@ -13,7 +13,6 @@ namespace UnityEngine
 		[NonSerialized] internal string m_Name = "";
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
-		public int GetInstanceID() { return m_id; }
 		internal virtual Object CloneObject() { Object o = (Object)MemberwiseClone(); o.m_id = ++s_nextId; return o; }
 
 		static bool Dead(Object o) { return o is null || o.m_destroyed; }
@@ -30,10 +29,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original, false, Vector3.zero, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, true, position, rotation); }
-		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { if (!(obj is null)) Engine.DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
+		public static void Destroy(Object obj) { Engine.Destroy(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.m_go;
@@ -64,43 +60,23 @@ namespace UnityEngine
 		public Transform transform { get { return m_go.m_tr; } }
 		public override string name { get { return m_go.name; } set { m_go.name = value; } }
 		public string tag { get { return m_go.tag; } set { m_go.tag = value; } }
-		public bool CompareTag(string t) { return m_go.tag == t; }
 
-		public Component GetComponent(Type type) { return m_go.GetComponent(type); }
-		public Component GetComponent(string type) { return m_go.GetComponent(type); }
 		public T GetComponent<T>() { return m_go.GetComponent<T>(); }
-		public Component[] GetComponents(Type type) { return m_go.GetComponents(type); }
-		public T[] GetComponents<T>() { return m_go.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type) { return m_go.GetComponentInChildren(type); }
-		public T GetComponentInChildren<T>() { return m_go.GetComponentInChildren<T>(); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return m_go.GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_go.GetComponentsInChildren<T>(includeInactive); }
-		public Component GetComponentInParent(Type type) { return m_go.GetComponentInParent(type); }
 		public T GetComponentInParent<T>() { return m_go.GetComponentInParent<T>(); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return m_go.GetComponentsInParent<T>(includeInactive); }
 
 		public void SendMessage(string methodName) { m_go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { m_go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { m_go.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_go.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName) { m_go.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards(string methodName, object value) { m_go.SendMessageUpwards(methodName, value); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { m_go.SendMessageUpwards(methodName, value, options); }
 		public void BroadcastMessage(string methodName) { m_go.BroadcastMessage(methodName); }
 		public void BroadcastMessage(string methodName, object value) { m_go.BroadcastMessage(methodName, value); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_go.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { m_go.BroadcastMessage(methodName, value, options); }
 
 		public Rigidbody rigidbody { get { return m_go.rigidbody; } }
 		public Collider collider { get { return m_go.collider; } }
 		public AudioSource audio { get { return m_go.audio; } }
 		public Renderer renderer { get { return m_go.renderer; } }
-		public Camera camera { get { return m_go.camera; } }
-		public Animation animation { get { return m_go.animation; } }
-		public ParticleEmitter particleEmitter { get { return m_go.particleEmitter; } }
-		public ParticleSystem particleSystem { get { return m_go.particleSystem; } }
-		public GUITexture guiTexture { get { return m_go.guiTexture; } }
 	}
 
 	public class Behaviour : Component
@@ -120,9 +96,6 @@ namespace UnityEngine
 	{
 		[NonSerialized] internal bool m_awoken, m_started, m_onEnabled;
 
-		public bool useGUILayout { get; set; }
-		public static void print(object message) { Debug.Log(message); }
-
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
@@ -131,17 +104,9 @@ namespace UnityEngine
 			if (r == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			return Engine.StartCoroutine(this, r, methodName);
 		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.m_method == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.m_routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-		public bool IsInvoking() { return Engine.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 	}
 
 	public sealed class GameObject : Object
@@ -160,30 +125,18 @@ namespace UnityEngine
 			Engine.Register(this);
 			m_tr = (Transform)Engine.AddComponent(this, typeof(Transform));
 		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return m_tr; } }
 		public string tag { get { return m_tag; } set { m_tag = value ?? "Untagged"; } }
-		public bool CompareTag(string t) { return m_tag == t; }
 		public int layer { get { return m_layer; } set { m_layer = value; } }
 		public bool activeSelf { get { return m_activeSelf; } }
 		public bool activeInHierarchy { get { return m_activeSelf && (m_tr.m_parent is null || m_tr.m_parent.m_go.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (m_activeSelf == value) return;
 			bool was = activeInHierarchy;
 			m_activeSelf = value;
 			Engine.ActiveChanged(this, was);
-		}
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in m_tr.m_children.ToArray()) t.m_go.SetActiveRecursively(state);
-			SetActive(state);
 		}
 
 		public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType); }
@@ -204,38 +157,16 @@ namespace UnityEngine
 			foreach (Component c in m_comps) if (c is T t) return t;
 			return default(T);
 		}
-		public Component[] GetComponents(Type type) { return m_comps.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
-		public T[] GetComponents<T>()
-		{
-			List<T> r = new List<T>();
-			foreach (Component c in m_comps) if (c is T t) r.Add(t);
-			return r.ToArray();
-		}
-		void Collect<T>(List<T> into, bool includeInactive, bool first)
+		void Collect<T>(List<T> into, bool includeInactive)
 		{
 			if (!includeInactive && !activeInHierarchy) return;
-			foreach (Component c in m_comps) if (c is T t) { into.Add(t); if (first) return; }
-			foreach (Transform ch in m_tr.m_children) {
-				ch.m_go.Collect(into, includeInactive, first);
-				if (first && into.Count > 0) return;
-			}
+			foreach (Component c in m_comps) if (c is T t) into.Add(t);
+			foreach (Transform ch in m_tr.m_children) ch.m_go.Collect(into, includeInactive);
 		}
-		public T GetComponentInChildren<T>()
-		{
-			List<T> r = new List<T>();
-			Collect(r, false, true);
-			return r.Count > 0 ? r[0] : default(T);
-		}
-		public Component GetComponentInChildren(Type type)
-		{
-			foreach (Component c in GetComponentsInChildren(type, false)) return c;
-			return null;
-		}
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> r = new List<T>();
-			Collect(r, includeInactive, false);
+			Collect(r, includeInactive);
 			return r.ToArray();
 		}
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
@@ -255,33 +186,19 @@ namespace UnityEngine
 			T[] a = GetComponentsInParent<T>(false);
 			return a.Length > 0 ? a[0] : default(T);
 		}
-		public Component GetComponentInParent(Type type)
-		{
-			foreach (Component c in GetComponentsInParent<Component>(false)) if (type.IsInstanceOfType(c)) return c;
-			return null;
-		}
 
 		public void SendMessage(string methodName) { Engine.Message(this, methodName, null, false, SendMessageOptions.RequireReceiver, 0); }
 		public void SendMessage(string methodName, object value) { Engine.Message(this, methodName, value, true, SendMessageOptions.RequireReceiver, 0); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Engine.Message(this, methodName, null, false, options, 0); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.Message(this, methodName, value, true, options, 0); }
-		public void SendMessageUpwards(string methodName) { Engine.Message(this, methodName, null, false, SendMessageOptions.RequireReceiver, 1); }
-		public void SendMessageUpwards(string methodName, object value) { Engine.Message(this, methodName, value, true, SendMessageOptions.RequireReceiver, 1); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { Engine.Message(this, methodName, value, true, options, 1); }
 		public void BroadcastMessage(string methodName) { Engine.Message(this, methodName, null, false, SendMessageOptions.RequireReceiver, 2); }
 		public void BroadcastMessage(string methodName, object value) { Engine.Message(this, methodName, value, true, SendMessageOptions.RequireReceiver, 2); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { Engine.Message(this, methodName, null, false, options, 2); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { Engine.Message(this, methodName, value, true, options, 2); }
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
 		public static GameObject Find(string name)
 		{
@@ -297,17 +214,10 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
 			foreach (GameObject go in Engine.LiveObjects()) if (go.m_tag == tag) return go;
 			return null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> r = new List<GameObject>();
-			foreach (GameObject go in Engine.LiveObjects()) if (go.m_tag == tag) r.Add(go);
-			return r.ToArray();
 		}
 	}
 
@@ -343,7 +253,6 @@ namespace UnityEngine
 		public Transform GetChild(int index) { return m_children[index]; }
 		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
 		public bool IsChildOf(Transform p) { for (Transform t = this; !(t is null); t = t.m_parent) if (ReferenceEquals(t, p)) return true; return false; }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (ReferenceEquals(p, m_parent)) return;
@@ -362,17 +271,6 @@ namespace UnityEngine
 			}
 			Engine.ActiveChanged(m_go, was);
 		}
-		public void DetachChildren() { foreach (Transform t in m_children.ToArray()) t.parent = null; }
-		public int GetSiblingIndex() { return m_parent is null ? 0 : m_parent.m_children.IndexOf(this); }
-		public void SetSiblingIndex(int i)
-		{
-			if (m_parent is null) return;
-			List<Transform> l = m_parent.m_children;
-			l.Remove(this);
-			l.Insert(Mathf.Clamp(i, 0, l.Count), this);
-		}
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 		public Transform Find(string name)
 		{
 			Transform t = this;
@@ -385,7 +283,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string name) { return Find(name); }
 
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 		public Vector3 TransformPoint(Vector3 p)
@@ -393,25 +290,15 @@ namespace UnityEngine
 			Vector3 l = m_lp + m_lr * Vector3.Scale(m_ls, p);
 			return m_parent is null ? l : m_parent.TransformPoint(l);
 		}
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 l = m_parent is null ? p : m_parent.InverseTransformPoint(p);
 			Vector3 v = Quaternion.Inverse(m_lr) * (l - m_lp);
 			return new Vector3(Div(v.x, m_ls.x), Div(v.y, m_ls.y), Div(v.z, m_ls.z));
 		}
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
 
-		public void Translate(Vector3 t) { Translate(t, Space.Self); }
 		public void Translate(Vector3 t, Space relativeTo) { position += relativeTo == Space.World ? t : TransformDirection(t); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-		public void Translate(Vector3 t, Transform relativeTo) { position += relativeTo is null ? t : relativeTo.TransformDirection(t); }
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulerAngles);
@@ -420,20 +307,7 @@ namespace UnityEngine
 		}
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
 		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			if (relativeTo == Space.Self) localRotation = m_lr * Quaternion.AngleAxis(angle, axis);
-			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
 		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
@@ -444,13 +318,6 @@ namespace UnityEngine
 
 	public class ScriptableObject : Object
 	{
-		public static ScriptableObject CreateInstance(Type type)
-		{
-			ScriptableObject o = (ScriptableObject)Activator.CreateInstance(type, true);
-			o.name = "";
-			return o;
-		}
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 	}
 
 	public class YieldInstruction { }
@@ -459,7 +326,6 @@ namespace UnityEngine
 		internal float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour m_owner;
@@ -474,19 +340,14 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
 	}
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
-		public AddComponentMenu(string menuName, int order) { }
 	}
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)]

@@ -20,7 +20,6 @@ namespace UnityEngine
 		}
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Physics.Hit(this, ray, 0f, distance, true, out hitInfo); }
 
 		// World AABB of a local box.
 		internal Bounds BoxBounds(Vector3 center, Vector3 size)
@@ -65,7 +64,6 @@ namespace UnityEngine
 	// No meshes here: a mesh collider covers the unit box of its transform.
 	public class MeshCollider : Collider
 	{
-		public bool convex;
 		public override Bounds bounds { get { return BoxBounds(Vector3.zero, Vector3.one); } }
 	}
 
@@ -85,12 +83,10 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity, centerOfMass;
-		public float mass = 1f, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-		[NonSerialized] bool m_sleeping;
+		public Vector3 velocity, angularVelocity;
+		public float mass = 1f;
+		public bool useGravity = true, isKinematic;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
 		static Vector3 Delta(Vector3 f, ForceMode mode, float mass)
 		{
@@ -102,10 +98,7 @@ namespace UnityEngine
 			}
 		}
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { if (!isKinematic) velocity += Delta(force, mode, mass); }
-		public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddForce(new Vector3(x, y, z), mode); }
-		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { if (!isKinematic) angularVelocity += Delta(torque, mode, mass); }
-		public void AddTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddTorque(new Vector3(x, y, z), mode); }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { AddTorque(transform.TransformDirection(torque), mode); }
 		public void AddRelativeTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddRelativeTorque(new Vector3(x, y, z), mode); }
 		public void AddExplosionForce(float force, Vector3 explosionPosition, float radius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
@@ -115,32 +108,21 @@ namespace UnityEngine
 			if (radius > 0f && dist > radius) return;
 			AddForce(d.normalized * (force * (radius > 0f ? 1f - dist / radius : 1f)), mode);
 		}
-		public void MovePosition(Vector3 p) { position = p; }
-		public void MoveRotation(Quaternion r) { rotation = r; }
-		public void Sleep() { m_sleeping = true; }
-		public void WakeUp() { m_sleeping = false; }
-		public bool IsSleeping() { return m_sleeping; }
 	}
 
 	public class Collision
 	{
 		Collider m_Other;
-		Vector3 m_Rel;
-		internal Collision(Collider other, Vector3 relativeVelocity) { m_Other = other; m_Rel = relativeVelocity; }
-		public Collider collider { get { return m_Other; } }
+		internal Collision(Collider other) { m_Other = other; }
 		public Rigidbody rigidbody { get { return m_Other.attachedRigidbody; } }
 		public GameObject gameObject { get { Rigidbody rb = rigidbody; return rb is null ? m_Other.gameObject : rb.gameObject; } }
-		public Transform transform { get { return gameObject.transform; } }
-		public Vector3 relativeVelocity { get { return m_Rel; } }
 	}
 
 	public struct RaycastHit
 	{
 		internal Collider m_Collider;
 		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
-		public Collider collider { get { return m_Collider; } }
 		public Rigidbody rigidbody { get { return m_Collider is null ? null : m_Collider.attachedRigidbody; } }
 		public Transform transform {
 			get {
@@ -151,35 +133,9 @@ namespace UnityEngine
 		}
 	}
 
-	public struct LayerMask
-	{
-		static List<string> s_names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
-		int m_Mask;
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
-		public static implicit operator int(LayerMask m) { return m.m_Mask; }
-		public static implicit operator LayerMask(int i) { return new LayerMask { m_Mask = i }; }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < s_names.Count ? s_names[layer] : ""; }
-		// Layers are project settings in Unity; here a new name takes the next user layer (8..31).
-		public static int NameToLayer(string name)
-		{
-			int i = s_names.IndexOf(name);
-			if (i >= 0 || string.IsNullOrEmpty(name)) return i;
-			if (s_names.Count >= 32) return -1;
-			s_names.Add(name);
-			return s_names.Count - 1;
-		}
-		public static int GetMask(params string[] names)
-		{
-			int m = 0;
-			foreach (string n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-			return m;
-		}
-	}
-
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = -5, AllLayers = -1;
-		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+		public const int DefaultRaycastLayers = -5, AllLayers = -1;
 		static HashSet<long> s_contacts = new HashSet<long>();
 
 		internal static void Reset() { s_contacts.Clear(); }
@@ -220,9 +176,8 @@ namespace UnityEngine
 					Send(x, rb[p[0]], "OnTriggerEnter", y);
 					Send(y, rb[p[1]], "OnTriggerEnter", x);
 				} else {
-					Vector3 vx = rb[p[0]] is null ? Vector3.zero : rb[p[0]].velocity, vy = rb[p[1]] is null ? Vector3.zero : rb[p[1]].velocity;
-					Send(x, rb[p[0]], "OnCollisionEnter", new Collision(y, vy - vx));
-					Send(y, rb[p[1]], "OnCollisionEnter", new Collision(x, vx - vy));
+					Send(x, rb[p[0]], "OnCollisionEnter", new Collision(y));
+					Send(y, rb[p[1]], "OnCollisionEnter", new Collision(x));
 				}
 			}
 		}
@@ -241,14 +196,7 @@ namespace UnityEngine
 			Bounds e = b;
 			if (radius > 0f) e.Expand(radius * 2f);
 			if (!e.IntersectRay(ray, out float d) || d > maxDistance) return false;
-			Vector3 p = b.ClosestPoint(ray.GetPoint(d));
-			Vector3 rel = p - b.center, ext = b.extents, nrm = Vector3.zero;
-			float best = -1f;
-			for (int i = 0; i < 3; i++) {
-				float f = ext[i] > 0f ? Math.Abs(rel[i]) / ext[i] : 1f;
-				if (f > best) { best = f; nrm = Vector3.zero; nrm[i] = rel[i] >= 0f ? 1f : -1f; }
-			}
-			hit = new RaycastHit { m_Collider = c, point = p, normal = nrm, distance = d };
+			hit = new RaycastHit { m_Collider = c, point = b.ClosestPoint(ray.GetPoint(d)), distance = d };
 			return true;
 		}
 
@@ -267,56 +215,14 @@ namespace UnityEngine
 			hitInfo = r.Count > 0 ? r[0] : new RaycastHit();
 			return r.Count > 0;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(origin, direction, out RaycastHit h, distance, layerMask);
-		}
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, distance, layerMask);
-		}
-		public static bool Raycast(Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(ray.origin, ray.direction, out RaycastHit h, distance, layerMask);
-		}
-		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(new Ray(origin, direction), 0f, distance, layerMask).ToArray();
-		}
-		public static RaycastHit[] RaycastAll(Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return RaycastAll(ray.origin, ray.direction, distance, layerMask);
-		}
-		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
-		{
-			return Raycast(start, end - start, out hitInfo, (end - start).magnitude, layerMask);
-		}
-		public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers)
-		{
-			return Linecast(start, end, out RaycastHit h, layerMask);
-		}
 		// Colliders the sphere touches at the start are reported with distance 0.
 		public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Cast(new Ray(origin, direction), Math.Max(radius, 1e-6f), distance, layerMask).ToArray();
 		}
-		public static RaycastHit[] SphereCastAll(Ray ray, float radius, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return SphereCastAll(ray.origin, radius, ray.direction, distance, layerMask);
-		}
-		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit[] r = SphereCastAll(origin, radius, direction, distance, layerMask);
-			hitInfo = r.Length > 0 ? r[0] : new RaycastHit();
-			return r.Length > 0;
-		}
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
 		{
 			return Colliders(layerMask).FindAll(c => c.bounds.SqrDistance(position) <= radius * radius).ToArray();
-		}
-		public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers)
-		{
-			return OverlapSphere(position, radius, layerMask).Length > 0;
 		}
 	}
 
@@ -329,7 +235,7 @@ namespace UnityEngine
 	public class Terrain : Behaviour
 	{
 		public TerrainData terrainData = new TerrainData();
-		public float detailObjectDensity = 1f, detailObjectDistance = 80f, treeDistance = 5000f;
+		public float detailObjectDensity = 1f;
 		public static Terrain activeTerrain {
 			get {
 				foreach (GameObject go in Engine.LiveObjects()) {
@@ -339,7 +245,6 @@ namespace UnityEngine
 				return null;
 			}
 		}
-		public static Terrain[] activeTerrains { get { return Object.FindObjectsOfType<Terrain>(); } }
 		public Vector3 GetPosition() { return transform.position; }
 		public float SampleHeight(Vector3 worldPosition) { return 0f; }
 	}
