@@ -68,8 +68,8 @@ namespace Host
 				throw new ArgumentException("no VirtualJoystick in the scene");
 			// The pad's rect at rest: the touched one follows the finger.
 			Rect r = (Rect)Get(Member(pad.GetType(), "defaultRect"), pad);
-			Vector2 at = r.center + Vector2.Scale(d, r.size * 0.5f - Vector2.one);
-			EngineHost.SetTouches(d == Vector2.zero ? null : new[] { new Touch { fingerId = 1, phase = TouchPhase.Moved, position = at } });
+			Vector2 at = new Vector2(r.center.x + d.x * (r.width * 0.5f - 1f), r.center.y + d.y * (r.height * 0.5f - 1f));
+			EngineHost.SetTouches(d.x == 0f && d.y == 0f ? null : new[] { new Touch { fingerId = 1, phase = TouchPhase.Moved, position = at } });
 			return "pad " + xs + " " + ys;
 		}
 

@@ -63,8 +63,6 @@ namespace Servers
 		// Tests only: purchase data with an orderId and a signature passes as verified. The stand-in cannot check a
 		// store's signature, so otherwise it refuses every verification.
 		internal static bool trustPurchases;
-		// RequestBillingDebug lines, as the client sends them.
-		public readonly List<string> billingLog = new List<string>();
 
 		List<TankTable.Item> tankTable;
 		List<ReinforcePartTable.Item> partTable;
@@ -549,9 +547,9 @@ namespace Servers
 			return true;
 		}
 
+		// The client's billing trace: taken and kept nowhere.
 		bool OnRequestBillingDebug(HostID remote, RmiContext rmiContext, string fileName, string functionName, string functionLocation, string time, string data)
 		{
-			billingLog.Add(string.Join(" | ", fileName, functionName, functionLocation, time, data));
 			return true;
 		}
 
