@@ -236,14 +236,14 @@ namespace UnityEngine
 
 		// ---- coroutines and invokes ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!mb.m_go.activeInHierarchy || mb.m_destroyed) {
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { m_owner = mb, m_routine = routine, m_method = method };
+			Coroutine co = new Coroutine { m_owner = mb, m_routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
@@ -264,7 +264,7 @@ namespace UnityEngine
 			object y = co.m_routine.Current;
 			co.m_wait = y;
 			if (y is WaitForSeconds w) co.m_until = Time.time + w.m_Seconds;
-			else if (y is IEnumerator ie) co.m_wait = StartCoroutine(co.m_owner, ie, null);
+			else if (y is IEnumerator ie) co.m_wait = StartCoroutine(co.m_owner, ie);
 		}
 
 		static void Finish(Coroutine co)
@@ -595,7 +595,6 @@ namespace UnityEngine
 			Starts();
 			Physics.Step();
 			RunDestroys();
-			Input.EndFrame();
 		}
 
 		static void Starts()
@@ -605,7 +604,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in LiveBehaviours()) {
 					if (mb.m_started || !mb.m_onEnabled || mb.m_destroyed) continue;
 					mb.m_started = any = true;
-					if (Call(mb, "Start") is IEnumerator e) StartCoroutine(mb, e, null);
+					if (Call(mb, "Start") is IEnumerator e) StartCoroutine(mb, e);
 				}
 				if (!any) break;
 			}

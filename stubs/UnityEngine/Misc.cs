@@ -110,7 +110,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static HashSet<KeyCode> s_pressed = new HashSet<KeyCode>(), s_held = new HashSet<KeyCode>(), s_last = new HashSet<KeyCode>();
+		static HashSet<KeyCode> s_pressed = new HashSet<KeyCode>(), s_held = new HashSet<KeyCode>();
 		internal static Touch[] s_touches = new Touch[0];
 		public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
 		public static int touchCount { get { return s_touches.Length; } }
@@ -122,12 +122,10 @@ namespace UnityEngine
 			s_held = s_pressed;
 			s_pressed = new HashSet<KeyCode>();
 		}
-		internal static void EndFrame() { s_last = s_held; }
 		internal static void Reset()
 		{
 			s_pressed.Clear();
 			s_held = new HashSet<KeyCode>();
-			s_last = new HashSet<KeyCode>();
 			s_touches = new Touch[0];
 		}
 	}

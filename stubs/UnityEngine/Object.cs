@@ -96,13 +96,13 @@ namespace UnityEngine
 	{
 		[NonSerialized] internal bool m_awoken, m_started, m_onEnabled;
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			IEnumerator r = Engine.CallNamed(this, methodName, value) as IEnumerator;
 			if (r == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			return Engine.StartCoroutine(this, r, methodName);
+			return Engine.StartCoroutine(this, r);
 		}
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
@@ -330,7 +330,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour m_owner;
 		internal IEnumerator m_routine;
-		internal string m_method;
 		internal object m_wait;
 		internal float m_until;
 		internal int m_frame;
