@@ -4168,11 +4168,12 @@ public class FactoryUICommand : MonoBehaviour
          {
             TankTable.Item item = TankTable.instance.GetItem(playerInfo.tankIndex);
             bool gem = item != null && item.buyType == Defined.TankBuyType.GEM;
-            if (item != null && (gem ? this.serverData.cash : this.serverData.gold) >= item.price)
+            int money = gem ? this.serverData.cash : this.serverData.gold;
+            if (item != null && money >= item.price)
             {
                this.server.TankPurchase(playerInfo.tankIndex);
             }
-            else if ((gem ? this.serverData.cash : this.serverData.gold) < item.price && !CharacterMessageBox.IsActive())
+            else if (money < item.price && !CharacterMessageBox.IsActive())
             {
                CharacterMessageBox.instance.Active(StringTable.instance.GetString(gem ? "msgNotEnoughtGem" : "msgNotEnoughtGold"));
             }

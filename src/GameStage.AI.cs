@@ -111,10 +111,8 @@ public partial class GameStage
 	// The wave's tanks, built from the UpdateAIInfo before it, go to their groups' spawn points side by side at the group's rank;
 	// a group with a route drives it. A cleared wave's reward shows first.
 	private void OnWaveInfo(Defined.WaveData data) {
-		if (data.isShowReward) {
-			GameMode.instance.ui.miniResult.SetData(data.gold, data.metal, StringTable.instance.GetString("ingameClear"));
-			GameMode.instance.ui.miniResult.StepStart();
-		}
+		if (data.isShowReward)
+			ShowClear(data.gold, data.metal);
 		int next = 0;
 		foreach (Defined.WaveInfo info in data.waves) {
 			GenManager gen = waveGens[info.genGroup % waveGens.Length];

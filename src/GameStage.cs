@@ -106,7 +106,12 @@ public partial class GameStage : MonoBehaviour
 
 	// The campaign's objective reached: the stage-clear notice, as for a cleared wave.
 	private void MoveClear() {
-		GameMode.instance.ui.miniResult.SetData(0, new Defined.MetalInfo(), StringTable.instance.GetString("ingameClear"));
+		ShowClear(0, new Defined.MetalInfo());
+	}
+
+	// The stage-clear notice with what the clear gave.
+	private static void ShowClear(int gold, Defined.MetalInfo metal) {
+		GameMode.instance.ui.miniResult.SetData(gold, metal, StringTable.instance.GetString("ingameClear"));
 		GameMode.instance.ui.miniResult.StepStart();
 	}
 

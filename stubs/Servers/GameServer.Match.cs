@@ -171,8 +171,7 @@ namespace Servers
 					d.lastOilTime = Now();
 				d.oil = (short)Math.Max(0, d.oil - tankTable.Find(t => t.index == r.tanks[x]).oil);
 				SendOil(x, a);
-				ActiveSkillTable.Item skill = skillTable.Find(i => r.skills.TryGetValue(x, out int s) && s == i.index);
-				if (skill != null)
+				if (r.skills.TryGetValue(x, out int s) && skillTable.Find(i => i.index == s) is ActiveSkillTable.Item skill)
 					Pay(x, a, skill.price, 0);
 				mt.metal[x] = new Defined.MetalInfo();
 			}
