@@ -135,14 +135,19 @@ public partial class GameStage
 	}
 
 	// The server's word on a computer tank's death: one still alive here dies now, the killer scores; a wave's wreck is removed
-	// (a room AI's waits for its Regen).
+	// (a room AI's waits for its Regen), and the local player's marker leaves it first.
 	private void AIDead(ObjectState deader, ObjectState killer, bool isWave) {
 		if (deader.isAlive)
 			deader.SendMessage("Damage", deader.hp);
 		if (killer != null && killer.alliance != deader.alliance)
 			killer.killpoint++;
-		if (isWave && deader.GetComponent<TankDestroyer>() == null)
+		if (isWave && deader.GetComponent<TankDestroyer>() == null) {
 			deader.gameObject.AddComponent<TankDestroyer>();
+			if (Player.instance != null && Player.instance.state.target == deader) {
+				Player.instance.state.target = null;
+				Player.instance.ResetTargetPoint();
+			}
+		}
 	}
 }
 

@@ -141,6 +141,19 @@ namespace Tests
 				Assert.True(Vector3.Distance(Stage.waveGens[0].transform.position, ai.transform.position) < 10f);
 			}
 
+			// The targeted truck shot down: its wreck goes after 3 s without the marker, which shows on the next target.
+			Do("call GameStage.OnTarget");
+			Do("call GameStage.OnFire true");
+			ObjectState first = Me.target;
+			Assert.True(Run(() => first.isDead, 60), Log);
+			Do("call GameStage.OnFire false");
+			Assert.True(Run(() => first == null, 5), Log);
+			Do("call GameStage.OnTarget");
+			Run(() => false, 0.1f);
+			Transform marker = Me.target.transform.Find(Shared.targetPoint.name + "(Clone)");
+			Assert.True(marker != null && marker.gameObject.activeSelf, Log);
+			Assert.DoesNotContain("has no receiver", Log);
+
 			// Shot down: their wrecks go, and the next wave (trucks and half-tracks) comes with the cleared wave's reward.
 			Assert.True(Fight(() => wave.All(a => a == null || a.isDead), 60), Log);
 			Assert.True(Run(() => wave.All(a => a == null), 10), Log);

@@ -1,11 +1,12 @@
 // Jobs 11-13 in the factory: crew cards (draw, board and leave, sell), the lab's part reinforcement, the achievements list.
 using System;
 using Servers;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-	public class CrewLabAchieveTests : Game
+	public class CrewLabAchieveTests : MatchGame
 	{
 		const string F = "FactoryUICommand.";
 
@@ -225,6 +226,29 @@ namespace Tests
 			Assert.Equal("false", Show(F + "achieveInfos.0.uiListItem.compleateLabel.gameObject.activeSelf"));
 			Assert.Equal("300", Achieve(3, "rewardValue"));
 			Filters("xx-xx", "---x-", "xxx-x");
+		}
+
+		[Fact]
+		public void FiveBattlesCompleteTheBattleAchievement()
+		{
+			Waits("0.5");
+			ToFactory();
+			Do("call FactoryUICommand.CreateTeam4");
+			Assert.True(Run(() => Server.instance.IsRoom()), Log);
+			int gold = 0;
+			for (int i = 0; i < 5; i++) {
+				gold = Gold;
+				Do("call FactoryUICommand.RequestToggleReady");
+				Play("desert");
+				Assert.True(Run(() => Show("GameMode.ui.result.gameObject.activeSelf") == "true", 30), Log);
+				Do("call GameMode.LeaveGame");
+				Assert.True(Run(() => Application.loadedLevelName == "factory" && FactoryUICommand.instance != null), Log);
+			}
+			// The fifth pays the achievement's 1000 gold beside the match's.
+			Defined.ResultInfo r = Server.instance.resultInfo;
+			Assert.True(Run(() => Show(F + "ui.main.gp.label.text") == (gold + r.golds[0] + r.golds[1] + r.golds[2] + 1000).ToString(), 5), Log);
+			Do("call FactoryUICommand.SelectMenuAchieve");
+			Assert.Equal("true", Show(F + "achieveInfos.1.uiListItem.compleateLabel.gameObject.activeSelf"));
 		}
 	}
 }

@@ -1,5 +1,4 @@
 // Jobs 20, 21, 25 and 26, the match: start, driving and fighting, the HUD, pause, leave and the result; a second player is a bot client.
-using System.Reflection;
 using Nettention.Proud;
 using UnityEngine;
 using Xunit;
@@ -99,8 +98,7 @@ namespace Tests
 			Assert.Single(Me.hudDisplay.damageRam.entries);
 			Assert.Equal("1 " + other.name + " 1, 2 " + ServerData.instance.nickName + " 0, False", string.Join(", ", p[0].rank.text + " " + p[0].name.text + " " + p[0].point.text, p[1].rank.text + " " + p[1].name.text + " " + p[1].point.text, p[2].gameObject.activeSelf));
 
-			// The server's broadcast names the attacker and the target.
-			typeof(Server).GetMethod("ReceiveIngameBroadcastMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Server.instance, new object[] { HostID.HostID_Server, RmiContext.ReliableSend, other.identifier, Me.identifier });
+			// The server broadcasts the kill, which names the attacker and the target.
 			Assert.True(Run(() => Show("GameMode.ui.alert.text") == other.name + " > " + Me.name, 1), Log);
 		}
 

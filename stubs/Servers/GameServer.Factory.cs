@@ -310,6 +310,7 @@ namespace Servers
 			case Defined.AchieveCategory.COUNT_DAY: return d.playDate;
 			case Defined.AchieveCategory.COUNT_ENCHANT: return d.reinforceCnt;
 			case Defined.AchieveCategory.COUNT_CARD: return d.crewCnt;
+			case Defined.AchieveCategory.COUNT_BATTLE: return a.battles;
 			case Defined.AchieveCategory.KILL_COUNT_RAID: return d.killCntRaid;
 			case Defined.AchieveCategory.KILL_POINT_RAID: return d.killPointRaid;
 			case Defined.AchieveCategory.KILL_TARGET_RAID:

@@ -262,7 +262,7 @@ namespace Servers
 			});
 		}
 
-		// Dead to the room; the killer (an identifier) gets the kill when it is on another side. Regen follows after
+		// Dead to the room; the killer (an identifier) gets the kill, broadcast with the dead tank, when it is on another side. Regen follows after
 		// regenSeconds, except in a campaign, where the player retries (ModeCommand).
 		bool OnRequestDead(HostID remote, RmiContext rmiContext, int killer)
 		{
@@ -295,13 +295,15 @@ namespace Servers
 			return true;
 		}
 
-		static void Kill(Room r, Unit u, int killer)
+		void Kill(Room r, Unit u, int killer)
 		{
 			u.alive = false;
 			u.deaths++;
 			Unit k = r.match.units.Find(x => x.id == killer);
-			if (k != null && k.team != u.team)
+			if (k != null && k.team != u.team) {
 				k.kills++;
+				ToRoom(r, Pair(S2C.Common.IngameBroadcastMessage, killer, u.id));
+			}
 		}
 
 		void RegenLater(Room r, Unit u)
@@ -375,7 +377,7 @@ namespace Servers
 
 		// ResultMatch to each member from the counted kills: a team (free-for-all: each member) wins with the most kills,
 		// a raid or campaign with every wave cleared. Rewards per [Match]: golds, ranks (points) and cashs are
-		// {play, kills, win}; metal is what the match gave. The gold, gems and score are added and the currencies sent;
+		// {play, kills, win}; metal is what the match gave. The gold, gems, score and battle count are added and the currencies sent;
 		// the tank each played loses [Match] wear durability and is sent.
 		void EndMatch(Room r, bool cleared)
 		{
@@ -412,6 +414,7 @@ namespace Servers
 				a.score += res.point;
 				a.data.achieveData.totalKill += u.kills;
 				a.data.achieveData.battleTimeMiniute += playTime / 60;
+				a.battles++;
 				Defined.TankInfo t = Tank(a, r.tanks[u.host]);
 				t.durability = Math.Max(0, t.durability - rule.wear);
 				SendTank(u.host, t, TANK_WORN);

@@ -27,6 +27,8 @@ namespace Servers
 			public Defined.PremiumServiceInfo premium = new Defined.PremiumServiceInfo();
 			public DateTime lastPremium;
 			public DateTime lastVideo;
+			// Finished matches (COUNT_BATTLE), which AchieveData does not carry.
+			public int battles;
 			public readonly List<Defined.MailboxInfo> mails = new List<Defined.MailboxInfo>();
 			// Billing orders verified and not yet redeemed.
 			public readonly HashSet<string> orders = new HashSet<string>();
