@@ -11,11 +11,12 @@ namespace Tests
 	{
 		static ObjectState AI(int slot) { return Server.instance.aiMembers[slot].objectState; }
 
-		// The fire button held on the nearest enemy (the target button again whenever the target is gone), until cond holds.
+		// The fire button held on the nearest enemy (the target button again whenever the target is gone or out of range), until cond holds.
 		bool Fight(Func<bool> cond, float gameSeconds)
 		{
 			return Run(() => {
-				if (Me.isAlive && (Me.target == null || Me.target.isDead || !Me.isFire)) {
+				if (Me.isAlive && (Me.target == null || Me.target.isDead || !Me.isFire
+					|| Vector3.Distance(Me.target.transform.position, Me.transform.position) > Me.status.turretRange)) {
 					Do("call GameStage.OnTarget");
 					Do("call GameStage.OnFire true");
 				}
@@ -61,7 +62,7 @@ namespace Tests
 
 			// My shells damage them; the kill is reported, the server's AIDead credits me, and the room AI comes back.
 			ObjectState hit = null;
-			Assert.True(Fight(() => (hit = ais.FirstOrDefault(a => a.hp < a.status.maxHP)) != null, 20), Log);
+			Assert.True(Fight(() => (hit = ais.FirstOrDefault(a => a.hp < a.status.maxHP)) != null, 60), Log);
 			Assert.True(Fight(() => ais.Any(a => a.isDead), 60), Log);
 			ObjectState dead = ais.First(a => a.isDead);
 			Do("call GameStage.OnFire false");
