@@ -55,7 +55,6 @@ namespace Tests
 			Do("call FactoryUICommand." + mode);
 		}
 
-		// StartMatch's LoadLevel: the map scene is loaded, or refused when it is not registered.
 		[Fact]
 		public void CreateEachRoomThenMapAIRankAISlotsAndChat()
 		{

@@ -262,7 +262,7 @@ namespace Servers
 			});
 		}
 
-		// Dead to the room; the killer (an identifier) gets the kill, broadcast with the dead tank, when it is on another side. Regen follows after
+		// Dead to the room; the killer (an identifier) gets the kill when it is on another side. Regen follows after
 		// regenSeconds, except in a campaign, where the player retries (ModeCommand).
 		bool OnRequestDead(HostID remote, RmiContext rmiContext, int killer)
 		{
@@ -295,6 +295,7 @@ namespace Servers
 			return true;
 		}
 
+		// The unit dies; a killer on another side gets the kill, broadcast to the room with the dead tank.
 		void Kill(Room r, Unit u, int killer)
 		{
 			u.alive = false;
