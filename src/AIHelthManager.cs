@@ -50,10 +50,12 @@ public class AIHelthManager : MonoBehaviour {
 		if (col.gameObject.tag == Shared.bullet) {
 			BulletInfo bullet = col.gameObject.GetComponent<BulletInfo>();
 
-            // In tutorial mode any bullet, even the tank's own or an ally's, kills outright by
-            // calling Damage directly with 9999, skipping the leader check and the OnHit route.
+            // In tutorial mode any bullet, even the tank's own or an ally's, kills a living tank
+            // outright by calling Damage directly with 9999, skipping the leader check and the
+            // OnHit route.
             if (isTutorial) {
-                Damage(9999);
+                if (objectState.isAlive)
+                    Damage(9999);
             }
             else {
                 // Ignores the tank's own bullets and a repeat trigger from the bullet ID just

@@ -145,8 +145,9 @@ public class AIMoveManager : MonoBehaviour {
 				UpdateLookAtTarget();
 			}
             else {
-                // An overturned tank stops driving and asks to be set upright through StandErect
-                // once time reaches overturnTime.
+                // An overturned tank stops driving (UpdatePathMove drops its speed) and asks to be
+                // set upright through StandErect once time reaches overturnTime.
+                UpdatePathMove();
                 if (time >= overturnTime) {
                     SendMessage("StandErect");
                 }

@@ -91,6 +91,8 @@ public class EntryContact : MonoBehaviour
 	// 서버 접속 결과 처리 함수
 	void JoinServerComplete(ErrorInfo info, ByteArray replyFromServer)
 	{
+		if (info.errorType != ErrorType.Ok)
+			return;
 		Debug.Log("EntryContact, Connected..");
 
 		isConnect = true;

@@ -857,7 +857,7 @@ public class FactoryUICommand : MonoBehaviour
 
    private void UpdateCardCommandButton()
    {
-      if (this.selectedTankIndex > 0)
+      if (this.selectedTankIndex >= 0)
       {
          FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.selectedTankIndex];
          if (playerInfo.info == null || !this.isShowCardInfo)
@@ -971,7 +971,7 @@ public class FactoryUICommand : MonoBehaviour
    public void BuyCardByGold()
    {
       int count = this.serverData.cards.Count;
-      if (count > LIMIT_COUNT_CARD)
+      if (count >= LIMIT_COUNT_CARD)
       {
          string message = StringTable.instance.GetString("cardLimit");
          CharacterMessageBox.instance.Active(message);
@@ -1004,7 +1004,7 @@ public class FactoryUICommand : MonoBehaviour
    public void BuyCardByGem()
    {
       int count = this.serverData.cards.Count;
-      if (count > LIMIT_COUNT_CARD)
+      if (count >= LIMIT_COUNT_CARD)
       {
          string message = StringTable.instance.GetString("cardLimit");
          CharacterMessageBox.instance.Active(message);
@@ -1594,9 +1594,9 @@ public class FactoryUICommand : MonoBehaviour
 
    private void Update_LabState()
    {
-      if (this.time >= this.nextGemUpgreadeUpdate)
+      if (Time.time >= this.nextGemUpgreadeUpdate)
       {
-         this.nextGemUpgreadeUpdate = this.time + 60f;
+         this.nextGemUpgreadeUpdate = Time.time + 60f;
          this.isValidGemUpgrade = (DateTime.Now.Hour == 12 || DateTime.Now.Hour == 18 || DateTime.Now.Hour == 6 || DateTime.Now.Hour == 0);
       }
    }

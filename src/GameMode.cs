@@ -261,10 +261,10 @@ public class GameMode : MonoBehaviour
 
 	private void ResultGame()
 	{
-		if (NGUITools.GetActive (ui.pause.gameObject) == false) {
-			NGUITools.SetActive (ui.pause.gameObject, false);
+		if (NGUITools.GetActive (ui.pause.gameObject)) {
+			ResumeGame ();
 		}
-		if (NGUITools.GetActive (ui.retry.gameObject) == false) {
+		if (NGUITools.GetActive (ui.retry.gameObject)) {
 			NGUITools.SetActive (ui.retry.gameObject, false);
 		}
 

@@ -77,9 +77,9 @@ public class GenManager : MonoBehaviour
 			genPosition.y, 
 			Mathf.Clamp (genPosition.z, terrainOrigin.z + PADDING, terrainOrigin.z + mapSize.z - PADDING));
 
-		// The height is the terrain surface at the clamped XZ plus two units, so the unit starts
-		// above the ground.
-		genPosition.y = Terrain.activeTerrain.SampleHeight (genPosition) + 2.0f;
+		// The height is the terrain surface at the clamped XZ (sampled relative to the terrain's
+		// origin) plus two units, so the unit starts above the ground.
+		genPosition.y = terrainOrigin.y + Terrain.activeTerrain.SampleHeight (genPosition) + 2.0f;
 
 		return genPosition;
 	}

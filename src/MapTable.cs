@@ -69,7 +69,7 @@ public class MapTable : MonoBehaviour
 		else
 		{
 
-			if ( items[curIndex + 1].category == category )
+			if ( items[curIndex + 1].category == category && ( category != Defined.MapCategory.MC_CAM || serverData.isPlayableMap( items[curIndex + 1].index ) ) )
 			{
 				if ( category == Defined.MapCategory.MC_CAM && serverData.isPlayableMap( items[curIndex + 1].index ) )
 				{

@@ -77,6 +77,8 @@ public class PreContact : MonoBehaviour {
 	#region Proud.net : Callback
 
 	private void JoinServerComplete(ErrorInfo info, ByteArray replyFromServer) {
+		if (info.errorType != ErrorType.Ok)
+			return;
 		Debug.Log("PreContact, Connected..");
 		isConnect = true;
 		send.ReqXMLDataSet(HostID.HostID_Server, RmiContext.ReliableSend); 

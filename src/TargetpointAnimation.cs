@@ -43,9 +43,10 @@ public class TargetpointAnimation : MonoBehaviour
 	
 	void Update ()
 	{	
-		if (GameMode.instance.isRun && time <= 1.0f) {
+		if (GameMode.instance.isRun) {
 			// 経過時間を更新
-			time += Time.smoothDeltaTime;
+			if (time <= 1.0f)
+				time += Time.smoothDeltaTime;
 			
 			// ターゲットがあるなら
 			if (state.target) {

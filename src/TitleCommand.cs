@@ -260,6 +260,8 @@ public class TitleCommand : MonoBehaviour
             save.info.id = string.Empty;
 
             isWaitLoginInput = true;
+            if (NGUITools.GetActive(ui.registerNewMember.gameObject) == false)
+                state = State.TC_INPUTID;
             break;
 
         case Server.ServerState.SS_INFOFAILED:
@@ -323,6 +325,8 @@ public class TitleCommand : MonoBehaviour
                 Application.Quit ();
             });
         }
+        if (isActive == false)
+            return;
      
         switch (state) {
         case State.TC_INIT:
@@ -384,7 +388,7 @@ public class TitleCommand : MonoBehaviour
         //Normal Case
         isConnectedByTomorrow = save.info.option.isViewNoticeToday == true
             ? true
-            : save.info.option.lastConnectDayOfYear < DateTime.Today.DayOfYear;
+            : save.info.option.lastConnectDayOfYear != DateTime.Today.DayOfYear;
         //Exceptional Case
         if (DateTime.Today.DayOfYear == 1 && save.info.option.lastConnectDayOfYear >= 365)
             isConnectedByTomorrow = true;

@@ -19,10 +19,13 @@ public class UIInterfaceRegisterNewMember : MonoBehaviour
 	
 	private bool CheckValidLength (int length)
 	{
-		if (length < VALID_LENGTH && !CharacterMessageBox.IsActive())
+		if (length < VALID_LENGTH)
 		{
-			CharacterMessageBox.instance.Active("");
-			CharacterMessageBox.instance.Inactive();
+			if (!CharacterMessageBox.IsActive())
+			{
+				CharacterMessageBox.instance.Active("");
+				CharacterMessageBox.instance.Inactive();
+			}
 			return false;
 		}
 		

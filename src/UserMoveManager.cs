@@ -220,14 +220,18 @@ public class UserMoveManager : MonoBehaviour {
 				nosParticleR.particleEmitter.emit = emit;
 			}
 			else {
+				nosParticleL.particleEmitter.emit = false;
+				nosParticleR.particleEmitter.emit = false;
 				moveParticleL.particleEmitter.emit = emit;
 				moveParticleR.particleEmitter.emit = emit;
 			}
-			// On land the water spray is always off; on water both dust emitters are off and the
-			// spray follows emit.
+			// On land the water spray is always off; on water the dust and boost emitters are off
+			// and the spray follows emit.
 			waterParticle.particleEmitter.emit = false;
 		}
 		else {
+			nosParticleL.particleEmitter.emit = false;
+			nosParticleR.particleEmitter.emit = false;
 			moveParticleL.particleEmitter.emit = false;
 			moveParticleR.particleEmitter.emit = false;
 			waterParticle.particleEmitter.emit = emit;

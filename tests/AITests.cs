@@ -154,6 +154,15 @@ namespace Tests
 			Transform marker = Me.target.transform.Find(Shared.targetPoint.name + "(Clone)");
 			Assert.True(marker != null && marker.gameObject.activeSelf, Log);
 			Assert.DoesNotContain("has no receiver", Log);
+			// Past the marker's first second, its level still follows the range: out of range, the lowest mark shows.
+			GameObject lowest = marker.Find("TargetLevel0(Clone)").gameObject;
+			Run(() => false, 1.5f);
+			Assert.False(lowest.activeSelf);
+			Vector3 at = Me.transform.position;
+			Me.transform.position = at + (at - Me.target.transform.position).normalized * Me.status.turretRange;
+			Run(() => false, 0.1f);
+			Assert.True(lowest.activeSelf, Log);
+			Me.transform.position = at;
 
 			// Shot down: their wrecks go, and the next wave (trucks and half-tracks) comes with the cleared wave's reward.
 			Assert.True(Fight(() => wave.All(a => a == null || a.isDead), 60), Log);

@@ -102,6 +102,11 @@ namespace Tests
 			Assert.Equal(guid[1], ServerData.instance.cards[0].guid);
 			Assert.Equal(Text(CardTable.instance.GetItem(ServerData.instance.cards[0].type).type), Show(F + "ui.cardState.cardName.text"));
 			Assert.Equal("1 / 99", Show(F + "ui.cardState.cardCount.text"));
+
+			// Back to the buy buttons: no card is shown, so the first tank's command button goes.
+			Assert.Equal("true", Show(F + "ui.cardState.command.gameObject.activeSelf"));
+			Do("call FactoryUICommand.ShowBuyCardButtons");
+			Assert.Equal("false", Show(F + "ui.cardState.command.gameObject.activeSelf"));
 		}
 
 		[Fact]
@@ -176,6 +181,13 @@ namespace Tests
 			Assert.Equal("2", Part(1, "level"));
 			Assert.Equal(2, Account.data.tanks[0].reinforces[1].level);
 			Assert.Equal(gem - 6, Gem);
+
+			// The gem hours (0, 6, 12 and 18 o'clock) are looked at again each minute the lab stays open.
+			bool gemHour = DateTime.Now.Hour % 6 == 0;
+			Do("set FactoryUICommand.isValidGemUpgrade " + !gemHour);
+			Until(() => false, 61);
+			Tap("partInfos", 2);
+			Assert.Equal(gemHour ? "false" : "true", Show(F + "ui.labState.nextTime.widget.gameObject.activeSelf"));
 		}
 
 		bool Shown(int a)

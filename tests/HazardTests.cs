@@ -42,14 +42,18 @@ namespace Tests
 			GameObject[] items = { Drop(Shared.itemLifepoint), Drop(Shared.itemSkillpoint), Drop(Shared.itemSkillpoint), Drop(Shared.itemNos), Drop(Shared.itemGold, 120) };
 			Drive(true);
 			Assert.True(Run(() => items.All(i => i == null), 8), Log);
-			Drive(false);
 			Assert.Equal(healed, Me.hp);
 			Assert.True(Run(() => bot.lastHeal == healed && bot.buff == InstanceBuffTable.NOS_BUFF_INDEX, 2), Log);
 			Assert.Equal(40, Me.skillPoint);
 			Assert.Equal(speed + 30f, Me.status.moveSpeed);
 			Assert.True(Run(() => ServerData.instance.gold == gold + 120, 3), Log);
 			Assert.Equal("120", Show("GameMode.ui.state.reward.gold.text"));
+			// The boost's exhaust burns while the tank drives, and stops when the boost is over.
+			ParticleEmitter[] exhaust = Me.model.GetComponentsInChildren<ParticleEmitter>(false).Where(e => e.name.StartsWith("NosParticle")).ToArray();
+			Assert.True(exhaust.Length == 2 && exhaust.All(e => e.emit));
 			Assert.True(Run(() => Me.status.moveSpeed == speed, 6), Log);
+			Assert.True(Run(() => exhaust.All(e => !e.emit), 1), Log);
+			Drive(false);
 
 			// The chosen skill is ready: the button sends a goliath at the nearest enemy and the others replay it.
 			Assert.True(Run(() => Show("SkillButtonManager.uiSkill.icon.spriteName") == "skill_goliath_active", 1), Log);

@@ -19,6 +19,10 @@ namespace Tests
 			// At its spawn point, with the factory's status and the tank's model and turret.
 			GenManager gen = Stage.gens[0];
 			Assert.Equal(gen.GetPosition(), Me.transform.position);
+			// A terrain set higher in the world: spawn points stand on it.
+			Terrain.activeTerrain.transform.position += Vector3.up * 10f;
+			Assert.Equal(Terrain.activeTerrain.GetPosition().y + 2f, gen.GetPosition().y);
+			Terrain.activeTerrain.transform.position -= Vector3.up * 10f;
 			Defined.Status status = GameStage.TankStatus(member.tank, member.card);
 			Assert.Equal(status.maxHP * member.tank.durability / 100, Me.hp);
 			Assert.Equal(TankTable.instance.GetItem(member.tank.type).type, Me.model.name);
@@ -113,9 +117,12 @@ namespace Tests
 			Do("call GameMode.ResumeGame");
 			Assert.True(GameMode.instance.isPlaying);
 
-			// The time limit ends the match: the result panel with the rewards, and the currencies sent after it.
+			// The time limit ends the match, paused again: the pause panel goes, the result panel with the rewards comes, and
+			// the currencies are sent after it.
+			Do("call GameMode.PauseGame");
 			int gold = ServerData.instance.gold;
 			Assert.True(Run(() => Show("GameMode.ui.result.gameObject.activeSelf") == "true", 60), Log);
+			Assert.Equal("false", Show("GameMode.ui.pause.gameObject.activeSelf"));
 			Assert.False(Stage.IsRun());
 			Defined.ResultInfo r = Server.instance.resultInfo;
 			Assert.Equal(r.point.ToString(), Show("GameMode.ui.result.gpReward.text"));

@@ -82,6 +82,16 @@ namespace Tests
 			Boot(keepPrefs: true);
 			Assert.True(Until(() => Show(Nick) == "Nickname : Tester"), Log);
 			Assert.False(Active("TitleCommand.ui.loginEvrenix"));
+
+			// A saved id that goes without its password is refused: the login window comes back, and a typed login goes on.
+			SaveData.instance.info.usePassword = false;
+			SaveData.instance.Save();
+			Boot(keepPrefs: true);
+			Assert.True(Until(() => Active("TitleCommand.ui.loginEvrenix")), Log);
+			Do("set TitleCommand.ui.loginEvrenix.id.value test@example.com");
+			Do("set TitleCommand.ui.loginEvrenix.password01.value pass1234");
+			Do("call TitleCommand.OnLogin");
+			Assert.True(Until(() => Show(Nick) == "Nickname : Tester"), Log);
 		}
 
 		[Fact]
