@@ -1,4 +1,4 @@
-// Job 22, the computer tanks: run by the room leader (this client, or a bot client that leads the room) and mirrored on the other peer; waves.
+// The computer tanks: run by the room leader (this client, or a bot client that leads the room) and mirrored on the other peer; waves.
 using System;
 using System.Linq;
 using Nettention.Proud;

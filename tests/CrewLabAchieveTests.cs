@@ -1,4 +1,4 @@
-// Jobs 11-13 in the factory: crew cards (draw, board and leave, sell), the lab's part reinforcement, the achievements list.
+// In the factory: crew cards (draw, board and leave, sell), the lab's part reinforcement, the achievements list.
 using System;
 using Servers;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 9, 10, 16 and 17 in the factory: main screen and menus, tutorials, tanks, daily reward and premium service, options.
+// In the factory: main screen and menus, tutorials, tanks, daily reward and premium service, options.
 using System.Linq;
 using Servers;
 using UnityEngine;

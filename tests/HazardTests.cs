@@ -1,4 +1,4 @@
-// Jobs 23 and 24, the stage: drops and buffs, bombardments, goliaths, mines and the room's active skill; the headquarters, the
+// The stage: drops and buffs, bombardments, goliaths, mines and the room's active skill; the headquarters, the
 // howitzer, the golden truck and the move-clear area. A second player is a bot client.
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 20, 21, 25 and 26, the match: start, driving and fighting, the HUD, pause, leave and the result; a second player is a bot client.
+// The match: start, driving and fighting, the HUD, pause, leave and the result; a second player is a bot client.
 using Nettention.Proud;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 19, rooms: create each kind, map, AI rank, AI slots, chat; a second player joining, ready, ban and invitations; quick match; start and leave.
+// Rooms: create each kind, map, AI rank, AI slots, chat; a second player joining, ready, ban and invitations; quick match; start and leave.
 using System;
 using Nettention.Proud;
 using Servers;

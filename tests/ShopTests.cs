@@ -1,4 +1,4 @@
-// Jobs 15 and 18 in the factory: the shop's categories, buying with gems, purchases through billing (unpaid and, set here, paid), the reward video.
+// In the factory: the shop's categories, buying with gems, purchases through billing (unpaid and, set here, paid), the reward video.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Job 14 in the factory's social menu: ranking pages and my rank; friends added, refused, gifted, deleted; the mailbox.
+// In the factory's social menu: ranking pages and my rank; friends added, refused, gifted, deleted; the mailbox.
 using System.Linq;
 using Servers;
 using UnityEngine;

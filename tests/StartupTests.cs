@@ -1,4 +1,4 @@
-// Job 1, start-up from the logo: entry server, data tables and language data, title; update, maintenance and no-contact alerts.
+// Start-up from the logo: entry server, data tables and language data, title; update, maintenance and no-contact alerts.
 using Servers;
 using UnityEngine;
 using Xunit;

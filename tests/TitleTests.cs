@@ -1,4 +1,4 @@
-// Jobs 2-8 on the title: terms, e-mail login, new account, new password, notices, refusals, going on, credits and quit.
+// On the title: terms, e-mail login, new account, new password, notices, refusals, going on, credits and quit.
 using System.Collections.Generic;
 using System.Linq;
 using Servers;

@@ -1,6 +1,6 @@
 /*
  * Declares the name constant of each server call for the client's receiving side. The delegate
- * types and the instance handler fields are in Stub.3.cs and Stub.cs.
+ * types and the instance handler fields are in Stub.Delegates.cs and Stub.cs.
  */
 using System.Runtime.Serialization.Formatters.Binary;
 using Nettention.Proud;
