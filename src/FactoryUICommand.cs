@@ -226,15 +226,15 @@ public class FactoryUICommand : MonoBehaviour
          case FactoryMenuType.F_MENU_TANK:
             {
                NGUITools.SetActive(this.ui.tankState.gameObject, true);
-               bool flag = this.server.IsConnect() && PlayerPrefs.GetString("TutorialTank") != "false";
-               if (flag)
+               bool showTutorial = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialTank) != "false";
+               if (showTutorial)
                {
-                  UILabel component = this.tutorial.tank.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
-                  component.text = StringTable.instance.GetString("tutTank");
-                  UILabel component2 = this.tutorial.tank.transform.Find("Speech_bubble/CheckboxTank/Label").gameObject.GetComponent<UILabel>();
-                  component2.text = StringTable.instance.GetString("noticeReviewOption");
+                  UILabel speechLabel = this.tutorial.tank.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
+                  speechLabel.text = StringTable.instance.GetString("tutTank");
+                  UILabel checkboxLabel = this.tutorial.tank.transform.Find("Speech_bubble/CheckboxTank/Label").gameObject.GetComponent<UILabel>();
+                  checkboxLabel.text = StringTable.instance.GetString("noticeReviewOption");
                }
-               NGUITools.SetActive(this.tutorial.tank, flag);
+               NGUITools.SetActive(this.tutorial.tank, showTutorial);
                this.UpdatePlayerTankInfo();
                this.InitTankListInterface();
                break;
@@ -242,21 +242,21 @@ public class FactoryUICommand : MonoBehaviour
          case FactoryMenuType.F_MENU_CREW:
             {
                NGUITools.SetActive(this.ui.cardState.gameObject, true);
-               bool flag2 = this.server.IsConnect() && PlayerPrefs.GetString("TutorialCrew") != "false";
-               if (flag2)
+               bool showTutorial = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialCrew) != "false";
+               if (showTutorial)
                {
-                  UILabel component3 = this.tutorial.crew.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
-                  component3.text = StringTable.instance.GetString("tutCrew");
-                  UILabel component4 = this.tutorial.crew.transform.Find("Speech_bubble/CheckboxCrew/Label").gameObject.GetComponent<UILabel>();
-                  component4.text = StringTable.instance.GetString("noticeReviewOption");
-                  UILabel component5 = this.tutorial.crew.transform.Find("card/Label").gameObject.GetComponent<UILabel>();
-                  component5.text = StringTable.instance.GetString("tutCrew01");
-                  UILabel component6 = this.tutorial.crew.transform.Find("crew/Label").gameObject.GetComponent<UILabel>();
-                  component6.text = StringTable.instance.GetString("tutCrew02");
-                  UILabel component7 = this.tutorial.crew.transform.Find("board/Label").gameObject.GetComponent<UILabel>();
-                  component7.text = StringTable.instance.GetString("tutCrew03");
+                  UILabel speechLabel = this.tutorial.crew.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
+                  speechLabel.text = StringTable.instance.GetString("tutCrew");
+                  UILabel checkboxLabel = this.tutorial.crew.transform.Find("Speech_bubble/CheckboxCrew/Label").gameObject.GetComponent<UILabel>();
+                  checkboxLabel.text = StringTable.instance.GetString("noticeReviewOption");
+                  UILabel cardLabel = this.tutorial.crew.transform.Find("card/Label").gameObject.GetComponent<UILabel>();
+                  cardLabel.text = StringTable.instance.GetString("tutCrew01");
+                  UILabel crewLabel = this.tutorial.crew.transform.Find("crew/Label").gameObject.GetComponent<UILabel>();
+                  crewLabel.text = StringTable.instance.GetString("tutCrew02");
+                  UILabel boardLabel = this.tutorial.crew.transform.Find("board/Label").gameObject.GetComponent<UILabel>();
+                  boardLabel.text = StringTable.instance.GetString("tutCrew03");
                }
-               NGUITools.SetActive(this.tutorial.crew, flag2);
+               NGUITools.SetActive(this.tutorial.crew, showTutorial);
                this.ShowTankCrewCard();
                this.InitCardListInterface();
                this.UpdateCrewSlot();
@@ -269,15 +269,15 @@ public class FactoryUICommand : MonoBehaviour
          case FactoryMenuType.F_MENU_LAB:
             {
                NGUITools.SetActive(this.ui.labState.gameObject, true);
-               bool flag3 = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialLab) != "false";
-               if (flag3)
+               bool showTutorial = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialLab) != "false";
+               if (showTutorial)
                {
-                  UILabel component8 = this.tutorial.lab.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
-                  component8.text = StringTable.instance.GetString("tutLab") + "\n" + StringTable.instance.GetString("tutLab01") + "\n" + StringTable.instance.GetString("tutLab02");
-                  UILabel component9 = this.tutorial.lab.transform.Find("Speech_bubble/CheckboxLab/Label").gameObject.GetComponent<UILabel>();
-                  component9.text = StringTable.instance.GetString("noticeReviewOption");
+                  UILabel speechLabel = this.tutorial.lab.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
+                  speechLabel.text = StringTable.instance.GetString("tutLab") + "\n" + StringTable.instance.GetString("tutLab01") + "\n" + StringTable.instance.GetString("tutLab02");
+                  UILabel checkboxLabel = this.tutorial.lab.transform.Find("Speech_bubble/CheckboxLab/Label").gameObject.GetComponent<UILabel>();
+                  checkboxLabel.text = StringTable.instance.GetString("noticeReviewOption");
                }
-               NGUITools.SetActive(this.tutorial.lab, flag3);
+               NGUITools.SetActive(this.tutorial.lab, showTutorial);
                this.selectedPartIndex = (this.prevSelectedPartIndex = -1);
                this.UpdatePlayerLabList();
                this.UpdatePlayerLabInfo();
@@ -306,19 +306,18 @@ public class FactoryUICommand : MonoBehaviour
 
    public void OnCloseTutorial()
    {
-      string name = UIButton.current.name;
-      string text = name;
-      if (text != null)
+      string buttonName = UIButton.current.name;
+      if (buttonName != null)
       {
-         if (!(text == "BtnTank"))
+         if (!(buttonName == "BtnTank"))
          {
-            if (!(text == "BtnLab"))
+            if (!(buttonName == "BtnLab"))
             {
-               if (!(text == "BtnCrew"))
+               if (!(buttonName == "BtnCrew"))
                {
-                  if (!(text == "BtnLobby"))
+                  if (!(buttonName == "BtnLobby"))
                   {
-                     if (text == "BtnActiveSkill")
+                     if (buttonName == "BtnActiveSkill")
                      {
                         NGUITools.SetActive(this.tutorial.activeSkill, false);
                      }
@@ -351,21 +350,20 @@ public class FactoryUICommand : MonoBehaviour
       {
          return;
       }
-      string name = UIToggle.current.name;
-      string text = name;
-      if (text == null)
+      string toggleName = UIToggle.current.name;
+      if (toggleName == null)
       {
          return;
       }
-      if (!(text == "CheckboxTank"))
+      if (!(toggleName == "CheckboxTank"))
       {
-         if (!(text == "CheckboxLab"))
+         if (!(toggleName == "CheckboxLab"))
          {
-            if (!(text == "CheckboxCrew"))
+            if (!(toggleName == "CheckboxCrew"))
             {
-               if (!(text == "CheckboxLobby"))
+               if (!(toggleName == "CheckboxLobby"))
                {
-                  if (text == "CheckboxActiveSkill")
+                  if (toggleName == "CheckboxActiveSkill")
                   {
                      PlayerPrefs.SetString(Shared.confKeyTutorialSkill, "false");
                      NGUITools.SetActive(this.tutorial.activeSkill, false);
@@ -467,52 +465,52 @@ public class FactoryUICommand : MonoBehaviour
 
    private void CreatePlayerAchieve()
    {
-      int num = 0;
-      FactoryUICommand.AchieveInfo achieveInfo = null;
+      int listIndex = 0;
+      FactoryUICommand.AchieveInfo prevInfo = null;
       foreach (AchieveTable.Item current in AchieveTable.instance.items)
       {
-         FactoryUICommand.AchieveInfo achieveInfo2 = new FactoryUICommand.AchieveInfo();
-         if (achieveInfo == null)
+         FactoryUICommand.AchieveInfo info = new FactoryUICommand.AchieveInfo();
+         if (prevInfo == null)
          {
-            achieveInfo = achieveInfo2;
+            prevInfo = info;
          }
-         UIInterfaceFactoryAchieveListItem uIInterfaceFactoryAchieveListItem = UnityEngine.Object.Instantiate(this.ui.achieveState.list.sample) as UIInterfaceFactoryAchieveListItem;
-         uIInterfaceFactoryAchieveListItem.gameObject.name = num.ToString("D2");
-         uIInterfaceFactoryAchieveListItem.item.name = current.index.ToString();
-         uIInterfaceFactoryAchieveListItem.transform.parent = this.ui.achieveState.list.grid.transform;
-         uIInterfaceFactoryAchieveListItem.transform.localPosition = Vector3.zero;
-         uIInterfaceFactoryAchieveListItem.transform.localRotation = Quaternion.identity;
-         uIInterfaceFactoryAchieveListItem.transform.localScale = Vector3.one;
+         UIInterfaceFactoryAchieveListItem listItem = UnityEngine.Object.Instantiate(this.ui.achieveState.list.sample) as UIInterfaceFactoryAchieveListItem;
+         listItem.gameObject.name = listIndex.ToString("D2");
+         listItem.item.name = current.index.ToString();
+         listItem.transform.parent = this.ui.achieveState.list.grid.transform;
+         listItem.transform.localPosition = Vector3.zero;
+         listItem.transform.localRotation = Quaternion.identity;
+         listItem.transform.localScale = Vector3.one;
          bool isComplete = false;
-         foreach (int current2 in this.serverData.achieves)
+         foreach (int achieveIndex in this.serverData.achieves)
          {
-            if (current2 == current.index)
+            if (achieveIndex == current.index)
             {
                isComplete = true;
-               uIInterfaceFactoryAchieveListItem.AchieveComplete();
+               listItem.AchieveComplete();
                break;
             }
          }
-         uIInterfaceFactoryAchieveListItem.name.text = current.type;
-         uIInterfaceFactoryAchieveListItem.rewardImage.spriteName = Shared.GetAchieveRewardImage(current.rewardType);
+         listItem.name.text = current.type;
+         listItem.rewardImage.spriteName = Shared.GetAchieveRewardImage(current.rewardType);
          if (current.rewardType == Defined.AchieveRewardType.AR_TANK)
          {
-            uIInterfaceFactoryAchieveListItem.rewardValue.text = StringTable.instance.GetString(TankTable.instance.GetItem(int.Parse(current.rewardValue)).type);
+            listItem.rewardValue.text = StringTable.instance.GetString(TankTable.instance.GetItem(int.Parse(current.rewardValue)).type);
          }
          else
          {
-            uIInterfaceFactoryAchieveListItem.rewardValue.text = ((current.category != Defined.AchieveCategory.CAMPAIN_CLEAR) ? current.rewardValue : current.desc);
+            listItem.rewardValue.text = ((current.category != Defined.AchieveCategory.CAMPAIN_CLEAR) ? current.rewardValue : current.desc);
          }
-         achieveInfo2.isComplete = isComplete;
-         achieveInfo2.uiListItem = uIInterfaceFactoryAchieveListItem;
-         achieveInfo2.data = current;
-         if (achieveInfo.data.setInfo.set > 0 && achieveInfo.data.setInfo.set == achieveInfo2.data.setInfo.set)
+         info.isComplete = isComplete;
+         info.uiListItem = listItem;
+         info.data = current;
+         if (prevInfo.data.setInfo.set > 0 && prevInfo.data.setInfo.set == info.data.setInfo.set)
          {
-            achieveInfo2.prevAchieveSet = achieveInfo;
+            info.prevAchieveSet = prevInfo;
          }
-         this.achieveInfos.Add(achieveInfo2);
-         achieveInfo = achieveInfo2;
-         num++;
+         this.achieveInfos.Add(info);
+         prevInfo = info;
+         listIndex++;
       }
       this.ui.achieveState.list.Reposition();
    }
@@ -545,17 +543,17 @@ public class FactoryUICommand : MonoBehaviour
             }
             break;
          case FactoryUICommand.AchieveShowMode.CLEAR:
-            foreach (FactoryUICommand.AchieveInfo current2 in this.achieveInfos)
+            foreach (FactoryUICommand.AchieveInfo current in this.achieveInfos)
             {
-               NGUITools.SetActive(current2.uiListItem.gameObject, current2.isComplete);
-               this.UpdateAchieveListItem(current2);
+               NGUITools.SetActive(current.uiListItem.gameObject, current.isComplete);
+               this.UpdateAchieveListItem(current);
             }
             break;
          default:
-            foreach (FactoryUICommand.AchieveInfo current3 in this.achieveInfos)
+            foreach (FactoryUICommand.AchieveInfo current in this.achieveInfos)
             {
-               NGUITools.SetActive(current3.uiListItem.gameObject, !current3.isComplete && current3.data.isOn);
-               this.UpdateAchieveListItem(current3);
+               NGUITools.SetActive(current.uiListItem.gameObject, !current.isComplete && current.data.isOn);
+               this.UpdateAchieveListItem(current);
             }
             break;
       }
@@ -564,49 +562,49 @@ public class FactoryUICommand : MonoBehaviour
 
    private void UpdateAchieveListItem(FactoryUICommand.AchieveInfo info)
    {
-      int num = 0;
+      int progress = 0;
       switch (info.data.category)
       {
          case Defined.AchieveCategory.KILL_RANK:
             switch (info.data.target)
             {
                case "A":
-                  num = this.serverData.achieveData.killCnt_A;
+                  progress = this.serverData.achieveData.killCnt_A;
                   break;
                case "B":
-                  num = this.serverData.achieveData.killCnt_B;
+                  progress = this.serverData.achieveData.killCnt_B;
                   break;
                case "C":
-                  num = this.serverData.achieveData.killCnt_C;
+                  progress = this.serverData.achieveData.killCnt_C;
                   break;
                case "D":
-                  num = this.serverData.achieveData.killCnt_D;
+                  progress = this.serverData.achieveData.killCnt_D;
                   break;
                case "E":
-                  num = this.serverData.achieveData.killCnt_E;
+                  progress = this.serverData.achieveData.killCnt_E;
                   break;
                case "F":
-                  num = this.serverData.achieveData.killCnt_F;
+                  progress = this.serverData.achieveData.killCnt_F;
                   break;
                case "G":
-                  num = this.serverData.achieveData.killCnt_G;
+                  progress = this.serverData.achieveData.killCnt_G;
                   break;
             }
             break;
          case Defined.AchieveCategory.KILL_TOTAL:
-            num = this.serverData.achieveData.totalKill;
+            progress = this.serverData.achieveData.totalKill;
             break;
          case Defined.AchieveCategory.TIME_PLAY:
-            num = this.serverData.achieveData.battleTimeMiniute;
+            progress = this.serverData.achieveData.battleTimeMiniute;
             break;
          case Defined.AchieveCategory.COUNT_DAY:
-            num = this.serverData.achieveData.playDate;
+            progress = this.serverData.achieveData.playDate;
             break;
          case Defined.AchieveCategory.COUNT_ENCHANT:
-            num = this.serverData.achieveData.reinforceCnt;
+            progress = this.serverData.achieveData.reinforceCnt;
             break;
          case Defined.AchieveCategory.COUNT_CARD:
-            num = this.serverData.achieveData.crewCnt;
+            progress = this.serverData.achieveData.crewCnt;
             break;
          case Defined.AchieveCategory.COUNT_BATTLE:
             Debug.LogError("Check this.");
@@ -616,32 +614,32 @@ public class FactoryUICommand : MonoBehaviour
             break;
          case Defined.AchieveCategory.KILL_TARGET_RAID:
             {
-               num = 0;
+               progress = 0;
                int key = int.Parse(info.data.target);
                if (this.serverData.recodes.ContainsKey(key))
                {
-                  num = this.serverData.recodes[key];
+                  progress = this.serverData.recodes[key];
                }
                break;
             }
          case Defined.AchieveCategory.KILL_COUNT_RAID:
-            num = this.serverData.achieveData.killCntRaid;
+            progress = this.serverData.achieveData.killCntRaid;
             break;
          case Defined.AchieveCategory.KILL_POINT_RAID:
-            num = this.serverData.achieveData.killPointRaid;
+            progress = this.serverData.achieveData.killPointRaid;
             break;
          case Defined.AchieveCategory.RAID_CLEAR:
             info.uiListItem.progressLabel.text = ((!info.isComplete) ? "0 / 1" : "1 / 1");
             break;
          case Defined.AchieveCategory.GET_EVENT_ITEM:
             {
-               num = 0;
-               int key2 = int.Parse(info.data.target);
-               if (this.serverData.recodes.ContainsKey(key2))
+               progress = 0;
+               int key = int.Parse(info.data.target);
+               if (this.serverData.recodes.ContainsKey(key))
                {
-                  num = this.serverData.recodes[key2];
+                  progress = this.serverData.recodes[key];
                }
-               info.uiListItem.progressLabel.text = Mathf.Min(info.data.value, num) + " / " + info.data.value;
+               info.uiListItem.progressLabel.text = Mathf.Min(info.data.value, progress) + " / " + info.data.value;
                break;
             }
       }
@@ -656,7 +654,7 @@ public class FactoryUICommand : MonoBehaviour
          case Defined.AchieveCategory.KILL_TARGET_RAID:
          case Defined.AchieveCategory.KILL_COUNT_RAID:
          case Defined.AchieveCategory.KILL_POINT_RAID:
-            info.uiListItem.progressLabel.text = Mathf.Min(info.data.value, num) + " / " + info.data.value;
+            info.uiListItem.progressLabel.text = Mathf.Min(info.data.value, progress) + " / " + info.data.value;
             break;
       }
    }
@@ -732,49 +730,49 @@ public class FactoryUICommand : MonoBehaviour
 
    private void CreatePlayerCard()
    {
-      int num = 0;
+      int index = 0;
       foreach (Defined.CardInfo current in this.serverData.cards)
       {
-         this.CreatePlayerCardListItem(current, num);
-         num++;
+         this.CreatePlayerCardListItem(current, index);
+         index++;
       }
       this.ui.cardState.list.Reposition();
    }
 
    private FactoryUICommand.CardInfo CreatePlayerCardListItem(Defined.CardInfo cardInfo, int index)
    {
-      FactoryUICommand.CardInfo cardInfo2 = new FactoryUICommand.CardInfo();
-      bool flag = true;
-      UIInterfaceFactoryCardListItem uIInterfaceFactoryCardListItem = UnityEngine.Object.Instantiate(this.ui.cardState.list.sample) as UIInterfaceFactoryCardListItem;
+      FactoryUICommand.CardInfo card = new FactoryUICommand.CardInfo();
+      bool isShowList = true;
+      UIInterfaceFactoryCardListItem listItem = UnityEngine.Object.Instantiate(this.ui.cardState.list.sample) as UIInterfaceFactoryCardListItem;
       foreach (Defined.TankInfo current in this.serverData.tanks)
       {
          if (cardInfo.guid == current.crewID)
          {
-            flag = false;
+            isShowList = false;
             break;
          }
       }
-      cardInfo2.isShowList = flag;
-      NGUITools.SetActive(uIInterfaceFactoryCardListItem.gameObject, flag);
-      uIInterfaceFactoryCardListItem.gameObject.name = index.ToString("D2");
-      uIInterfaceFactoryCardListItem.item.name = index.ToString("D2");
-      uIInterfaceFactoryCardListItem.transform.parent = this.ui.cardState.list.grid.transform;
-      uIInterfaceFactoryCardListItem.transform.localPosition = Vector3.zero;
-      uIInterfaceFactoryCardListItem.transform.localRotation = Quaternion.identity;
-      uIInterfaceFactoryCardListItem.transform.localScale = Vector3.one;
+      card.isShowList = isShowList;
+      NGUITools.SetActive(listItem.gameObject, isShowList);
+      listItem.gameObject.name = index.ToString("D2");
+      listItem.item.name = index.ToString("D2");
+      listItem.transform.parent = this.ui.cardState.list.grid.transform;
+      listItem.transform.localPosition = Vector3.zero;
+      listItem.transform.localRotation = Quaternion.identity;
+      listItem.transform.localScale = Vector3.one;
       CardTable.Item item = CardTable.instance.GetItem(cardInfo.type);
-      uIInterfaceFactoryCardListItem.bg.spriteName = Shared.GetMiniCardBackground((Defined.CardBgType)cardInfo.bg);
-      uIInterfaceFactoryCardListItem.cardName.text = StringTable.instance.GetString(item.type);
-      uIInterfaceFactoryCardListItem.frame.spriteName = Shared.GetMiniCardFrame(cardInfo.rank);
-      uIInterfaceFactoryCardListItem.SetSprite(uIInterfaceFactoryCardListItem.frame.spriteName);
-      uIInterfaceFactoryCardListItem.character.spriteName = Shared.GetMiniCardCharacter(item.type, cardInfo.rank, item.sex);
-      uIInterfaceFactoryCardListItem.character.MakePixelPerfect();
-      uIInterfaceFactoryCardListItem.flag.spriteName = NationTable.instance.GetItem(item.nation).image;
-      cardInfo2.info = cardInfo;
-      cardInfo2.data = item;
-      cardInfo2.uiListItem = uIInterfaceFactoryCardListItem;
-      this.cardInfos.Add(cardInfo2);
-      return cardInfo2;
+      listItem.bg.spriteName = Shared.GetMiniCardBackground((Defined.CardBgType)cardInfo.bg);
+      listItem.cardName.text = StringTable.instance.GetString(item.type);
+      listItem.frame.spriteName = Shared.GetMiniCardFrame(cardInfo.rank);
+      listItem.SetSprite(listItem.frame.spriteName);
+      listItem.character.spriteName = Shared.GetMiniCardCharacter(item.type, cardInfo.rank, item.sex);
+      listItem.character.MakePixelPerfect();
+      listItem.flag.spriteName = NationTable.instance.GetItem(item.nation).image;
+      card.info = cardInfo;
+      card.data = item;
+      card.uiListItem = listItem;
+      this.cardInfos.Add(card);
+      return card;
    }
 
    private void ShowTankCrewCard()
@@ -823,9 +821,9 @@ public class FactoryUICommand : MonoBehaviour
             NGUITools.SetActive(this.ui.cardState.cardWidget.gameObject, false);
          }
          UIWidget[] buyCards = this.ui.cardState.buyCards;
-         foreach (UIWidget current2 in buyCards)
+         foreach (UIWidget current in buyCards)
          {
-            NGUITools.SetActive(current2.gameObject, true);
+            NGUITools.SetActive(current.gameObject, true);
          }
       }
       this.UpdateCardCommandButton();
@@ -837,11 +835,11 @@ public class FactoryUICommand : MonoBehaviour
       {
          if (this.prevSelectedCardIndex != -1)
          {
-            FactoryUICommand.CardInfo cardInfo = this.cardInfos[this.prevSelectedCardIndex];
-            cardInfo.uiListItem.Unselected();
+            FactoryUICommand.CardInfo prevCard = this.cardInfos[this.prevSelectedCardIndex];
+            prevCard.uiListItem.Unselected();
          }
-         FactoryUICommand.CardInfo cardInfo2 = this.cardInfos[this.selectedCardIndex];
-         cardInfo2.uiListItem.Selected();
+         FactoryUICommand.CardInfo selectedCard = this.cardInfos[this.selectedCardIndex];
+         selectedCard.uiListItem.Selected();
          foreach (FactoryUICommand.CardInfo current in this.cardInfos)
          {
             NGUITools.SetActive(current.uiListItem.gameObject, current.isShowList);
@@ -865,15 +863,15 @@ public class FactoryUICommand : MonoBehaviour
             this.leftBtnState = FactoryUICommand.CardStateCommandLeftButtonState.INACTIVE;
          }
       }
-      GameObject gameObject = this.tutorial.crew.transform.Find("board").gameObject;
-      GameObject gameObject2 = this.tutorial.crew.transform.Find("crew").gameObject;
+      GameObject boardTutorial = this.tutorial.crew.transform.Find("board").gameObject;
+      GameObject crewTutorial = this.tutorial.crew.transform.Find("crew").gameObject;
       switch (this.leftBtnState)
       {
          case FactoryUICommand.CardStateCommandLeftButtonState.INACTIVE:
             NGUITools.SetActive(this.ui.cardState.command.gameObject, false);
-            if (NGUITools.GetActive(gameObject))
+            if (NGUITools.GetActive(boardTutorial))
             {
-               NGUITools.SetActive(gameObject, false);
+               NGUITools.SetActive(boardTutorial, false);
             }
             break;
          case FactoryUICommand.CardStateCommandLeftButtonState.ALIGHT:
@@ -882,9 +880,9 @@ public class FactoryUICommand : MonoBehaviour
             {
                NGUITools.SetActive(this.ui.cardState.command.gameObject, true);
             }
-            if (!NGUITools.GetActive(gameObject))
+            if (!NGUITools.GetActive(boardTutorial))
             {
-               NGUITools.SetActive(gameObject, true);
+               NGUITools.SetActive(boardTutorial, true);
             }
             NGUITools.SetActive(this.ui.cardState.command.right.gameObject, this.leftBtnState == FactoryUICommand.CardStateCommandLeftButtonState.BOARD);
             this.ui.cardState.command.left.label.text = StringTable.instance.GetString(this.leftBtnState.ToString().ToLower());
@@ -892,15 +890,15 @@ public class FactoryUICommand : MonoBehaviour
       }
       if (this.selectedCardIndex != -1)
       {
-         if (!NGUITools.GetActive(gameObject2))
+         if (!NGUITools.GetActive(crewTutorial))
          {
-            NGUITools.SetActive(gameObject2, true);
+            NGUITools.SetActive(crewTutorial, true);
          }
          NGUITools.SetActive(this.ui.cardState.command.right.gameObject, this.cardInfos[this.selectedCardIndex].isShowList);
       }
-      else if (NGUITools.GetActive(gameObject2))
+      else if (NGUITools.GetActive(crewTutorial))
       {
-         NGUITools.SetActive(gameObject2, false);
+         NGUITools.SetActive(crewTutorial, false);
       }
    }
 
@@ -938,8 +936,8 @@ public class FactoryUICommand : MonoBehaviour
       {
          original = Shared.cardDrawAnimationByGem;
       }
-      GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
-      gameObject.transform.position = this.ui.cardState.cardAnimDummy.position;
+      GameObject effect = UnityEngine.Object.Instantiate(original) as GameObject;
+      effect.transform.position = this.ui.cardState.cardAnimDummy.position;
       this.cDrawCard = info;
       NGUITools.PlaySound(Shared.cardCreateSound);
    }
@@ -993,8 +991,7 @@ public class FactoryUICommand : MonoBehaviour
             UIWidget[] buyCards = this.ui.cardState.buyCards;
             for (int i = 0; i < buyCards.Length; i++)
             {
-               UIWidget uIWidget = buyCards[i];
-               NGUITools.SetActive(uIWidget.gameObject, false);
+               NGUITools.SetActive(buyCards[i].gameObject, false);
             }
             AlertYesNo.instance.Inactive();
          });
@@ -1026,8 +1023,7 @@ public class FactoryUICommand : MonoBehaviour
             UIWidget[] buyCards = this.ui.cardState.buyCards;
             for (int i = 0; i < buyCards.Length; i++)
             {
-               UIWidget uIWidget = buyCards[i];
-               NGUITools.SetActive(uIWidget.gameObject, false);
+               NGUITools.SetActive(buyCards[i].gameObject, false);
             }
             AlertYesNo.instance.Inactive();
          });
@@ -1038,18 +1034,17 @@ public class FactoryUICommand : MonoBehaviour
    {
       if (!this.isAnimationPlay)
       {
-         int num = int.Parse(UIButton.current.transform.parent.name);
-         if (this.selectedCardIndex != num)
+         int cardIndex = int.Parse(UIButton.current.transform.parent.name);
+         if (this.selectedCardIndex != cardIndex)
          {
             UIWidget[] buyCards = this.ui.cardState.buyCards;
             for (int i = 0; i < buyCards.Length; i++)
             {
-               UIWidget uIWidget = buyCards[i];
-               NGUITools.SetActive(uIWidget.gameObject, false);
+               NGUITools.SetActive(buyCards[i].gameObject, false);
             }
             this.isShowCardInfo = true;
             this.prevSelectedCardIndex = this.selectedCardIndex;
-            this.selectedCardIndex = num;
+            this.selectedCardIndex = cardIndex;
             this.leftBtnState = FactoryUICommand.CardStateCommandLeftButtonState.BOARD;
             this.UpdatePlayerCardList();
             this.UpdatePlayerCardInfo();
@@ -1089,8 +1084,8 @@ public class FactoryUICommand : MonoBehaviour
       {
          if (crewID == Guid.Empty)
          {
-            Guid crewID2 = playerInfo.info.crewID;
-            FactoryUICommand.CardInfo cardInfo = this.GetCardInfo(crewID2);
+            Guid prevCrewID = playerInfo.info.crewID;
+            FactoryUICommand.CardInfo cardInfo = this.GetCardInfo(prevCrewID);
             cardInfo.isShowList = true;
             this.InputCardData2Panel(cardInfo);
             this.leftBtnState = FactoryUICommand.CardStateCommandLeftButtonState.BOARD;
@@ -1210,52 +1205,51 @@ public class FactoryUICommand : MonoBehaviour
       }
       foreach (DailyRewardTable.Item current in DailyRewardTable.instance.items)
       {
-         UIInterfaceFactoryDailyRewardItem uIInterfaceFactoryDailyRewardItem = this.ui.dailyReward.items[current.date - 1];
-         bool flag = current.date < this.server.dailyRewardDate;
-         NGUITools.SetActive(uIInterfaceFactoryDailyRewardItem.star2.gameObject, flag);
+         UIInterfaceFactoryDailyRewardItem rewardItem = this.ui.dailyReward.items[current.date - 1];
+         NGUITools.SetActive(rewardItem.star2.gameObject, current.date < this.server.dailyRewardDate);
          if (current.date == this.server.dailyRewardDate)
          {
-            NGUITools.SetActive(uIInterfaceFactoryDailyRewardItem.star.gameObject, true);
-            Shared.UITween(uIInterfaceFactoryDailyRewardItem.gameObject);
-            uIInterfaceFactoryDailyRewardItem.frame.spriteName += "_select";
+            NGUITools.SetActive(rewardItem.star.gameObject, true);
+            Shared.UITween(rewardItem.gameObject);
+            rewardItem.frame.spriteName += "_select";
          }
          else
          {
-            NGUITools.SetActive(uIInterfaceFactoryDailyRewardItem.star.gameObject, false);
+            NGUITools.SetActive(rewardItem.star.gameObject, false);
          }
          switch (current.type)
          {
             case Defined.DailyReward.DR_OIL:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_oil";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("oil");
+               rewardItem.rewardSprite.spriteName = "coin_oil";
+               rewardItem.rewardName.text = StringTable.instance.GetString("oil");
                break;
             case Defined.DailyReward.DR_GOLD:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_gp";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("gold");
+               rewardItem.rewardSprite.spriteName = "coin_gp";
+               rewardItem.rewardName.text = StringTable.instance.GetString("gold");
                break;
             case Defined.DailyReward.DR_COPPER:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_copper";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("copper");
+               rewardItem.rewardSprite.spriteName = "coin_copper";
+               rewardItem.rewardName.text = StringTable.instance.GetString("copper");
                break;
             case Defined.DailyReward.DR_IRON:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_iron";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("iron");
+               rewardItem.rewardSprite.spriteName = "coin_iron";
+               rewardItem.rewardName.text = StringTable.instance.GetString("iron");
                break;
             case Defined.DailyReward.DR_GEM:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_gem";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("gem");
+               rewardItem.rewardSprite.spriteName = "coin_gem";
+               rewardItem.rewardName.text = StringTable.instance.GetString("gem");
                break;
             case Defined.DailyReward.DR_ALUMINIUM:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_alumin";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("aluminium");
+               rewardItem.rewardSprite.spriteName = "coin_alumin";
+               rewardItem.rewardName.text = StringTable.instance.GetString("aluminium");
                break;
             case Defined.DailyReward.DR_TITANIUM:
-               uIInterfaceFactoryDailyRewardItem.rewardSprite.spriteName = "coin_titan";
-               uIInterfaceFactoryDailyRewardItem.rewardName.text = StringTable.instance.GetString("titanium");
+               rewardItem.rewardSprite.spriteName = "coin_titan";
+               rewardItem.rewardName.text = StringTable.instance.GetString("titanium");
                break;
          }
-         uIInterfaceFactoryDailyRewardItem.rewardCount.text = "x" + current.value;
-         uIInterfaceFactoryDailyRewardItem.date.text = current.date.ToString();
+         rewardItem.rewardCount.text = "x" + current.value;
+         rewardItem.date.text = current.date.ToString();
       }
       NGUITools.PlaySound(Shared.dailyRewardSound, SaveData.instance.info.option.soundVolume);
    }
@@ -1282,12 +1276,12 @@ public class FactoryUICommand : MonoBehaviour
       }
       NGUITools.SetActive(this.ui.dailyReward.widget.gameObject, false);
       NGUITools.SetActive(this.ui.dailyReward.pService.widget.gameObject, true);
-      int num = 30 - info.date % 30;
+      int stampCount = 30 - info.date % 30;
       for (int i = 0; i < this.ui.dailyReward.pService.items.Count; i++)
       {
-         bool active = i < num;
-         UISprite uISprite = this.ui.dailyReward.pService.items[i];
-         NGUITools.SetActive(uISprite.gameObject, active);
+         bool active = i < stampCount;
+         UISprite stamp = this.ui.dailyReward.pService.items[i];
+         NGUITools.SetActive(stamp.gameObject, active);
          if (active)
          {
             active = false;
@@ -1299,10 +1293,10 @@ public class FactoryUICommand : MonoBehaviour
                   break;
                }
             }
-            uISprite.spriteName = ((!active) ? "in_stampgem2" : "in_stampgem");
-            if (i == num - 1)
+            stamp.spriteName = ((!active) ? "in_stampgem2" : "in_stampgem");
+            if (i == stampCount - 1)
             {
-               Shared.UITween(uISprite.gameObject);
+               Shared.UITween(stamp.gameObject);
             }
          }
       }
@@ -1387,12 +1381,11 @@ public class FactoryUICommand : MonoBehaviour
 
    private void ApplyGameOption()
    {
-      float num = (!SaveData.instance.info.option.isPlayMusic) ? 0f : SaveData.instance.info.option.soundVolume;
-      UIPlaySound[] componentsInChildren = base.transform.GetComponentsInChildren<UIPlaySound>();
-      for (int i = 0; i < componentsInChildren.Length; i++)
+      float volume = (!SaveData.instance.info.option.isPlayMusic) ? 0f : SaveData.instance.info.option.soundVolume;
+      UIPlaySound[] playSounds = base.transform.GetComponentsInChildren<UIPlaySound>();
+      for (int i = 0; i < playSounds.Length; i++)
       {
-         UIPlaySound uIPlaySound = componentsInChildren[i];
-         uIPlaySound.volume = num;
+         playSounds[i].volume = volume;
       }
    }
 
@@ -1427,7 +1420,6 @@ public class FactoryUICommand : MonoBehaviour
       {
          return;
       }
-      bool value = UIToggle.current.value && UIToggle.current.name == "MusicToggleOn";
       SaveData.instance.info.option.isPlayMusic = true;
       BgmManager.instance.PlayFactoryBgm();
       Debug.Log("Music State on");
@@ -1439,7 +1431,6 @@ public class FactoryUICommand : MonoBehaviour
       {
          return;
       }
-      bool value = UIToggle.current.value && UIToggle.current.name == "MusicToggleOff";
       SaveData.instance.info.option.isPlayMusic = false;
       BgmManager.instance.audio.Stop();
       Debug.Log("Music State off");
@@ -1452,16 +1443,16 @@ public class FactoryUICommand : MonoBehaviour
       {
          return;
       }
-      float num = UIProgressBar.current.value;
-      if (num <= 0.1f)
+      float volume = UIProgressBar.current.value;
+      if (volume <= 0.1f)
       {
-         num = 0f;
+         volume = 0f;
       }
-      NGUITools.soundVolume = num;
+      NGUITools.soundVolume = volume;
       NGUITools.PlaySound(Shared.tankFireSoundS);
-      SaveData.instance.info.option.soundVolume = num;
+      SaveData.instance.info.option.soundVolume = volume;
       this.reactionTime = 0f;
-      Debug.Log("Sound Slider:" + num);
+      Debug.Log("Sound Slider:" + volume);
    }
 
    public void OptionGraphicState()
@@ -1470,15 +1461,14 @@ public class FactoryUICommand : MonoBehaviour
       {
          return;
       }
-      string text = UIToggle.current.transform.name.Remove(0, 7);
-      string text2 = text;
-      if (text2 != null)
+      string graphicName = UIToggle.current.transform.name.Remove(0, 7);
+      if (graphicName != null)
       {
-         if (!(text2 == "Low"))
+         if (!(graphicName == "Low"))
          {
-            if (!(text2 == "Mid"))
+            if (!(graphicName == "Mid"))
             {
-               if (text2 == "High")
+               if (graphicName == "High")
                {
                   SaveData.instance.info.option.graphicType = 3;
                }
@@ -1497,13 +1487,12 @@ public class FactoryUICommand : MonoBehaviour
 
    public void OptionPadState()
    {
-      string value = UIPopupList.current.value;
-      string text = value;
-      if (text != null)
+      string padName = UIPopupList.current.value;
+      if (padName != null)
       {
-         if (!(text == "Button"))
+         if (!(padName == "Button"))
          {
-            if (text == "Joystick")
+            if (padName == "Joystick")
             {
                SaveData.instance.info.option.padType = 2;
             }
@@ -1517,13 +1506,12 @@ public class FactoryUICommand : MonoBehaviour
 
    public void OptionCamState()
    {
-      string value = UIPopupList.current.value;
-      string text = value;
-      if (text != null)
+      string camName = UIPopupList.current.value;
+      if (camName != null)
       {
-         if (!(text == "Back"))
+         if (!(camName == "Back"))
          {
-            if (text == "Top")
+            if (camName == "Top")
             {
                SaveData.instance.info.option.camType = 2;
             }
@@ -1547,17 +1535,16 @@ public class FactoryUICommand : MonoBehaviour
 
    public void OptionLanguageSelect()
    {
-      string value = UIPopupList.current.value;
-      string text = value;
-      if (text != null)
+      string language = UIPopupList.current.value;
+      if (language != null)
       {
-         if (!(text == "한국어"))
+         if (!(language == "한국어"))
          {
-            if (!(text == "中文(繁体)"))
+            if (!(language == "中文(繁体)"))
             {
-               if (!(text == "日本語"))
+               if (!(language == "日本語"))
                {
-                  if (!(text == "中文(简体)"))
+                  if (!(language == "中文(简体)"))
                   {
                      SaveData.instance.info.langType = Defined.LanguageType.ENGLISH;
                   }
@@ -1603,22 +1590,22 @@ public class FactoryUICommand : MonoBehaviour
 
    private void CreateLabList()
    {
-      int num = 0;
+      int listIndex = 0;
       foreach (ReinforcePartTable.Item current in ReinforcePartTable.instance.items)
       {
-         UIInterfaceFactoryLabListItem uIInterfaceFactoryLabListItem = UnityEngine.Object.Instantiate(this.ui.labState.list.sample) as UIInterfaceFactoryLabListItem;
-         NGUITools.SetActive(uIInterfaceFactoryLabListItem.gameObject, true);
-         uIInterfaceFactoryLabListItem.gameObject.name = num.ToString("D2");
-         uIInterfaceFactoryLabListItem.item.name = current.index.ToString();
-         uIInterfaceFactoryLabListItem.transform.parent = this.ui.labState.list.grid.transform;
-         uIInterfaceFactoryLabListItem.transform.localPosition = Vector3.zero;
-         uIInterfaceFactoryLabListItem.transform.localRotation = Quaternion.identity;
-         uIInterfaceFactoryLabListItem.transform.localScale = Vector3.one;
+         UIInterfaceFactoryLabListItem listItem = UnityEngine.Object.Instantiate(this.ui.labState.list.sample) as UIInterfaceFactoryLabListItem;
+         NGUITools.SetActive(listItem.gameObject, true);
+         listItem.gameObject.name = listIndex.ToString("D2");
+         listItem.item.name = current.index.ToString();
+         listItem.transform.parent = this.ui.labState.list.grid.transform;
+         listItem.transform.localPosition = Vector3.zero;
+         listItem.transform.localRotation = Quaternion.identity;
+         listItem.transform.localScale = Vector3.one;
          FactoryUICommand.PartInfo partInfo = new FactoryUICommand.PartInfo();
          partInfo.data = current;
-         partInfo.uiListItem = uIInterfaceFactoryLabListItem;
+         partInfo.uiListItem = listItem;
          this.partInfos.Add(partInfo);
-         num++;
+         listIndex++;
       }
       this.ui.labState.list.Reposition();
    }
@@ -1628,19 +1615,19 @@ public class FactoryUICommand : MonoBehaviour
       FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.selectedTankIndex];
       foreach (FactoryUICommand.PartInfo current in this.partInfos)
       {
-         bool flag = false;
+         bool hasPart = false;
          Defined.TankReinforce tankReinforce = null;
-         foreach (Defined.TankReinforce current2 in playerInfo.info.reinforces)
+         foreach (Defined.TankReinforce reinforce in playerInfo.info.reinforces)
          {
-            if (current.uiListItem.item.name == current2.index.ToString())
+            if (current.uiListItem.item.name == reinforce.index.ToString())
             {
-               flag = true;
-               tankReinforce = current2;
+               hasPart = true;
+               tankReinforce = reinforce;
                break;
             }
          }
-         NGUITools.SetActive(current.uiListItem.gameObject, flag);
-         if (flag)
+         NGUITools.SetActive(current.uiListItem.gameObject, hasPart);
+         if (hasPart)
          {
             current.uiListItem.name.text = StringTable.instance.GetString(string.Concat(ReinforcePartTable.instance.GetItem(tankReinforce.index).type));
             current.uiListItem.partImage.spriteName = ReinforcePartTable.instance.GetItem(tankReinforce.index).image;
@@ -1668,7 +1655,7 @@ public class FactoryUICommand : MonoBehaviour
          Defined.TankInfo tankInfo = this.serverData.GetTankInfo(playerInfo.tankIndex);
          TankTable.Item item = TankTable.instance.GetItem(playerInfo.tankIndex);
          Defined.Status status = TankStatusTable.instance.GetItem(playerInfo.tankIndex).status.Copy();
-         int num = 0;
+         int partLevel = 0;
          if (tankInfo != null)
          {
             foreach (Defined.TankReinforce current in tankInfo.reinforces)
@@ -1680,8 +1667,8 @@ public class FactoryUICommand : MonoBehaviour
                }
                if (current.index == partInfo.data.index)
                {
-                  num = current.level;
-                  Debug.Log("addLevel: " + num);
+                  partLevel = current.level;
+                  Debug.Log("addLevel: " + partLevel);
                }
             }
             if (tankInfo.crewID != Guid.Empty)
@@ -1689,36 +1676,36 @@ public class FactoryUICommand : MonoBehaviour
                Defined.CardInfo cardInfo = this.serverData.cards.Find((Defined.CardInfo cCard) => cCard.guid == tankInfo.crewID);
                if (cardInfo != null)
                {
-                  foreach (Defined.CardEnchant current2 in cardInfo.enchants)
+                  foreach (Defined.CardEnchant enchant in cardInfo.enchants)
                   {
-                     switch (current2.type)
+                     switch (enchant.type)
                      {
                         case 70001:
-                           status.damage += (int)current2.value;
+                           status.damage += (int)enchant.value;
                            break;
                         case 70002:
-                           status.armour += (int)current2.value;
+                           status.armour += (int)enchant.value;
                            break;
                         case 70003:
-                           status.maxHP += (int)current2.value;
+                           status.maxHP += (int)enchant.value;
                            break;
                         case 70004:
-                           status.moveSpeed += current2.value;
+                           status.moveSpeed += enchant.value;
                            break;
                         case 70005:
-                           status.rotateSpeed += current2.value;
+                           status.rotateSpeed += enchant.value;
                            break;
                         case 70006:
-                           status.turretSpeed += current2.value;
+                           status.turretSpeed += enchant.value;
                            break;
                         case 70007:
-                           status.turretRange += current2.value;
+                           status.turretRange += enchant.value;
                            break;
                         case 70008:
-                           status.elevationAngle += current2.value;
+                           status.elevationAngle += enchant.value;
                            break;
                         case 70009:
-                           status.fireTime -= current2.value;
+                           status.fireTime -= enchant.value;
                            status.fireTime = Mathf.Max(status.fireTime, GameOptionData.instance.MinFireTime);
                            break;
                      }
@@ -1726,25 +1713,25 @@ public class FactoryUICommand : MonoBehaviour
                }
             }
          }
-         Defined.Status status2 = status.Copy();
-         if (num < 11)
+         Defined.Status nextStatus = status.Copy();
+         if (partLevel < 11)
          {
-            status2 += ReinforceTable.instance.GetStatus(playerInfo.tankIndex, ReinforcePartTable.instance.GetItem(partInfo.data.index).type);
+            nextStatus += ReinforceTable.instance.GetStatus(playerInfo.tankIndex, ReinforcePartTable.instance.GetItem(partInfo.data.index).type);
          }
          this.ui.labState.tankName.text = StringTable.instance.GetString(item.type);
-         this.ui.labState.damage.text = status2.damage + ((status.cartridge == 0) ? string.Empty : ("x" + status.cartridge));
-         this.ui.labState.armour.text = status2.armour.ToString();
-         this.ui.labState.maxhp.text = status2.maxHP.ToString();
-         this.ui.labState.mSpeed.text = status2.moveSpeed.ToString();
-         this.ui.labState.rSpeed.text = status2.rotateSpeed.ToString();
-         this.ui.labState.tSpeed.text = status2.turretSpeed.ToString();
-         this.ui.labState.tRange.text = status2.turretRange.ToString();
-         this.ui.labState.fireTime.text = status2.fireTime.ToString();
-         this.ui.labState.radar.text = status2.radarDistance.ToString();
-         this.ui.labState.radio.text = status2.radioDistance.ToString();
-         this.ui.labState.sliders[0].value = (float)status.damage / (float)Shared.SLIDER_MAX_DAMAGE;
-         this.ui.labState.sliders[2].value = (float)status.armour / (float)Shared.SLIDER_MAX_ARMOUR;
-         this.ui.labState.sliders[4].value = (float)status.maxHP / (float)Shared.SLIDER_MAX_HP;
+         this.ui.labState.damage.text = nextStatus.damage + ((status.cartridge == 0) ? string.Empty : ("x" + status.cartridge));
+         this.ui.labState.armour.text = nextStatus.armour.ToString();
+         this.ui.labState.maxhp.text = nextStatus.maxHP.ToString();
+         this.ui.labState.mSpeed.text = nextStatus.moveSpeed.ToString();
+         this.ui.labState.rSpeed.text = nextStatus.rotateSpeed.ToString();
+         this.ui.labState.tSpeed.text = nextStatus.turretSpeed.ToString();
+         this.ui.labState.tRange.text = nextStatus.turretRange.ToString();
+         this.ui.labState.fireTime.text = nextStatus.fireTime.ToString();
+         this.ui.labState.radar.text = nextStatus.radarDistance.ToString();
+         this.ui.labState.radio.text = nextStatus.radioDistance.ToString();
+         this.ui.labState.sliders[0].value = (float)status.damage / Shared.SLIDER_MAX_DAMAGE;
+         this.ui.labState.sliders[2].value = (float)status.armour / Shared.SLIDER_MAX_ARMOUR;
+         this.ui.labState.sliders[4].value = (float)status.maxHP / Shared.SLIDER_MAX_HP;
          this.ui.labState.sliders[6].value = status.moveSpeed / Shared.SLIDER_MAX_MSPEED;
          this.ui.labState.sliders[8].value = status.rotateSpeed / Shared.SLIDER_MAX_RSPEED;
          this.ui.labState.sliders[10].value = status.turretSpeed / Shared.SLIDER_MAX_TSPEED;
@@ -1752,58 +1739,58 @@ public class FactoryUICommand : MonoBehaviour
          this.ui.labState.sliders[14].value = status.fireTime / Shared.SLIDER_MAX_FIRETIME;
          this.ui.labState.sliders[16].value = status.radarDistance / Shared.SLIDER_MAX_RADAR;
          this.ui.labState.sliders[18].value = status.radioDistance / Shared.SLIDER_MAX_RADIO;
-         this.ui.labState.sliders[1].value = (float)status2.damage / (float)Shared.SLIDER_MAX_DAMAGE;
-         this.ui.labState.sliders[3].value = (float)status2.armour / (float)Shared.SLIDER_MAX_ARMOUR;
-         this.ui.labState.sliders[5].value = (float)status2.maxHP / (float)Shared.SLIDER_MAX_HP;
-         this.ui.labState.sliders[7].value = status2.moveSpeed / Shared.SLIDER_MAX_MSPEED;
-         this.ui.labState.sliders[9].value = status2.rotateSpeed / Shared.SLIDER_MAX_RSPEED;
-         this.ui.labState.sliders[11].value = status2.turretSpeed / Shared.SLIDER_MAX_TSPEED;
-         this.ui.labState.sliders[13].value = status2.turretRange / Shared.SLIDER_MAX_TRANGE;
-         this.ui.labState.sliders[15].value = status2.fireTime / Shared.SLIDER_MAX_FIRETIME;
-         this.ui.labState.sliders[17].value = status2.radarDistance / Shared.SLIDER_MAX_RADAR;
-         this.ui.labState.sliders[19].value = status2.radioDistance / Shared.SLIDER_MAX_RADIO;
-         bool flag = num >= 10;
-         NGUITools.SetActive(this.ui.labState.gemBtn.widget.gameObject, !flag);
-         NGUITools.SetActive(this.ui.labState.goldBtn.widget.gameObject, !flag);
-         if (!flag)
+         this.ui.labState.sliders[1].value = (float)nextStatus.damage / Shared.SLIDER_MAX_DAMAGE;
+         this.ui.labState.sliders[3].value = (float)nextStatus.armour / Shared.SLIDER_MAX_ARMOUR;
+         this.ui.labState.sliders[5].value = (float)nextStatus.maxHP / Shared.SLIDER_MAX_HP;
+         this.ui.labState.sliders[7].value = nextStatus.moveSpeed / Shared.SLIDER_MAX_MSPEED;
+         this.ui.labState.sliders[9].value = nextStatus.rotateSpeed / Shared.SLIDER_MAX_RSPEED;
+         this.ui.labState.sliders[11].value = nextStatus.turretSpeed / Shared.SLIDER_MAX_TSPEED;
+         this.ui.labState.sliders[13].value = nextStatus.turretRange / Shared.SLIDER_MAX_TRANGE;
+         this.ui.labState.sliders[15].value = nextStatus.fireTime / Shared.SLIDER_MAX_FIRETIME;
+         this.ui.labState.sliders[17].value = nextStatus.radarDistance / Shared.SLIDER_MAX_RADAR;
+         this.ui.labState.sliders[19].value = nextStatus.radioDistance / Shared.SLIDER_MAX_RADIO;
+         bool isMaxLevel = partLevel >= 10;
+         NGUITools.SetActive(this.ui.labState.gemBtn.widget.gameObject, !isMaxLevel);
+         NGUITools.SetActive(this.ui.labState.goldBtn.widget.gameObject, !isMaxLevel);
+         if (!isMaxLevel)
          {
             NGUITools.SetActive(this.ui.labState.nextTime.widget.gameObject, !this.isValidGemUpgrade);
             if (!this.isValidGemUpgrade)
             {
-               int num2 = 0;
-               int num3 = DateTime.Now.Hour;
-               if (num3 < 6)
+               int nextHour = 0;
+               int hour = DateTime.Now.Hour;
+               if (hour < 6)
                {
-                  num2 = 6;
+                  nextHour = 6;
                }
-               else if (num3 < 12)
+               else if (hour < 12)
                {
-                  num2 = 12;
+                  nextHour = 12;
                }
-               else if (num3 < 18)
+               else if (hour < 18)
                {
-                  num2 = 18;
+                  nextHour = 18;
                }
-               this.ui.labState.nextTime.time.text = string.Format(StringTable.instance.GetString("timeGuide"), num2);
+               this.ui.labState.nextTime.time.text = string.Format(StringTable.instance.GetString("timeGuide"), nextHour);
             }
          }
          else
          {
             NGUITools.SetActive(this.ui.labState.nextTime.widget.gameObject, false);
          }
-         if (!flag)
+         if (!isMaxLevel)
          {
-            ReinforcePriceTable.Item item2 = ReinforcePriceTable.instance.GetItem(item.rank, num);
-            this.ui.labState.gemBtn.gem.text = item2.gem.ToString();
-            this.ui.labState.goldBtn.gold.text = item2.gold.ToString();
-            string metalImage = Shared.GetMetalImage(item2.metal1);
+            ReinforcePriceTable.Item price = ReinforcePriceTable.instance.GetItem(item.rank, partLevel);
+            this.ui.labState.gemBtn.gem.text = price.gem.ToString();
+            this.ui.labState.goldBtn.gold.text = price.gold.ToString();
+            string metalImage = Shared.GetMetalImage(price.metal1);
             if (metalImage != null)
             {
                NGUITools.SetActive(this.ui.labState.goldBtn.metal1.gameObject, true);
                NGUITools.SetActive(this.ui.labState.goldBtn.metalImage1.gameObject, true);
-               this.ui.labState.goldBtn.metal1.text = item2.metalValue1.ToString();
+               this.ui.labState.goldBtn.metal1.text = price.metalValue1.ToString();
                this.ui.labState.goldBtn.metalImage1.spriteName = metalImage;
-               switch (item2.metal1)
+               switch (price.metal1)
                {
                   case Defined.Metal.COPPER:
                      this.ui.labState.goldBtn.metal1.color = Shared.copperColor;
@@ -1812,9 +1799,9 @@ public class FactoryUICommand : MonoBehaviour
                      this.ui.labState.goldBtn.metal1.color = Shared.ironColor;
                      break;
                   default:
-                     if (item2.metal1 != Defined.Metal.ALUMINIUM)
+                     if (price.metal1 != Defined.Metal.ALUMINIUM)
                      {
-                        if (item2.metal1 == Defined.Metal.TITANIUM)
+                        if (price.metal1 == Defined.Metal.TITANIUM)
                         {
                            this.ui.labState.goldBtn.metal1.color = Shared.titanColor;
                         }
@@ -1831,14 +1818,14 @@ public class FactoryUICommand : MonoBehaviour
                NGUITools.SetActive(this.ui.labState.goldBtn.metal1.gameObject, false);
                NGUITools.SetActive(this.ui.labState.goldBtn.metalImage1.gameObject, false);
             }
-            metalImage = Shared.GetMetalImage(item2.metal2);
+            metalImage = Shared.GetMetalImage(price.metal2);
             if (metalImage != null)
             {
                NGUITools.SetActive(this.ui.labState.goldBtn.metal2.gameObject, true);
                NGUITools.SetActive(this.ui.labState.goldBtn.metalImage2.gameObject, true);
-               this.ui.labState.goldBtn.metal2.text = item2.metalValue2.ToString();
+               this.ui.labState.goldBtn.metal2.text = price.metalValue2.ToString();
                this.ui.labState.goldBtn.metalImage2.spriteName = metalImage;
-               switch (item2.metal2)
+               switch (price.metal2)
                {
                   case Defined.Metal.COPPER:
                      this.ui.labState.goldBtn.metal2.color = Shared.copperColor;
@@ -1847,9 +1834,9 @@ public class FactoryUICommand : MonoBehaviour
                      this.ui.labState.goldBtn.metal2.color = Shared.ironColor;
                      break;
                   default:
-                     if (item2.metal2 != Defined.Metal.ALUMINIUM)
+                     if (price.metal2 != Defined.Metal.ALUMINIUM)
                      {
-                        if (item2.metal2 == Defined.Metal.TITANIUM)
+                        if (price.metal2 == Defined.Metal.TITANIUM)
                         {
                            this.ui.labState.goldBtn.metal2.color = Shared.titanColor;
                         }
@@ -1866,7 +1853,7 @@ public class FactoryUICommand : MonoBehaviour
                NGUITools.SetActive(this.ui.labState.goldBtn.metal2.gameObject, false);
                NGUITools.SetActive(this.ui.labState.goldBtn.metalImage2.gameObject, false);
             }
-            this.ui.labState.goldBtn.persent.text = item2.chance + "%";
+            this.ui.labState.goldBtn.persent.text = price.chance + "%";
          }
          this.UpdateCrewSlot();
       }
@@ -1874,11 +1861,11 @@ public class FactoryUICommand : MonoBehaviour
 
    public void SelectLabItem()
    {
-      int num = int.Parse(UIButton.current.transform.parent.name);
-      if (this.selectedPartIndex != num)
+      int partIndex = int.Parse(UIButton.current.transform.parent.name);
+      if (this.selectedPartIndex != partIndex)
       {
          this.prevSelectedPartIndex = this.selectedPartIndex;
-         this.selectedPartIndex = num;
+         this.selectedPartIndex = partIndex;
          this.UpdatePlayerLabInfo();
          this.partInfos[this.selectedPartIndex].uiListItem.Selected();
          if (this.prevSelectedPartIndex != -1)
@@ -1902,40 +1889,40 @@ public class FactoryUICommand : MonoBehaviour
    {
       FactoryUICommand.PartInfo partInfo = this.partInfos[this.selectedPartIndex];
       FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.selectedTankIndex];
-      int num = 0;
+      int partLevel = 0;
       foreach (Defined.TankReinforce current in playerInfo.info.reinforces)
       {
          if (current.index == partInfo.data.index)
          {
-            num = current.level;
+            partLevel = current.level;
             break;
          }
       }
-      if (num > 0)
+      if (partLevel > 0)
       {
-         ReinforcePriceTable.Item item = ReinforcePriceTable.instance.GetItem(playerInfo.data.rank, num);
+         ReinforcePriceTable.Item item = ReinforcePriceTable.instance.GetItem(playerInfo.data.rank, partLevel);
          if (ServerData.instance.gold < item.gold && !isGem && !CharacterMessageBox.IsActive())
          {
             CharacterMessageBox.instance.Active(StringTable.instance.GetString("msgNotEnoughtGold"));
             return;
          }
-         bool flag = false;
+         bool canAfford = false;
          if (isGem)
          {
-            flag = (this.serverData.cash >= item.gem);
+            canAfford = (this.serverData.cash >= item.gem);
          }
          else
          {
-            bool flag2 = this.serverData.gold >= item.gold;
-            bool flag3 = false;
-            bool flag4 = false;
+            bool hasGold = this.serverData.gold >= item.gold;
+            bool hasMetal1 = false;
+            bool hasMetal2 = false;
             switch (item.metal1)
             {
                case Defined.Metal.COPPER:
-                  flag3 = (this.serverData.metal.copper >= item.metalValue1);
+                  hasMetal1 = (this.serverData.metal.copper >= item.metalValue1);
                   break;
                case Defined.Metal.IRON:
-                  flag3 = (this.serverData.metal.iron >= item.metalValue1);
+                  hasMetal1 = (this.serverData.metal.iron >= item.metalValue1);
                   break;
                default:
                   if (item.metal1 != Defined.Metal.ALUMINIUM)
@@ -1944,27 +1931,27 @@ public class FactoryUICommand : MonoBehaviour
                      {
                         if (item.metal1 == Defined.Metal.NONE)
                         {
-                           flag3 = true;
+                           hasMetal1 = true;
                         }
                      }
                      else
                      {
-                        flag3 = (this.serverData.metal.titanium >= item.metalValue1);
+                        hasMetal1 = (this.serverData.metal.titanium >= item.metalValue1);
                      }
                   }
                   else
                   {
-                     flag3 = (this.serverData.metal.aluminium >= item.metalValue1);
+                     hasMetal1 = (this.serverData.metal.aluminium >= item.metalValue1);
                   }
                   break;
             }
             switch (item.metal2)
             {
                case Defined.Metal.COPPER:
-                  flag4 = (this.serverData.metal.copper >= item.metalValue2);
+                  hasMetal2 = (this.serverData.metal.copper >= item.metalValue2);
                   break;
                case Defined.Metal.IRON:
-                  flag4 = (this.serverData.metal.iron >= item.metalValue2);
+                  hasMetal2 = (this.serverData.metal.iron >= item.metalValue2);
                   break;
                default:
                   if (item.metal2 != Defined.Metal.ALUMINIUM)
@@ -1973,23 +1960,23 @@ public class FactoryUICommand : MonoBehaviour
                      {
                         if (item.metal2 == Defined.Metal.NONE)
                         {
-                           flag4 = true;
+                           hasMetal2 = true;
                         }
                      }
                      else
                      {
-                        flag4 = (this.serverData.metal.titanium >= item.metalValue2);
+                        hasMetal2 = (this.serverData.metal.titanium >= item.metalValue2);
                      }
                   }
                   else
                   {
-                     flag4 = (this.serverData.metal.aluminium >= item.metalValue2);
+                     hasMetal2 = (this.serverData.metal.aluminium >= item.metalValue2);
                   }
                   break;
             }
-            flag = (flag2 && flag3 && flag4);
+            canAfford = (hasGold && hasMetal1 && hasMetal2);
          }
-         if (flag)
+         if (canAfford)
          {
             if (!this.isAnimationPlay && !AlertYesNo.IsActive())
             {
@@ -2011,9 +1998,9 @@ public class FactoryUICommand : MonoBehaviour
    {
       this.isAnimationPlay = true;
       this.ui.main.robotArmsAnim.Play(2);
-      GameObject gameObject = UnityEngine.Object.Instantiate(Shared.reinforceGageAnimation, this.ui.labState.gageAnimTransform.position, Quaternion.identity) as GameObject;
-      gameObject.transform.parent = this.ui.labState.gageAnimTransform;
-      gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+      GameObject gauge = UnityEngine.Object.Instantiate(Shared.reinforceGageAnimation, this.ui.labState.gageAnimTransform.position, Quaternion.identity) as GameObject;
+      gauge.transform.parent = this.ui.labState.gageAnimTransform;
+      gauge.transform.localScale = new Vector3(1f, 1f, 1f);
       NGUITools.PlaySound(Shared.reinforeceIngSound);
    }
 
@@ -2032,13 +2019,13 @@ public class FactoryUICommand : MonoBehaviour
          CharacterMessageBox.instance.Active(StringTable.instance.GetString((!this.isReinforceFail) ? "reinforceSuccess" : "reinforceFail"));
       }
       FactoryUICommand.PartInfo partInfo = this.partInfos[this.reinforcePartIndex];
-      int num = int.Parse(partInfo.uiListItem.level.text);
+      int level = int.Parse(partInfo.uiListItem.level.text);
       if (!this.isReinforceFail)
       {
-         num++;
-         Debug.Log("강화 성공:" + num);
+         level++;
+         Debug.Log("강화 성공:" + level);
       }
-      partInfo.uiListItem.level.text = ((num != 10) ? num.ToString() : "MAX");
+      partInfo.uiListItem.level.text = ((level != 10) ? level.ToString() : "MAX");
       this.UpdatePlayerLabInfo();
       NGUITools.PlaySound((!this.isReinforceFail) ? Shared.reinforeceSuccSound : Shared.reinforeceFailSound);
       this.serverData.achieveData.reinforceCnt++;
@@ -2142,8 +2129,8 @@ public class FactoryUICommand : MonoBehaviour
       else
       {
          NGUITools.SetActive(this.ui.main.oil.label2.gameObject, true);
-         int num = Math.Max(0, this.serverData.oilAddSec * 1000 - (int)(this.server.time - this.serverData.lastOilTime)) / 1000;
-         this.ui.main.oil.label2.text = string.Format("({0,2}:{1:D2})", num / 60, num % 60);
+         int secondsLeft = Math.Max(0, this.serverData.oilAddSec * 1000 - (int)(this.server.time - this.serverData.lastOilTime)) / 1000;
+         this.ui.main.oil.label2.text = string.Format("({0,2}:{1:D2})", secondsLeft / 60, secondsLeft % 60);
       }
       this.ui.main.gp.label.text = this.serverData.gold.ToString();
       this.ui.main.jem.label.text = this.serverData.cash.ToString();
