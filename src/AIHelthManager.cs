@@ -255,10 +255,10 @@ public class AIHelthManager : MonoBehaviour {
         // Integer Range excludes the upper bound, so the roll is 0 to 99; DropItemTable decides
         // for rating 1 whether it earns a drop and which kind. Pickups appear one unit above the
         // wreck.
-        int RouletteNumber = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
 
-        if(DropItemTable.instance.IsValidRating(1, RouletteNumber)) {
-            switch(DropItemTable.instance.GetDropItemType(1, RouletteNumber)) {
+        if(DropItemTable.instance.IsValidRating(1, roll)) {
+            switch(DropItemTable.instance.GetDropItemType(1, roll)) {
                 case Defined.DropItemType.HEAL_KEAT:
                     Shared.CreateItem(Shared.itemLifepoint, transform.position + Vector3.up, Quaternion.identity);
                 break;
@@ -298,16 +298,16 @@ public class AIHelthManager : MonoBehaviour {
                         switch (GameOptionData.instance.ChanceMetal()) {
                                             //Copper Gen
                             case Defined.Metal.COPPER: {
-                                    DropItemTable.Item table1 = DropItemTable.instance.GetItem(Defined.DropItemType.COPPER);
+                                    DropItemTable.Item copperDrop = DropItemTable.instance.GetItem(Defined.DropItemType.COPPER);
                                     GameObject item = Shared.CreateItem(Shared.itemCopper, transform.position, Quaternion.identity);
-                                    item.SendMessage("SetValue", UnityEngine.Random.Range(table1.from, table1.to));
+                                    item.SendMessage("SetValue", UnityEngine.Random.Range(copperDrop.from, copperDrop.to));
                                 }
                                 break;
                                                     //Iron Gen
                             case Defined.Metal.IRON: {
-                                    DropItemTable.Item table2 = DropItemTable.instance.GetItem(Defined.DropItemType.IRON);
+                                    DropItemTable.Item ironDrop = DropItemTable.instance.GetItem(Defined.DropItemType.IRON);
                                     GameObject item = Shared.CreateItem(Shared.itemIron, transform.position, Quaternion.identity);
-                                    item.SendMessage("SetValue", UnityEngine.Random.Range(table2.from, table2.to));
+                                    item.SendMessage("SetValue", UnityEngine.Random.Range(ironDrop.from, ironDrop.to));
                                 }
                                 break;
                             case Defined.Metal.NONE:
@@ -316,9 +316,9 @@ public class AIHelthManager : MonoBehaviour {
                     }
                     break;
                 case Defined.APCReward.AR_GOLD: {
-                        DropItemTable.Item table3 = DropItemTable.instance.GetItem(Defined.DropItemType.GOLD);
+                        DropItemTable.Item goldDrop = DropItemTable.instance.GetItem(Defined.DropItemType.GOLD);
                         GameObject item = Shared.CreateItem(Shared.itemGold, transform.position, Quaternion.identity);
-                        item.SendMessage("SetValue", UnityEngine.Random.Range(table3.from, table3.to));
+                        item.SendMessage("SetValue", UnityEngine.Random.Range(goldDrop.from, goldDrop.to));
                     }
                     break;
             }

@@ -227,12 +227,12 @@ public class AIManager : MonoBehaviour {
         Vector3 targetPos;
         // Positive when the target's forward points the same way as the line from this tank to the
         // target, that is, this tank is behind it.
-        bool distanceOver = Vector3.Dot(objectState.target.transform.forward, (objectState.target.transform.position - transform.position).normalized) > 0.0f;
+        bool isBehind = Vector3.Dot(objectState.target.transform.forward, (objectState.target.transform.position - transform.position).normalized) > 0.0f;
 		// Negative when the line to the target opposes the target's right, that is, this tank sits
 		// on the target's right side.
 		bool rightSidePoint = Vector3.Dot((objectState.target.transform.position - transform.position).normalized, objectState.target.transform.right) < 0.0f;
 
-		if (distanceOver) {
+		if (isBehind) {
 			targetPos = objectState.target.transform.position + -objectState.target.transform.forward * (objectState.status.turretRange * Random.Range(0.7f, 0.9f));
 		}
 		else if (rightSidePoint) {

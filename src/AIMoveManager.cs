@@ -160,7 +160,7 @@ public class AIMoveManager : MonoBehaviour {
         // Casts down from 5 units above the tank; if nothing is hit the previous water state
         // stays.
         if (Physics.Raycast(transform.position + new Vector3(0.0f, 5.0f, 0.0f), -Vector3.up, out hit, Mathf.Infinity, Shared.groundStateMask)) {
-            isWater = (hit.transform.gameObject.layer == Shared.waterLayer) ? true : false;
+            isWater = (hit.transform.gameObject.layer == Shared.waterLayer);
             waterParticle.transform.position = hit.point;
         }
 
@@ -183,22 +183,19 @@ public class AIMoveManager : MonoBehaviour {
 	// Own tank rotate to target while move complete.
 	private void UpdateLookAtTarget() {
         if ((isMoveCompleate) && (objectState.target)) {
-			Vector3 targetTags = objectState.target.transform.position;
-			Vector3 targetP = (targetTags - transform.position).normalized;
+			Vector3 targetPos = objectState.target.transform.position;
+			Vector3 toTarget = (targetPos - transform.position).normalized;
 			
 			// Turns at rotateSpeed degrees per second until the hull faces within 1 degree of the
 			// target.
-			if(Mathf.Abs(Vector3.Angle(transform.forward, targetP)) > 1.0f) {
+			if(Mathf.Abs(Vector3.Angle(transform.forward, toTarget)) > 1.0f) {
                 
-				float maxSpeed = objectState.status.moveSpeed;			
-				float targetSpeed = maxSpeed * 3.0f;
 				float maxRoate = objectState.status.rotateSpeed;
-				float targetRatate = maxRoate * 3.0f;
 
 				float _cAngle = transform.eulerAngles.y;
-				float _tAngle = Mathf.Atan2(targetP.x, targetP.z) * Mathf.Rad2Deg;
-				float _cAngle2 = Mathf.MoveTowardsAngle(_cAngle, _tAngle, (maxRoate) * Time.smoothDeltaTime);
-				float _deltaAngle = Mathf.DeltaAngle(_cAngle, _cAngle2);
+				float _tAngle = Mathf.Atan2(toTarget.x, toTarget.z) * Mathf.Rad2Deg;
+				float _newAngle = Mathf.MoveTowardsAngle(_cAngle, _tAngle, (maxRoate) * Time.smoothDeltaTime);
+				float _deltaAngle = Mathf.DeltaAngle(_cAngle, _newAngle);
 				transform.Rotate(0.0f, _deltaAngle, 0.0f);
 			}
 		}
@@ -227,7 +224,6 @@ public class AIMoveManager : MonoBehaviour {
 				float maxSpeed = objectState.status.moveSpeed;
 				float targetSpeed = maxSpeed * 3.0f;
 				float maxRoate = objectState.status.rotateSpeed;
-				float targetRatate = maxRoate * 3.0f;
 
 				Vector3 dir = (path.vectorPath[currentWaypoint] - transform.position).normalized;
 						
@@ -235,8 +231,8 @@ public class AIMoveManager : MonoBehaviour {
 				float _tAngle = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
 				// MoveTowardsAngle caps the turn at rotateSpeed degrees per second and DeltaAngle
 				// gives the signed step, so a 180-degree turn at 90 degrees per second takes 2 s.
-				float _cAngle2 = Mathf.MoveTowardsAngle(_cAngle, _tAngle, (maxRoate) * Time.smoothDeltaTime);
-				float _deltaAngle = Mathf.DeltaAngle(_cAngle, _cAngle2);
+				float _newAngle = Mathf.MoveTowardsAngle(_cAngle, _tAngle, (maxRoate) * Time.smoothDeltaTime);
+				float _deltaAngle = Mathf.DeltaAngle(_cAngle, _newAngle);
 
 				transform.Rotate(0.0f, _deltaAngle, 0.0f);
 

@@ -35,7 +35,7 @@ public class APCTable : MonoBehaviour
 	{
 		Item item = null;
 
-		int index = items.FindIndex ( obj => obj.type == type );
+		int index = items.FindIndex ( entry => entry.type == type );
 		if ( index >= 0 )
 		{
 			item = items[index];
@@ -46,7 +46,7 @@ public class APCTable : MonoBehaviour
 	public Item GetItem ( int index )
 	{
 		Item item = null;
-		int id = items.FindIndex ( obj => obj.index == index );
+		int id = items.FindIndex ( entry => entry.index == index );
 
 		if ( id >= 0 )
 		{

@@ -51,7 +51,7 @@ public class ActiveSkillTable : MonoBehaviour
 	{
 		Item item = null;
 		
-		int index = items.FindIndex ( obj => obj.type == type );
+		int index = items.FindIndex ( entry => entry.type == type );
 		if ( index >= 0 )
 		{
 			item = items[index];
@@ -63,7 +63,7 @@ public class ActiveSkillTable : MonoBehaviour
 	public Item GetItem ( int index )
 	{
 		Item item = null;
-		int idx = items.FindIndex ( obj => obj.index == index );
+		int idx = items.FindIndex ( entry => entry.index == index );
 
 		if ( idx >= 0 )
 		{

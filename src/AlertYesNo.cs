@@ -8,8 +8,8 @@ public class AlertYesNo : MonoBehaviour
 	public static AlertYesNo instance {
 		get {
 			if (null == s_instance) {
-				GameObject obj = Instantiate(Resources.Load("System/AlertYesNo")) as GameObject;
-				s_instance = obj.GetComponent<AlertYesNo>();
+				GameObject go = Instantiate(Resources.Load("System/AlertYesNo")) as GameObject;
+				s_instance = go.GetComponent<AlertYesNo>();
 			}
 			return s_instance;
 		}

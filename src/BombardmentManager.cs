@@ -35,12 +35,12 @@ public class BombardmentManager : MonoBehaviour
 		//! 구역표시 생성
 		ObjectState player = Player.instance.state;
 		GameObject markPrefab = (player.alliance == info.alliance) ? playerMarkPrefab : enemyMarkPrefab;
-		GameObject obj = Instantiate(markPrefab) as GameObject;
-		obj.transform.parent = transform;
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localRotation = Quaternion.identity;
-		obj.transform.localScale = new Vector3(info.radius, 0, info.radius);
-		mark = obj.transform;
+		GameObject markObject = Instantiate(markPrefab) as GameObject;
+		markObject.transform.parent = transform;
+		markObject.transform.localPosition = Vector3.zero;
+		markObject.transform.localRotation = Quaternion.identity;
+		markObject.transform.localScale = new Vector3(info.radius, 0, info.radius);
+		mark = markObject.transform;
 		
 		//! 낙하사운드 처리
 		if (info.dropSound)
@@ -63,14 +63,14 @@ public class BombardmentManager : MonoBehaviour
 			if (delayTime >= info.delay)
 			{
 				// 범위 내에 존재하는 모든 객체 검색
-				Collider[] objs = Physics.OverlapSphere(transform.position, info.radius, Shared.activeMask);
-				foreach (Collider obj in objs)
+				Collider[] hits = Physics.OverlapSphere(transform.position, info.radius, Shared.activeMask);
+				foreach (Collider hit in hits)
 				{
 					// Only colliders tagged as body count, and the ObjectState sits on the
 					// collider's parent.
-					if (obj.tag == Shared.body)
+					if (hit.tag == Shared.body)
 					{
-						GameObject target = obj.transform.parent.gameObject;
+						GameObject target = hit.transform.parent.gameObject;
 						ObjectState state = target.GetComponent<ObjectState>();
 						state.SendMessage("OnBombardment", info);
 					}

@@ -48,9 +48,9 @@ public class BulletCurveUpdater : MonoBehaviour
 	
 		this.startPos = transform.position;
 
-		Vector3 val = endPos - startPos;
-		dir = val.normalized;
-		lenght = val.magnitude;
+		Vector3 toEnd = endPos - startPos;
+		dir = toEnd.normalized;
+		lenght = toEnd.magnitude;
 		moveLength = 0f;
 		// Peak height is half the distance times the tangent of the angle. With the default 20
 		// degrees and 100 units, tan is about 0.364, giving about 18.2.
@@ -66,12 +66,12 @@ public class BulletCurveUpdater : MonoBehaviour
         {
 			moveLength += bulletInfo.speed * Time.smoothDeltaTime;
 
-			float val = moveLength / lenght;
+			float progress = moveLength / lenght;
 			Vector3 pos = startPos + dir * moveLength;
-			// sin(val*pi) is 0 at the start, maxHeight at halfway and 0 again at the target.
-			// Beyond the target it turns negative, so the bullet dips below the line until val
+			// sin(progress*pi) is 0 at the start, maxHeight at halfway and 0 again at the target.
+			// Beyond the target it turns negative, so the bullet dips below the line until progress
 			// reaches 1.2.
-			pos.y += Mathf.Sin(val * Mathf.PI) * maxHeight;
+			pos.y += Mathf.Sin(progress * Mathf.PI) * maxHeight;
 
 			// LookAt runs before the move, so the bullet faces the new point on its path.
 			transform.LookAt(pos);
@@ -83,7 +83,7 @@ public class BulletCurveUpdater : MonoBehaviour
 				tailParticle.transform.rotation = transform.rotation;
 			}
 
-			if (val >= 1.2f)
+			if (progress >= 1.2f)
             {
 				Destroy(gameObject);
 			}

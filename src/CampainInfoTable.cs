@@ -38,7 +38,7 @@ public class CampainInfoTable : MonoBehaviour
 	public Item GetItem ( int map )
 	{
 		Item item = null;
-		int index = items.FindIndex ( obj => obj.map == map );
+		int index = items.FindIndex ( entry => entry.map == map );
 		if ( index >= 0 )
 		{
 			item = items[index];

@@ -7,8 +7,8 @@ public class CharacterMessageBox : MonoBehaviour
 	public static CharacterMessageBox instance {
 		get {
 			if (null == s_instance) {
-				GameObject obj = Instantiate(Resources.Load("System/CharacterMessageBox")) as GameObject;
-				s_instance = obj.GetComponent<CharacterMessageBox>();
+				GameObject go = Instantiate(Resources.Load("System/CharacterMessageBox")) as GameObject;
+				s_instance = go.GetComponent<CharacterMessageBox>();
 			}
 			return s_instance;
 		}

@@ -33,7 +33,7 @@ public class DailyRewardTable : MonoBehaviour
 	public Item GetItem ( int date )
 	{
 		Item item = null;
-		int index = items.FindIndex ( obj => obj.date == date );
+		int index = items.FindIndex ( entry => entry.date == date );
 		if ( index >= 0 )
 		{
 			item =  items[index];

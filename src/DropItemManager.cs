@@ -56,7 +56,7 @@ public class DropItemManager : MonoBehaviour
 		info = GetComponent<DropItemInfo>();
 		state = isUpdateInitPostion ? State.INIT : State.UPDATE;
 
-		collider.enabled = isUpdateInitPostion ? false : true;
+		collider.enabled = !isUpdateInitPostion;
 		time = 0;
 	}
 	

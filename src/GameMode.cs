@@ -135,9 +135,9 @@ public class GameMode : MonoBehaviour
 			// Scans graphs in order, and only the first GridGraph sets the mask; for example,
 			// graphs [navmesh, grid, grid] give 1 << 1 = 2.
 			for (int i = 0; i < AstarPath.active.graphs.Length; i++) {
-				NavGraph g = AstarPath.active.graphs [i];
-				if (g != null) {
-					Type type = g.GetType ();
+				NavGraph graph = AstarPath.active.graphs [i];
+				if (graph != null) {
+					Type type = graph.GetType ();
 					if (type == typeof(GridGraph)) {
 						if (gridPathMask == 0) {
 							gridPathMask = 1 << i;
@@ -296,12 +296,12 @@ public class GameMode : MonoBehaviour
 		// Instantiates the hudDisplay prefab under the HUD root and projects the target through
 		// Camera.main into uiCamera. Camera.main is read at call time, so a later change of main
 		// camera is not picked up. The caller owns the returned object.
-		GameObject hp = NGUITools.AddChild (HUDRoot.go, Shared.hudDisplay);
-		UIFollowTarget uit = hp.GetComponent<UIFollowTarget> ();
-		uit.target = target;
-		uit.uiCamera = this.uiCamera;
-		uit.gameCamera = Camera.main;
-		return hp;
+		GameObject hudDisplay = NGUITools.AddChild (HUDRoot.go, Shared.hudDisplay);
+		UIFollowTarget follow = hudDisplay.GetComponent<UIFollowTarget> ();
+		follow.target = target;
+		follow.uiCamera = this.uiCamera;
+		follow.gameCamera = Camera.main;
+		return hudDisplay;
 	}
 
 	// 유닛의 HUD 요소를 생성, 해당 타깃으로 맵핑 연동한다.
@@ -310,19 +310,19 @@ public class GameMode : MonoBehaviour
 		// Unlike AddOutputHudDisplay, the widget follows a child named HudInfoDummy that is
 		// created under the target with a HudDummy component, identity local rotation and unit
 		// scale, so it moves with the unit.
-		GameObject dummyTransform = new GameObject ();
-		dummyTransform.transform.parent = target;
-		dummyTransform.AddComponent<HudDummy> ();
-		dummyTransform.transform.localRotation = Quaternion.identity;
-		dummyTransform.transform.localScale = Vector3.one;
-		dummyTransform.name = "HudInfoDummy";
+		GameObject dummy = new GameObject ();
+		dummy.transform.parent = target;
+		dummy.AddComponent<HudDummy> ();
+		dummy.transform.localRotation = Quaternion.identity;
+		dummy.transform.localScale = Vector3.one;
+		dummy.name = "HudInfoDummy";
 
-		GameObject info = NGUITools.AddChild (HUDRoot.go, Shared.hudInfo);
-		UIFollowTarget uit = info.GetComponent<UIFollowTarget> ();
-		uit.target = dummyTransform.transform;
-		uit.uiCamera = this.uiCamera;
-		uit.gameCamera = Camera.main;
-		return info;
+		GameObject hudInfo = NGUITools.AddChild (HUDRoot.go, Shared.hudInfo);
+		UIFollowTarget follow = hudInfo.GetComponent<UIFollowTarget> ();
+		follow.target = dummy.transform;
+		follow.uiCamera = this.uiCamera;
+		follow.gameCamera = Camera.main;
+		return hudInfo;
 	}
 
 	/// <summary>
@@ -341,7 +341,7 @@ public class GameMode : MonoBehaviour
 		int trys = 0;
 		for (trys = 0; trys < 10; trys++)
 		{
-			int cntvar = UnityEngine.Random.Range(0, Server.instance.roomMembers.Count + Server.instance.aiMembers.Count);
+			int index = UnityEngine.Random.Range(0, Server.instance.roomMembers.Count + Server.instance.aiMembers.Count);
 		}
 
 		return null;
@@ -353,7 +353,7 @@ public class GameMode : MonoBehaviour
 	/// </summary>
 	public void OnRetry()
 	{
-		Server.instance.ModeCommand (0);
+		Server.instance.ModeCommand ((int)ModeCommandType.RETRY);
 		NGUITools.SetActive (ui.retry.gameObject, false);
 		stage.SendMessage ("OnRetry", SendMessageOptions.DontRequireReceiver);
 	}
@@ -377,7 +377,7 @@ public class GameMode : MonoBehaviour
 	private int currentCamTargetIndex;
 	public void ChangeCamera()
 	{
-		CameraManager cm = Camera.main.GetComponent<CameraManager> ();
-		cm.SetTarget(Server.instance.roomMembers.Values[currentCamTargetIndex++ % Server.instance.roomMembers.Count].objectState, false);
+		CameraManager cameraManager = Camera.main.GetComponent<CameraManager> ();
+		cameraManager.SetTarget(Server.instance.roomMembers.Values[currentCamTargetIndex++ % Server.instance.roomMembers.Count].objectState, false);
 	}
 }

@@ -33,9 +33,9 @@ public class GameOptionData : MonoBehaviour
 		{
 			if (s_instance == null)
 			{
-				GameObject obj = new GameObject("GameOptionData");
-				s_instance = obj.AddComponent<GameOptionData>();
-				DontDestroyOnLoad(obj);
+				GameObject go = new GameObject("GameOptionData");
+				s_instance = go.AddComponent<GameOptionData>();
+				DontDestroyOnLoad(go);
 			}
 			return s_instance;
 		}
@@ -48,10 +48,10 @@ public class GameOptionData : MonoBehaviour
 	/// </summary>
 	public Defined.Metal ChanceMetal()
 	{
-		int chive = UnityEngine.Random.Range (0, (chanceCopper + chanceIron));
-		if (chive < chanceCopper) {
+		int roll = UnityEngine.Random.Range (0, (chanceCopper + chanceIron));
+		if (roll < chanceCopper) {
 			return Defined.Metal.COPPER;
-		} else if(chive < chanceCopper + chanceIron) {
+		} else if(roll < chanceCopper + chanceIron) {
 			return Defined.Metal.IRON;
 		} 
 		return Defined.Metal.NONE;

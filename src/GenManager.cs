@@ -79,7 +79,7 @@ public class GenManager : MonoBehaviour
 
 		// The height is the terrain surface at the clamped XZ (sampled relative to the terrain's
 		// origin) plus two units, so the unit starts above the ground.
-		genPosition.y = terrainOrigin.y + Terrain.activeTerrain.SampleHeight (genPosition) + 2.0f;
+		genPosition.y = terrainOrigin.y + Terrain.activeTerrain.SampleHeight (genPosition) + HEIGHT_PADDING;
 
 		return genPosition;
 	}
@@ -101,8 +101,8 @@ public class GenManager : MonoBehaviour
 		RaycastHit[] hits;
 		hits = Physics.SphereCastAll ((transform.position - Vector3.up * 5.0f), 10.0f, Vector3.up, 10.0f, Shared.activeMask);
 		for (int i = 0; i < hits.Length; ++i) {
-			ObjectState obj = hits[i].transform.GetComponent<ObjectState>();
-			if (obj && obj.isAlive)
+			ObjectState state = hits[i].transform.GetComponent<ObjectState>();
+			if (state && state.isAlive)
 			{
 				isEmtpy = false;
 				break;

@@ -78,11 +78,11 @@ public class GoliathManager : MonoBehaviour {
 		cSpeed = 0;
 	}
 	
-	private void TouchGoliath(GameObject obj) {
+	private void TouchGoliath(GameObject other) {
 		// The shooter is copied onto the info before sending, so the receiver gets who fired along
 		// with the bomb's data.
 		info.shooter = this.shooter;
-		obj.SendMessage("TouchGoliath", info);
+		other.SendMessage("TouchGoliath", info);
 		isTouched = true;
 
 		Touch();

@@ -21,8 +21,8 @@ public class Identifiers : MonoBehaviour
 			if (s_instance == null)
 			{
 				// Unlike GameOptionData, this object is not marked to survive scene loads.
-				GameObject obj = new GameObject("Identifiers");
-				s_instance = obj.AddComponent<Identifiers>();
+				GameObject go = new GameObject("Identifiers");
+				s_instance = go.AddComponent<Identifiers>();
 			}
 			return s_instance;
 		}
@@ -45,12 +45,12 @@ public class Identifiers : MonoBehaviour
 
 	}
 
-	public void AddObject(int identifier, ObjectState obj)
+	public void AddObject(int identifier, ObjectState state)
 	{
 		// A duplicate identifier is logged and ignored, so the first object registered under it
 		// stays.
 		if (objects.ContainsKey (identifier) == false) {
-			objects.Add (identifier, obj);
+			objects.Add (identifier, state);
 		}
 		else {
 			Debug.LogError("Already exists key : " + identifier);
@@ -62,9 +62,9 @@ public class Identifiers : MonoBehaviour
 	/// </summary>
 	public ObjectState GetObject(int identifier)
 	{
-		ObjectState ret;
-		if (objects.TryGetValue (identifier, out ret)) {
-			return ret;
+		ObjectState found;
+		if (objects.TryGetValue (identifier, out found)) {
+			return found;
 		}
 
 		return null;
@@ -77,20 +77,20 @@ public class Identifiers : MonoBehaviour
 	/// </summary>
 	public ObjectState FindNearTarget(ObjectState state)
 	{
-		ObjectState min = null;
+		ObjectState nearest = null;
 		float dist = float.MaxValue;
 
-		Collider[] array = Physics.OverlapSphere (state.transform.position, 1000.0f, Shared.activeMask);
-		for (int i = 0; i < array.Length; ++i) {
-			ObjectState t = array[i].transform.parent.GetComponent<ObjectState>();
-			if (t && t.isAlive && t.alliance != state.alliance) {
-				if ((t.transform.position - state.transform.position).magnitude < dist) {
-					dist = (t.transform.position - state.transform.position).magnitude;
-					min = t;
+		Collider[] colliders = Physics.OverlapSphere (state.transform.position, 1000.0f, Shared.activeMask);
+		for (int i = 0; i < colliders.Length; ++i) {
+			ObjectState candidate = colliders[i].transform.parent.GetComponent<ObjectState>();
+			if (candidate && candidate.isAlive && candidate.alliance != state.alliance) {
+				if ((candidate.transform.position - state.transform.position).magnitude < dist) {
+					dist = (candidate.transform.position - state.transform.position).magnitude;
+					nearest = candidate;
 				}
 			}
 		}
 
-		return min;
+		return nearest;
 	}
 }

@@ -115,11 +115,11 @@ public class MapTable : MonoBehaviour
 		int curIndex = FindListIndex ( current );
 
 		Defined.MapCategory category = FindCategory ( curIndex );
-		Item nextItem = null;
+		Item prevItem = null;
 		ServerData serverData = ServerData.instance;
 
-		bool isLastMap = ( curIndex - 1 < 0 );
-		if ( isLastMap )
+		bool isFirstMap = ( curIndex - 1 < 0 );
+		if ( isFirstMap )
 		{
 			for ( int i = items.Count - 1; i >= 0; i-- )
 			{
@@ -129,12 +129,12 @@ public class MapTable : MonoBehaviour
 					{
 						if ( category == Defined.MapCategory.MC_CAM && serverData.isPlayableMap( items[i].index ) )
 						{
-							nextItem = items[i];
+							prevItem = items[i];
 							break;
 						}
 						else if ( category == Defined.MapCategory.MC_CAM_RECON )
 						{
-							nextItem = items[i];
+							prevItem = items[i];
 							break;
 						}
 					}
@@ -148,11 +148,11 @@ public class MapTable : MonoBehaviour
 			{
 				if ( category == Defined.MapCategory.MC_CAM && serverData.isPlayableMap( items[curIndex - 1].index ) )
 				{
-					nextItem = items[curIndex - 1];
+					prevItem = items[curIndex - 1];
 				}
 				else if ( category == Defined.MapCategory.MC_CAM_RECON )
 				{
-					nextItem = items[curIndex - 1];
+					prevItem = items[curIndex - 1];
 				}
 			}
 			else
@@ -165,12 +165,12 @@ public class MapTable : MonoBehaviour
 						{
 							if ( category == Defined.MapCategory.MC_CAM && serverData.isPlayableMap( items[i].index ) )
 							{
-								nextItem = items[i];
+								prevItem = items[i];
 								break;
 							}
 							else if ( category == Defined.MapCategory.MC_CAM_RECON )
 							{
-								nextItem = items[i];
+								prevItem = items[i];
 								break;
 							}
 						}
@@ -179,10 +179,10 @@ public class MapTable : MonoBehaviour
 			}
 		}
 
-		if ( nextItem == null )
-			nextItem = items[curIndex];
+		if ( prevItem == null )
+			prevItem = items[curIndex];
 		
-		return nextItem;
+		return prevItem;
 	}
 
 	private int FindListIndex ( int index )

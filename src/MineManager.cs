@@ -23,11 +23,11 @@ public class MineManager : MonoBehaviour
 		}
 	}
 	
-	private void OnActive(GameObject picker)
+	private void OnActive(GameObject unit)
 	{
 		isActive = true;
 		
-		picker.SendMessage("TouchMine", info);
+		unit.SendMessage("TouchMine", info);
 		
 		if (info.particle)
 		{
