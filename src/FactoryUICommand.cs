@@ -2168,7 +2168,7 @@ public class FactoryUICommand : MonoBehaviour
          }
          if (playerInfo.info.crewID != Guid.Empty)
          {
-            FactoryUICommand.CardInfo cardInfo = this.cardInfos.Find((FactoryUICommand.CardInfo info) => info.info.guid == playerInfo.info.crewID);
+            FactoryUICommand.CardInfo cardInfo = this.cardInfos.Find((FactoryUICommand.CardInfo card) => card.info.guid == playerInfo.info.crewID);
             spriteName = Shared.GetMiniCardCharacter(cardInfo.data.type, cardInfo.info.rank, cardInfo.data.sex);
          }
          this.UpdateCrewSlot(spriteName);
@@ -2192,20 +2192,20 @@ public class FactoryUICommand : MonoBehaviour
          case FactoryMenuType.F_MENU_TANK:
             if (this.selectedTankIndex != -1 && this.selectedTankIndex < this.playerInfos.Count)
             {
-               FactoryUICommand.PlayerInfo playerInfo2 = this.playerInfos[this.selectedTankIndex];
-               Defined.TankInfo tankInfo2 = this.serverData.GetTankInfo(playerInfo2.tankIndex);
+               FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.selectedTankIndex];
+               Defined.TankInfo tankInfo = this.serverData.GetTankInfo(playerInfo.tankIndex);
                bool isEnabled = false;
-               if (tankInfo2 != null)
+               if (tankInfo != null)
                {
-                  TankTable.Item item = TankTable.instance.GetItem(playerInfo2.tankIndex);
+                  TankTable.Item item = TankTable.instance.GetItem(playerInfo.tankIndex);
                   if (item != null)
                   {
                   }
                }
                else
                {
-                  TankTable.Item item2 = TankTable.instance.GetItem(playerInfo2.tankIndex);
-                  isEnabled = (item2 != null && this.serverData.gold >= item2.price);
+                  TankTable.Item item = TankTable.instance.GetItem(playerInfo.tankIndex);
+                  isEnabled = (item != null && this.serverData.gold >= item.price);
                }
             }
             break;
@@ -2279,12 +2279,12 @@ public class FactoryUICommand : MonoBehaviour
 
    public void Update_Option()
    {
-      string text = null;
+      string countdown = null;
 
       if (timerAddDevice != null && timerAddDevice.IsRunning)
       {
          TimeSpan timeSpan = TimeSpan.FromSeconds(180 - timerAddDevice.Elapsed.Seconds);
-         text = string.Format("{0:00}:{1:00}", timeSpan.Minutes, timeSpan.Seconds);
+         countdown = string.Format("{0:00}:{1:00}", timeSpan.Minutes, timeSpan.Seconds);
       }
    }
 
@@ -2371,15 +2371,15 @@ public class FactoryUICommand : MonoBehaviour
 
    public void UpdateLobbyTutorial()
    {
-      bool flag = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialLobby) != "false";
-      if (flag)
+      bool showTutorial = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialLobby) != "false";
+      if (showTutorial)
       {
-         UILabel component = this.tutorial.lobby.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
-         component.text = StringTable.instance.GetString("tutLobby");
-         UILabel component2 = this.tutorial.lobby.transform.Find("Speech_bubble/CheckboxLobby/Label").gameObject.GetComponent<UILabel>();
-         component2.text = StringTable.instance.GetString("noticeReviewOption");
+         UILabel speechLabel = this.tutorial.lobby.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
+         speechLabel.text = StringTable.instance.GetString("tutLobby");
+         UILabel checkboxLabel = this.tutorial.lobby.transform.Find("Speech_bubble/CheckboxLobby/Label").gameObject.GetComponent<UILabel>();
+         checkboxLabel.text = StringTable.instance.GetString("noticeReviewOption");
       }
-      NGUITools.SetActive(this.tutorial.lobby, flag);
+      NGUITools.SetActive(this.tutorial.lobby, showTutorial);
    }
 
    private void UpdateRoomUIWidget()
@@ -2411,15 +2411,15 @@ public class FactoryUICommand : MonoBehaviour
       if (this.isShowSelectActiveSkill && !NGUITools.GetActive(this.ui.room.shop.widget.gameObject))
       {
          NGUITools.SetActive(this.ui.room.shop.widget.gameObject, true);
-         bool flag = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialSkill) != "false";
-         if (flag)
+         bool showTutorial = this.server.IsConnect() && PlayerPrefs.GetString(Shared.confKeyTutorialSkill) != "false";
+         if (showTutorial)
          {
-            UILabel component = this.tutorial.activeSkill.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
-            component.text = StringTable.instance.GetString("tutActiveSkill");
-            UILabel component2 = this.tutorial.activeSkill.transform.Find("Speech_bubble/CheckboxActiveSkill/Label").gameObject.GetComponent<UILabel>();
-            component2.text = StringTable.instance.GetString("noticeReviewOption");
+            UILabel speechLabel = this.tutorial.activeSkill.transform.Find("Speech_bubble/Label").gameObject.GetComponent<UILabel>();
+            speechLabel.text = StringTable.instance.GetString("tutActiveSkill");
+            UILabel checkboxLabel = this.tutorial.activeSkill.transform.Find("Speech_bubble/CheckboxActiveSkill/Label").gameObject.GetComponent<UILabel>();
+            checkboxLabel.text = StringTable.instance.GetString("noticeReviewOption");
          }
-         NGUITools.SetActive(this.tutorial.activeSkill, flag);
+         NGUITools.SetActive(this.tutorial.activeSkill, showTutorial);
       }
       else if (!this.isShowSelectActiveSkill && NGUITools.GetActive(this.ui.room.shop.widget.gameObject))
       {
@@ -2497,13 +2497,13 @@ public class FactoryUICommand : MonoBehaviour
                {
                   NGUITools.SetActive(this.ui.room.readyButton.gameObject, true);
                }
-               int num = 0;
-               int num2 = (this.currentPlayType == Server.PlayType.PT_Campain || this.currentPlayType == Server.PlayType.PT_RAID) ? 4 : 8;
-               int num3 = 0;
+               int memberIndex = 0;
+               int slotCount = (this.currentPlayType == Server.PlayType.PT_Campain || this.currentPlayType == Server.PlayType.PT_RAID) ? 4 : 8;
+               int aiNameIndex = 0;
                for (int i = 0; i < this.ui.room.playerSlots.Length; i++)
                {
                   UIInterfaceFactoryRoom.SlotInfo slotInfo = this.ui.room.playerSlots[i];
-                  if (i < num2)
+                  if (i < slotCount)
                   {
                      NGUITools.SetActive(slotInfo.member.optionButton, true);
                      NGUITools.SetActive(slotInfo.member.gameObject, true);
@@ -2519,10 +2519,10 @@ public class FactoryUICommand : MonoBehaviour
                            slotInfo.member.ping[j].enabled = true;
                         }
                      }
-                     else if (this.server.roomMembers.Count > num)
+                     else if (this.server.roomMembers.Count > memberIndex)
                      {
                         slotInfo.state = Defined.SlotState.SS_PLAYER;
-                        Server.RoomMember roomMember = this.server.roomMembers.Values[num];
+                        Server.RoomMember roomMember = this.server.roomMembers.Values[memberIndex];
                         slotInfo.member.hostID = roomMember.hostID;
                         slotInfo.member.userName.text = roomMember.name;
                         slotInfo.member.player.enabled = (roomMember.hostID == this.server.playerHostID);
@@ -2553,10 +2553,10 @@ public class FactoryUICommand : MonoBehaviour
                         {
                            slotInfo.member.state.text = StringTable.instance.GetString((roomMember.state != Server.PlayState.PS_READY) ? "wait" : "ready");
                         }
-                        int num4 = Mathf.Clamp((int)(roomMember.pingDelay / (1f / slotInfo.member.ping.Length)), 0, slotInfo.member.ping.Length);
+                        int unlitBars = Mathf.Clamp((int)(roomMember.pingDelay / (1f / slotInfo.member.ping.Length)), 0, slotInfo.member.ping.Length);
                         for (int k = 0; k < slotInfo.member.ping.Length; k++)
                         {
-                           if (slotInfo.member.ping.Length - num4 > k)
+                           if (slotInfo.member.ping.Length - unlitBars > k)
                            {
                               slotInfo.member.ping[k].enabled = true;
                            }
@@ -2565,15 +2565,15 @@ public class FactoryUICommand : MonoBehaviour
                               slotInfo.member.ping[k].enabled = false;
                            }
                         }
-                        num++;
+                        memberIndex++;
                      }
                      else
                      {
                         if (this.currentPlayType == Server.PlayType.PT_Team4)
                         {
-                           num3++;
+                           aiNameIndex++;
                            slotInfo.state = Defined.SlotState.SS_OPEN;
-                           slotInfo.member.userName.text = Shared.GetAIName(num3);
+                           slotInfo.member.userName.text = Shared.GetAIName(aiNameIndex);
                            slotInfo.member.player.enabled = false;
                            slotInfo.member.leader.enabled = false;
                            slotInfo.member.state.text = string.Empty;
@@ -2614,7 +2614,7 @@ public class FactoryUICommand : MonoBehaviour
                   if (!this.server.IsRoomReady())
                   {
                      FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.selectedTankIndex];
-                     TankTable.Item item2 = TankTable.instance.GetItem(playerInfo.tankIndex);
+                     TankTable.Item tankItem = TankTable.instance.GetItem(playerInfo.tankIndex);
                      this.ui.room.readyButton.button.isEnabled = true;
                      this.ui.room.readyButton.label.text = StringTable.instance.GetString("start");
                   }
@@ -2626,9 +2626,9 @@ public class FactoryUICommand : MonoBehaviour
                }
                else if (!this.server.IsRoomReady())
                {
-                  FactoryUICommand.PlayerInfo playerInfo2 = this.playerInfos[this.selectedTankIndex];
-                  TankTable.Item item3 = TankTable.instance.GetItem(playerInfo2.tankIndex);
-                  this.ui.room.readyButton.button.isEnabled = (this.server.IsRoomWait() && this.serverData.oil >= item3.oil);
+                  FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.selectedTankIndex];
+                  TankTable.Item tankItem = TankTable.instance.GetItem(playerInfo.tankIndex);
+                  this.ui.room.readyButton.button.isEnabled = (this.server.IsRoomWait() && this.serverData.oil >= tankItem.oil);
                   this.ui.room.readyButton.label.text = StringTable.instance.GetString("ready");
                }
                else
@@ -2643,16 +2643,16 @@ public class FactoryUICommand : MonoBehaviour
                UIButton[] btns = this.ui.room.map.btns;
                for (int m = 0; m < btns.Length; m++)
                {
-                  UIButton uIButton = btns[m];
-                  NGUITools.SetActive(uIButton.gameObject, this.server.IsLeader());
+                  UIButton button = btns[m];
+                  NGUITools.SetActive(button.gameObject, this.server.IsLeader());
                }
                if (this.server.IsLeaderReady())
                {
                   this.time += Time.deltaTime;
-                  int num5 = Mathf.CeilToInt(3f - this.time);
-                  if (num5 > 0)
+                  int countdown = Mathf.CeilToInt(3f - this.time);
+                  if (countdown > 0)
                   {
-                     this.ui.room.rState.text = string.Format(StringTable.instance.GetString("startcount"), num5);
+                     this.ui.room.rState.text = string.Format(StringTable.instance.GetString("startcount"), countdown);
                   }
                   else
                   {
@@ -2731,11 +2731,11 @@ public class FactoryUICommand : MonoBehaviour
 
    public void SelectActiveSkill()
    {
-      int num = int.Parse(UIButton.current.transform.parent.name);
-      ActiveSkillTable.Item item = ActiveSkillTable.instance.items[num];
+      int skillIndex = int.Parse(UIButton.current.transform.parent.name);
+      ActiveSkillTable.Item item = ActiveSkillTable.instance.items[skillIndex];
       if (this.serverData.gold >= item.price)
       {
-         this.selectedActiveSkillIndex = num;
+         this.selectedActiveSkillIndex = skillIndex;
          this.serverData.selectSkill = item.index;
          this.RoomSkillCommand();
          this.UpdateSkillButtons();
@@ -2796,29 +2796,29 @@ public class FactoryUICommand : MonoBehaviour
          this.ui.room.map.name.text = StringTable.instance.GetString(item.type);
          if (item.category == Defined.MapCategory.MC_CAM)
          {
-            CampainInfoTable.Item item2 = CampainInfoTable.instance.GetItem(index);
+            CampainInfoTable.Item campaignInfo = CampainInfoTable.instance.GetItem(index);
             this.ui.room.aiRankPopupList.items.Clear();
-            if (item2.rankB)
+            if (campaignInfo.rankB)
             {
                this.ui.room.aiRankPopupList.items.Add("B");
             }
-            if (item2.rankC)
+            if (campaignInfo.rankC)
             {
                this.ui.room.aiRankPopupList.items.Add("C");
             }
-            if (item2.rankD)
+            if (campaignInfo.rankD)
             {
                this.ui.room.aiRankPopupList.items.Add("D");
             }
-            if (item2.rankE)
+            if (campaignInfo.rankE)
             {
                this.ui.room.aiRankPopupList.items.Add("E");
             }
-            if (item2.rankF)
+            if (campaignInfo.rankF)
             {
                this.ui.room.aiRankPopupList.items.Add("F");
             }
-            if (item2.rankG)
+            if (campaignInfo.rankG)
             {
                this.ui.room.aiRankPopupList.items.Add("G");
             }
@@ -2848,12 +2848,12 @@ public class FactoryUICommand : MonoBehaviour
 
    public void SelectPlayerSlot()
    {
-      int num = int.Parse(UIButton.current.transform.parent.name.Remove(0, 4)) - 1;
-      if (this.ui.room.playerSlots[num].member.hostID != this.server.playerHostID)
+      int slotIndex = int.Parse(UIButton.current.transform.parent.name.Remove(0, 4)) - 1;
+      if (this.ui.room.playerSlots[slotIndex].member.hostID != this.server.playerHostID)
       {
-         this.selectedUserSlotIndex = num;
+         this.selectedUserSlotIndex = slotIndex;
          this.isShowUserSlotOption = true;
-         Debug.Log(string.Format("index:{0},memberHostID:{1} serverHostId:{2}", num, this.ui.room.playerSlots[num].member.hostID, this.server.playerHostID));
+         Debug.Log(string.Format("index:{0},memberHostID:{1} serverHostId:{2}", slotIndex, this.ui.room.playerSlots[slotIndex].member.hostID, this.server.playerHostID));
       }
    }
 
@@ -2975,8 +2975,8 @@ public class FactoryUICommand : MonoBehaviour
             for (int i = 0; i < this.ui.room.transform.childCount; i++)
             {
                UnityEngine.Transform child = this.ui.room.transform.GetChild(i);
-               GameObject gameObject = child.gameObject;
-               NGUITools.SetActive(gameObject, gameObject.name == "Frame" || gameObject.name == "CreateRoomMenu" || gameObject.name == "Back");
+               GameObject childObject = child.gameObject;
+               NGUITools.SetActive(childObject, childObject.name == "Frame" || childObject.name == "CreateRoomMenu" || childObject.name == "Back");
             }
          }
          else if (!AlertYesNo.IsActive())
@@ -3008,8 +3008,8 @@ public class FactoryUICommand : MonoBehaviour
       for (int i = 0; i < this.ui.room.transform.childCount; i++)
       {
          UnityEngine.Transform child = this.ui.room.transform.GetChild(i);
-         GameObject gameObject = child.gameObject;
-         NGUITools.SetActive(gameObject, true);
+         GameObject childObject = child.gameObject;
+         NGUITools.SetActive(childObject, true);
       }
    }
 
@@ -3142,79 +3142,77 @@ public class FactoryUICommand : MonoBehaviour
       {
          return;
       }
-      bool flag = false;
+      bool rankAllowed = false;
       if (this.server.currentPlayType == Server.PlayType.PT_Campain)
       {
          CampainInfoTable.Item item = CampainInfoTable.instance.GetItem(this.server.mapIndex);
          if (item != null)
          {
-            string value = UIPopupList.current.value;
-            string text = value;
-            if (text != null)
+            string rank = UIPopupList.current.value;
+            if (rank != null)
             {
-               if (!(text == "B"))
+               if (!(rank == "B"))
                {
-                  if (!(text == "C"))
+                  if (!(rank == "C"))
                   {
-                     if (!(text == "D"))
+                     if (!(rank == "D"))
                      {
-                        if (!(text == "E"))
+                        if (!(rank == "E"))
                         {
-                           if (!(text == "F"))
+                           if (!(rank == "F"))
                            {
-                              if (text == "G")
+                              if (rank == "G")
                               {
-                                 flag = item.rankG;
+                                 rankAllowed = item.rankG;
                               }
                            }
                            else
                            {
-                              flag = item.rankF;
+                              rankAllowed = item.rankF;
                            }
                         }
                         else
                         {
-                           flag = item.rankE;
+                           rankAllowed = item.rankE;
                         }
                      }
                      else
                      {
-                        flag = item.rankD;
+                        rankAllowed = item.rankD;
                      }
                   }
                   else
                   {
-                     flag = item.rankC;
+                     rankAllowed = item.rankC;
                   }
                }
                else
                {
-                  flag = item.rankB;
+                  rankAllowed = item.rankB;
                }
             }
          }
       }
       else
       {
-         flag = true;
+         rankAllowed = true;
       }
-      if (flag)
+      if (rankAllowed)
       {
-         string value2 = UIPopupList.current.value;
-         string text2 = value2;
-         if (text2 != null)
+         string rank = UIPopupList.current.value;
+         if (rank != null)
          {
-            if (!(text2 == "B"))
+            if (!(rank == "B"))
             {
-               if (!(text2 == "C"))
+               if (!(rank == "C"))
                {
-                  if (!(text2 == "D"))
+                  if (!(rank == "D"))
                   {
-                     if (!(text2 == "E"))
+                     if (!(rank == "E"))
                      {
-                        if (!(text2 == "F"))
+                        if (!(rank == "F"))
                         {
-                           if (text2 == "G")
+                           if (rank == "G")
                            {
                               this.server.aiRank = 0;
                            }
@@ -3324,36 +3322,36 @@ public class FactoryUICommand : MonoBehaviour
       this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].AddRange(ShopResourceTable.instance.GetItems(Defined.ShopResourcePage.IRON));
       this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].AddRange(ShopResourceTable.instance.GetItems(Defined.ShopResourcePage.ALUMINIUM));
       this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].AddRange(ShopResourceTable.instance.GetItems(Defined.ShopResourcePage.TITANIUM));
-      int num = 0;
-      if (num < this.shopResources[FactoryUICommand.ShopToggleCategory.PACKAGE].Count)
+      int maxCount = 0;
+      if (maxCount < this.shopResources[FactoryUICommand.ShopToggleCategory.PACKAGE].Count)
       {
-         num = this.shopResources[FactoryUICommand.ShopToggleCategory.PACKAGE].Count;
+         maxCount = this.shopResources[FactoryUICommand.ShopToggleCategory.PACKAGE].Count;
       }
-      if (num < this.shopResources[FactoryUICommand.ShopToggleCategory.GEM].Count)
+      if (maxCount < this.shopResources[FactoryUICommand.ShopToggleCategory.GEM].Count)
       {
-         num = this.shopResources[FactoryUICommand.ShopToggleCategory.GEM].Count;
+         maxCount = this.shopResources[FactoryUICommand.ShopToggleCategory.GEM].Count;
       }
-      if (num < this.shopResources[FactoryUICommand.ShopToggleCategory.GOLD].Count)
+      if (maxCount < this.shopResources[FactoryUICommand.ShopToggleCategory.GOLD].Count)
       {
-         num = this.shopResources[FactoryUICommand.ShopToggleCategory.GOLD].Count;
+         maxCount = this.shopResources[FactoryUICommand.ShopToggleCategory.GOLD].Count;
       }
-      if (num < this.shopResources[FactoryUICommand.ShopToggleCategory.OIL].Count)
+      if (maxCount < this.shopResources[FactoryUICommand.ShopToggleCategory.OIL].Count)
       {
-         num = this.shopResources[FactoryUICommand.ShopToggleCategory.OIL].Count;
+         maxCount = this.shopResources[FactoryUICommand.ShopToggleCategory.OIL].Count;
       }
-      if (num < this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].Count)
+      if (maxCount < this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].Count)
       {
-         num = this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].Count;
+         maxCount = this.shopResources[FactoryUICommand.ShopToggleCategory.METAL].Count;
       }
-      int num2 = num / 6 * 3 + Mathf.Min(num % 6, 3);
-      for (int i = 0; i < num2; i++)
+      int buttonCount = maxCount / 6 * 3 + Mathf.Min(maxCount % 6, 3);
+      for (int i = 0; i < buttonCount; i++)
       {
-         UIInterfaceShopItemButton uIInterfaceShopItemButton = UnityEngine.Object.Instantiate(this.ui.shop.list.sample) as UIInterfaceShopItemButton;
-         uIInterfaceShopItemButton.transform.parent = this.ui.shop.list.grid.transform;
-         uIInterfaceShopItemButton.transform.localPosition = Vector3.zero;
-         uIInterfaceShopItemButton.transform.localRotation = Quaternion.identity;
-         uIInterfaceShopItemButton.transform.localScale = Vector3.one;
-         this.shopItems.Add(uIInterfaceShopItemButton);
+         UIInterfaceShopItemButton button = UnityEngine.Object.Instantiate(this.ui.shop.list.sample) as UIInterfaceShopItemButton;
+         button.transform.parent = this.ui.shop.list.grid.transform;
+         button.transform.localPosition = Vector3.zero;
+         button.transform.localRotation = Quaternion.identity;
+         button.transform.localScale = Vector3.one;
+         this.shopItems.Add(button);
       }
       this.ui.shop.list.Reposition();
    }
@@ -3887,42 +3885,42 @@ public class FactoryUICommand : MonoBehaviour
 
    private void CreatePlayerTank()
    {
-      int num = 0;
+      int listIndex = 0;
       foreach (TankTable.Item current in TankTable.instance.items)
       {
          if (current.buyType != Defined.TankBuyType.MONSTER)
          {
             FactoryUICommand.PlayerInfo playerInfo = new FactoryUICommand.PlayerInfo();
             playerInfo.tankIndex = current.index;
-            GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Model/" + current.type, typeof(GameObject))) as GameObject;
-            gameObject.name = current.index.ToString();
-            gameObject.transform.parent = this.blindSpotTrans;
-            gameObject.transform.localPosition = Vector3.zero;
-            playerInfo.model = gameObject.transform;
-            UIInterfaceFactoryTankListItem uIInterfaceFactoryTankListItem = UnityEngine.Object.Instantiate(this.ui.tankState.list.sample) as UIInterfaceFactoryTankListItem;
-            NGUITools.SetActive(uIInterfaceFactoryTankListItem.gameObject, true);
-            uIInterfaceFactoryTankListItem.gameObject.name = num.ToString("D2");
-            uIInterfaceFactoryTankListItem.item.name = current.type;
-            uIInterfaceFactoryTankListItem.transform.parent = this.ui.tankState.list.grid.transform;
-            uIInterfaceFactoryTankListItem.transform.localPosition = Vector3.zero;
-            uIInterfaceFactoryTankListItem.transform.localRotation = Quaternion.identity;
-            uIInterfaceFactoryTankListItem.transform.localScale = Vector3.one;
-            uIInterfaceFactoryTankListItem.tankName.text = StringTable.instance.GetString(current.type);
-            uIInterfaceFactoryTankListItem.oilCount.text = current.oil.ToString();
-            uIInterfaceFactoryTankListItem.flag.spriteName = NationTable.instance.GetItem(current.nation).image;
-            uIInterfaceFactoryTankListItem.rank.spriteName = ("tanklist_rank_" + current.rank).ToLower();
-            playerInfo.uiListItem = uIInterfaceFactoryTankListItem;
+            GameObject model = UnityEngine.Object.Instantiate(Resources.Load("Model/" + current.type, typeof(GameObject))) as GameObject;
+            model.name = current.index.ToString();
+            model.transform.parent = this.blindSpotTrans;
+            model.transform.localPosition = Vector3.zero;
+            playerInfo.model = model.transform;
+            UIInterfaceFactoryTankListItem listItem = UnityEngine.Object.Instantiate(this.ui.tankState.list.sample) as UIInterfaceFactoryTankListItem;
+            NGUITools.SetActive(listItem.gameObject, true);
+            listItem.gameObject.name = listIndex.ToString("D2");
+            listItem.item.name = current.type;
+            listItem.transform.parent = this.ui.tankState.list.grid.transform;
+            listItem.transform.localPosition = Vector3.zero;
+            listItem.transform.localRotation = Quaternion.identity;
+            listItem.transform.localScale = Vector3.one;
+            listItem.tankName.text = StringTable.instance.GetString(current.type);
+            listItem.oilCount.text = current.oil.ToString();
+            listItem.flag.spriteName = NationTable.instance.GetItem(current.nation).image;
+            listItem.rank.spriteName = ("tanklist_rank_" + current.rank).ToLower();
+            playerInfo.uiListItem = listItem;
             playerInfo.data = current;
-            foreach (Defined.TankInfo current2 in this.serverData.tanks)
+            foreach (Defined.TankInfo tankInfo in this.serverData.tanks)
             {
-               if (current2.type == current.index)
+               if (tankInfo.type == current.index)
                {
-                  playerInfo.info = current2;
+                  playerInfo.info = tankInfo;
                   break;
                }
             }
             this.playerInfos.Add(playerInfo);
-            num++;
+            listIndex++;
          }
       }
       this.ui.tankState.list.Reposition();
@@ -3938,12 +3936,12 @@ public class FactoryUICommand : MonoBehaviour
          Defined.Status status = TankStatusTable.instance.GetItem(playerInfo.tankIndex).status.Copy();
          if (tankInfo != null)
          {
-            foreach (Defined.TankReinforce current in tankInfo.reinforces)
+            foreach (Defined.TankReinforce reinforce in tankInfo.reinforces)
             {
-               Defined.Status other = ReinforceTable.instance.GetStatus(playerInfo.tankIndex, ReinforcePartTable.instance.GetItem(current.index).type);
-               for (int i = 0; i < current.level - 1; i++)
+               Defined.Status reinforceStatus = ReinforceTable.instance.GetStatus(playerInfo.tankIndex, ReinforcePartTable.instance.GetItem(reinforce.index).type);
+               for (int i = 0; i < reinforce.level - 1; i++)
                {
-                  status += other;
+                  status += reinforceStatus;
                }
             }
             if (tankInfo.crewID != Guid.Empty)
@@ -3951,36 +3949,36 @@ public class FactoryUICommand : MonoBehaviour
                Defined.CardInfo cardInfo = this.serverData.cards.Find((Defined.CardInfo cCard) => cCard.guid == tankInfo.crewID);
                if (cardInfo != null)
                {
-                  foreach (Defined.CardEnchant current2 in cardInfo.enchants)
+                  foreach (Defined.CardEnchant enchant in cardInfo.enchants)
                   {
-                     switch (current2.type)
+                     switch (enchant.type)
                      {
                         case 70001:
-                           status.damage += (int)current2.value;
+                           status.damage += (int)enchant.value;
                            break;
                         case 70002:
-                           status.armour += (int)current2.value;
+                           status.armour += (int)enchant.value;
                            break;
                         case 70003:
-                           status.maxHP += (int)current2.value;
+                           status.maxHP += (int)enchant.value;
                            break;
                         case 70004:
-                           status.moveSpeed += current2.value;
+                           status.moveSpeed += enchant.value;
                            break;
                         case 70005:
-                           status.rotateSpeed += current2.value;
+                           status.rotateSpeed += enchant.value;
                            break;
                         case 70006:
-                           status.turretSpeed += current2.value;
+                           status.turretSpeed += enchant.value;
                            break;
                         case 70007:
-                           status.turretRange += current2.value;
+                           status.turretRange += enchant.value;
                            break;
                         case 70008:
-                           status.elevationAngle += current2.value;
+                           status.elevationAngle += enchant.value;
                            break;
                         case 70009:
-                           status.fireTime -= current2.value;
+                           status.fireTime -= enchant.value;
                            status.fireTime = Mathf.Max(status.fireTime, GameOptionData.instance.MinFireTime);
                            break;
                      }
@@ -4067,11 +4065,11 @@ public class FactoryUICommand : MonoBehaviour
 
    public void SelectTankItem()
    {
-      int num = int.Parse(UIButton.current.transform.parent.name);
-      if (this.selectedTankIndex != num)
+      int listIndex = int.Parse(UIButton.current.transform.parent.name);
+      if (this.selectedTankIndex != listIndex)
       {
          this.prevSelectedTankIndex = this.selectedTankIndex;
-         this.selectedTankIndex = num;
+         this.selectedTankIndex = listIndex;
          this.UpdatePlayerTankList();
          this.UpdatePlayerTankInfo();
       }
@@ -4083,15 +4081,15 @@ public class FactoryUICommand : MonoBehaviour
       {
          if (this.prevSelectedTankIndex != -1)
          {
-            FactoryUICommand.PlayerInfo playerInfo = this.playerInfos[this.prevSelectedTankIndex];
-            playerInfo.model.parent = this.blindSpotTrans;
-            playerInfo.model.localPosition = Vector3.zero;
-            playerInfo.uiListItem.Unselected();
+            FactoryUICommand.PlayerInfo prevInfo = this.playerInfos[this.prevSelectedTankIndex];
+            prevInfo.model.parent = this.blindSpotTrans;
+            prevInfo.model.localPosition = Vector3.zero;
+            prevInfo.uiListItem.Unselected();
          }
-         FactoryUICommand.PlayerInfo playerInfo2 = this.playerInfos[this.selectedTankIndex];
-         playerInfo2.model.parent = this.spotTrans;
-         playerInfo2.model.localPosition = new Vector3(0f, 0.05f, 0f);
-         playerInfo2.model.localRotation = Quaternion.identity;
+         FactoryUICommand.PlayerInfo selectedInfo = this.playerInfos[this.selectedTankIndex];
+         selectedInfo.model.parent = this.spotTrans;
+         selectedInfo.model.localPosition = new Vector3(0f, 0.05f, 0f);
+         selectedInfo.model.localRotation = Quaternion.identity;
          foreach (FactoryUICommand.PlayerInfo current in this.playerInfos)
          {
             if (current.info == null && current.data.rank <= this.serverData.tankRank)
@@ -4099,7 +4097,7 @@ public class FactoryUICommand : MonoBehaviour
                NGUITools.SetActive(current.uiListItem.locked.gameObject, false);
             }
          }
-         playerInfo2.uiListItem.Selected();
+         selectedInfo.uiListItem.Selected();
       }
    }
 
