@@ -463,9 +463,9 @@ public partial class Server
 	// The leader's own AI moves only through SetPathPos, so it is applied here as well.
 	public void P2PUpdateAIPathPos(int aiSlot, Vector3 to, Vector3 from) {
 		sendP2P.UpdateAIPathPos(groupHostID, RmiContext.ReliableSend, aiSlot, to, from);
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null)
-			obj.SendMessage("SetPathPos", to);
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null)
+			state.SendMessage("SetPathPos", to);
 	}
 
 	public void P2PUpdateAITarget(int aiSlot, int identifier) {
@@ -740,48 +740,48 @@ public partial class Server
 	}
 
 	private bool ReceiveActiveMove(HostID remote, RmiContext rmiContext, Vector3 pos, Vector3 rot, int ctrlbit) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null) {
-			obj.transform.position = pos;
-			obj.transform.rotation = Quaternion.Euler(rot);
-			obj.moveVertical = (sbyte)((ctrlbit & CTRL_FORWARD) != 0 ? 1 : (ctrlbit & CTRL_BACKWARD) != 0 ? -1 : 0);
-			obj.moveHorizontal = (sbyte)((ctrlbit & CTRL_RIGHT) != 0 ? 1 : (ctrlbit & CTRL_LEFT) != 0 ? -1 : 0);
+		ObjectState state = GetMemberObject(remote);
+		if (state != null) {
+			state.transform.position = pos;
+			state.transform.rotation = Quaternion.Euler(rot);
+			state.moveVertical = (sbyte)((ctrlbit & CTRL_FORWARD) != 0 ? 1 : (ctrlbit & CTRL_BACKWARD) != 0 ? -1 : 0);
+			state.moveHorizontal = (sbyte)((ctrlbit & CTRL_RIGHT) != 0 ? 1 : (ctrlbit & CTRL_LEFT) != 0 ? -1 : 0);
 		}
 		return true;
 	}
 
 	private bool ReceiveActiveTarget(HostID remote, RmiContext rmiContext, int identifier) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null)
-			obj.target = (identifier > 0) ? Identifiers.instance.GetObject(identifier) : null;
+		ObjectState state = GetMemberObject(remote);
+		if (state != null)
+			state.target = (identifier > 0) ? Identifiers.instance.GetObject(identifier) : null;
 		return true;
 	}
 
 	private bool ReceiveActiveAttack(HostID remote, RmiContext rmiContext, bool isfire) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null)
-			obj.isFire = isfire;
+		ObjectState state = GetMemberObject(remote);
+		if (state != null)
+			state.isFire = isfire;
 		return true;
 	}
 
 	private bool ReceiveActiveHit(HostID remote, RmiContext rmiContext, int nowhp) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null && obj.hp > nowhp)
-			obj.AddDamage(obj.hp - nowhp);
+		ObjectState state = GetMemberObject(remote);
+		if (state != null && state.hp > nowhp)
+			state.AddDamage(state.hp - nowhp);
 		return true;
 	}
 
 	private bool ReceiveActiveHeal(HostID remote, RmiContext rmiContext, int nowhp) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null && obj.hp < nowhp)
-			obj.Heal(nowhp - obj.hp);
+		ObjectState state = GetMemberObject(remote);
+		if (state != null && state.hp < nowhp)
+			state.Heal(nowhp - state.hp);
 		return true;
 	}
 
 	private bool ReceiveActiveErect(HostID remote, RmiContext rmiContext) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null)
-			obj.StandErect();
+		ObjectState state = GetMemberObject(remote);
+		if (state != null)
+			state.StandErect();
 		return true;
 	}
 
@@ -791,9 +791,9 @@ public partial class Server
 	}
 
 	private bool ReceiveActiveBuff(HostID remote, RmiContext rmiContext, int buffIndex) {
-		ObjectState obj = GetMemberObject(remote);
-		if (obj != null)
-			obj.AddBuff(InstanceBuffTable.instance.GetInstanceBuff(buffIndex));
+		ObjectState state = GetMemberObject(remote);
+		if (state != null)
+			state.AddBuff(InstanceBuffTable.instance.GetInstanceBuff(buffIndex));
 		return true;
 	}
 
@@ -808,47 +808,47 @@ public partial class Server
 	}
 
 	private bool ReceiveUpdateAIPathPos(HostID remote, RmiContext rmiContext, int aiSlot, Vector3 to, Vector3 from) {
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null)
-			obj.SendMessage("SetPathPos", to);
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null)
+			state.SendMessage("SetPathPos", to);
 		return true;
 	}
 
 	private bool ReceiveUpdateAIMove(HostID remote, RmiContext rmiContext, int aiSlot, Vector3 rot, Vector3 pos) {
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null) {
-			obj.SendMessage("SetRotation", rot);
-			obj.SendMessage("SetPosition", pos);
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null) {
+			state.SendMessage("SetRotation", rot);
+			state.SendMessage("SetPosition", pos);
 		}
 		return true;
 	}
 
 	private bool ReceiveUpdateAITarget(HostID remote, RmiContext rmiContext, int aiSlot, int identifier) {
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null)
-			obj.SendMessage("SetTarget", identifier);
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null)
+			state.SendMessage("SetTarget", identifier);
 		return true;
 	}
 
 	private bool ReceiveUpdateAIAttack(HostID remote, RmiContext rmiContext, int aiSlot, bool isfire) {
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null)
-			obj.SendMessage("SetFire", isfire);
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null)
+			state.SendMessage("SetFire", isfire);
 		return true;
 	}
 
 	// Called directly: SendMessage("StandErect") would reach AITransmitState and be sent again.
 	private bool ReceiveUpdateAIErect(HostID remote, RmiContext rmiContext, int aiSlot) {
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null)
-			obj.StandErect();
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null)
+			state.StandErect();
 		return true;
 	}
 
 	private bool ReceiveUpdateAIHit(HostID remote, RmiContext rmiContext, int aiSlot, int nowhp) {
-		ObjectState obj = GetAIObject(aiSlot);
-		if (obj != null)
-			obj.SendMessage("SetHit", nowhp);
+		ObjectState state = GetAIObject(aiSlot);
+		if (state != null)
+			state.SendMessage("SetHit", nowhp);
 		return true;
 	}
 
