@@ -76,10 +76,10 @@ namespace Servers
 			Section s = Get(section);
 			List<T> list = new List<T>();
 			foreach (string[] row in s.rows) {
-				object obj = new T();
+				object item = new T();
 				for (int i = 0; i < s.fields.Length && i < row.Length; i++)
-					Set(obj, s.fields[i], row[i]);
-				list.Add((T)obj);
+					Set(item, s.fields[i], row[i]);
+				list.Add((T)item);
 			}
 			return list;
 		}
@@ -91,24 +91,24 @@ namespace Servers
 			return rows.Count > 0 ? rows[0] : new T();
 		}
 
-		static void Set(object obj, string path, string text)
+		static void Set(object target, string path, string text)
 		{
 			string[] names = path.Split('.');
 			for (int i = 0; i < names.Length; i++) {
-				FieldInfo f = obj.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.Instance);
+				FieldInfo f = target.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.Instance);
 				if (f == null)
-					throw new FormatException("ServerData: " + obj.GetType().Name + " has no field " + names[i]);
+					throw new FormatException("ServerData: " + target.GetType().Name + " has no field " + names[i]);
 				if (i == names.Length - 1) {
 					if (text.Length > 0 || f.FieldType == typeof(string))
-						f.SetValue(obj, Parse(text, f.FieldType));
+						f.SetValue(target, Parse(text, f.FieldType));
 					return;
 				}
-				object inner = f.GetValue(obj);
+				object inner = f.GetValue(target);
 				if (inner == null) {
 					inner = Activator.CreateInstance(f.FieldType);
-					f.SetValue(obj, inner);
+					f.SetValue(target, inner);
 				}
-				obj = inner;
+				target = inner;
 			}
 		}
 

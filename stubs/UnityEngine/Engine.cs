@@ -159,7 +159,7 @@ namespace UnityEngine
 			return methodCache[key] = l.ToArray();
 		}
 
-		static MethodInfo Method0(Type type, string name)
+		static MethodInfo ParameterlessMethod(Type type, string name)
 		{
 			foreach (MethodInfo m in Methods(type, name)) if (m.GetParameters().Length == 0) return m;
 			return null;
@@ -177,7 +177,7 @@ namespace UnityEngine
 
 		internal static object Call(MonoBehaviour mb, string name)
 		{
-			MethodInfo m = Method0(mb.GetType(), name);
+			MethodInfo m = ParameterlessMethod(mb.GetType(), name);
 			return m == null ? null : Invoke(m, mb, null);
 		}
 
@@ -219,7 +219,7 @@ namespace UnityEngine
 		// mode 0: the object, 1: it and its parents, 2: it and its children
 		internal static void Message(GameObject go, string name, object arg, bool hasArg, SendMessageOptions opt, int mode)
 		{
-			bool got = false;
+			bool got;
 			if (mode == 2) got = Broadcast(go, name, arg, hasArg);
 			else got = SendTo(go, name, arg, hasArg);
 			if (!got && opt == SendMessageOptions.RequireReceiver)
@@ -312,7 +312,7 @@ namespace UnityEngine
 				if (Time.time < e.time) continue;
 				if (e.rate < 0f) e.dead = true;
 				else e.time = e.rate > 0f ? e.time + e.rate : Time.time + 1e-6f;
-				MethodInfo m = Method0(e.mb.GetType(), e.name);
+				MethodInfo m = ParameterlessMethod(e.mb.GetType(), e.name);
 				if (m == null) Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
 				else Invoke(m, e.mb, null);
 			}
