@@ -50,7 +50,7 @@ public partial class GameStage
 		}
 	}
 
-	// A computer tank as the spawn step builds a player's, with the AI's parts in the order their Awakes need (AIManager before
+	// A computer tank as CreateTank builds a player's, with the AI's parts in the order their Awakes need (AIManager before
 	// AIHelthManager), its status at the room's AI rank (SetRank) and its HUD; registered under its identifier.
 	private ObjectState CreateAI(int slot, int identifier, int type, bool isWave) {
 		Server server = Server.instance;

@@ -102,7 +102,7 @@ namespace Tests
 			Buy(51);
 			Do("call AlertYesNo.OnYes");
 			Answer();
-			Assert.Equal((gems - 35, gold + 1000, oil + 5, iron + 100), (Data.cash, Data.gold, (int)Data.oil, Data.metal.iron));
+			Assert.Equal((gems - 35, gold + 1000, oil + 5, iron + 100), (Data.cash, Data.gold, Data.oil, Data.metal.iron));
 			Assert.Equal((gems - 35).ToString(), Show("FactoryUICommand.ui.main.jem.label.text"));
 
 			// 20 gems left: the 50-gem gold is refused here, without asking the server.
@@ -166,7 +166,7 @@ namespace Tests
 				Assert.Null(UnityEngine.Object.FindObjectOfType<UIInterfaceFactoryPackage>());
 				Buy(Shared.PACKAGE_TANK_T34US);
 				Assert.True(Data.isBuyStarterKit);
-				Assert.Equal((gems + 550 + 300 + 1800, gold + 30000 + 180000, oilMax + 20), (Data.cash, Data.gold, (int)Data.oilMax));
+				Assert.Equal((gems + 550 + 300 + 1800, gold + 30000 + 180000, oilMax + 20), (Data.cash, Data.gold, Data.oilMax));
 				Assert.NotNull(Data.GetTankInfo(5));
 				Assert.NotNull(Data.GetTankInfo(4));
 				Assert.Contains(Shared.PACKAGE_TANK_T34US, Data.productBuys);
