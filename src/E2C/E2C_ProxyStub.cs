@@ -105,7 +105,7 @@ namespace E2C
 				Marshaler.Read(__msg, out str );
 				Marshaler.Read(__msg, out msg );
 
-				core.PostCheckReadMessage(__msg, "UpdateServerInfo");
+				core.PostCheckReadMessage(__msg, RmiName_UpdateServerInfo);
 
 				if (enableNotifyCallFromStub)
 				{
@@ -113,14 +113,14 @@ namespace E2C
 					__notifyStr += (state).ToString() + ","; 
 					__notifyStr += (str).ToString() + ","; 
 					__notifyStr += (msg).ToString() + ","; 
-					NotifyCallFromStub(Common.UpdateServerInfo, "UpdateServerInfo", __notifyStr);
+					NotifyCallFromStub(Common.UpdateServerInfo, RmiName_UpdateServerInfo, __notifyStr);
 				}
 
 				if (enableStubProfiling)
 				{
 					BeforeRmiSummary __summary = new BeforeRmiSummary();
 					__summary.rmiID = Common.UpdateServerInfo;
-					__summary.rmiName = "UpdateServerInfo";
+					__summary.rmiName = RmiName_UpdateServerInfo;
 					__summary.hostID = remote;
 					__summary.hostTag = hostTag;
 					BeforeRmiInvocation(__summary);
@@ -130,14 +130,14 @@ namespace E2C
 				bool __ret = UpdateServerInfo ( remote,__rmiContext, state,str,msg );
 				if (!__ret)
 				{
-					core.ShowNotImplementedRmiWarning( "UpdateServerInfo");
+					core.ShowNotImplementedRmiWarning( RmiName_UpdateServerInfo);
 				}
 
 				if (enableStubProfiling)
 				{
 					AfterRmiSummary __summary = new AfterRmiSummary();
 					__summary.rmiID = Common.UpdateServerInfo;
-					__summary.rmiName = "UpdateServerInfo";
+					__summary.rmiName = RmiName_UpdateServerInfo;
 					__summary.hostID = remote;
 					__summary.hostTag = hostTag;
 					__summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __stub_elapsedTime;

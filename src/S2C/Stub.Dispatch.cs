@@ -31,21 +31,21 @@ namespace S2C
 
 							Defined.VersionInfo version;
 							CustomMarshaler.Read(__msg,out version);
-													core.PostCheckReadMessage(__msg,"VersionReq");
+													core.PostCheckReadMessage(__msg,RmiName_VersionReq);
 
 
 							if(this.enableNotifyCallFromStub)
 							{
 								string __text = "";
 								__text = __text + version.ToString() + ",";
-								NotifyCallFromStub(Common.VersionReq, "VersionReq" , __text);
+								NotifyCallFromStub(Common.VersionReq, RmiName_VersionReq , __text);
 							}
 
 							if(this.enableStubProfiling)
 							{
 								Nettention.Proud.BeforeRmiSummary __before = new Nettention.Proud.BeforeRmiSummary();
 								__before.rmiID = Common.VersionReq;
-								__before.rmiName = "VersionReq";
+								__before.rmiName = RmiName_VersionReq;
 								__before.hostID = remote;
 								__before.hostTag = hostTag;
 								BeforeRmiInvocation.Invoke(__before);
@@ -54,14 +54,14 @@ namespace S2C
 							bool __success = VersionReq ( remote,__rmiContext , version ) ;
 							if(!__success)
 							{
-								core.ShowNotImplementedRmiWarning("VersionReq");
+								core.ShowNotImplementedRmiWarning(RmiName_VersionReq);
 
 							}
 							if(this.enableStubProfiling)
 							{
 								Nettention.Proud.AfterRmiSummary __after = new Nettention.Proud.AfterRmiSummary();
 								__after.rmiID = Common.VersionReq;
-								__after.rmiName = "VersionReq";
+								__after.rmiName = RmiName_VersionReq;
 								__after.hostID = remote;
 								__after.hostTag = hostTag;
 								__after.elapsedTime = Nettention.Proud.PreciseCurrentTime.GetTimeMs()-__timeStarted;

@@ -124,20 +124,20 @@ namespace S2C_PreContact
 				__rmiContext.compressMode = pa.CompressMode;
 				Defined.XMLDataSet data;
 				CustomMarshaler.Read(__msg, out data );
-				core.PostCheckReadMessage(__msg, "UpdateXMLDataSet");
+				core.PostCheckReadMessage(__msg, RmiName_UpdateXMLDataSet);
 
 				if (enableNotifyCallFromStub)
 				{
 					string __notifyStr = string.Empty;
 					__notifyStr += (data).ToString() + ","; 
-					NotifyCallFromStub(Common.UpdateXMLDataSet, "UpdateXMLDataSet", __notifyStr);
+					NotifyCallFromStub(Common.UpdateXMLDataSet, RmiName_UpdateXMLDataSet, __notifyStr);
 				}
 
 				if (enableStubProfiling)
 				{
 					BeforeRmiSummary __summary = new BeforeRmiSummary();
 					__summary.rmiID = Common.UpdateXMLDataSet;
-					__summary.rmiName = "UpdateXMLDataSet";
+					__summary.rmiName = RmiName_UpdateXMLDataSet;
 					__summary.hostID = remote;
 					__summary.hostTag = hostTag;
 					BeforeRmiInvocation(__summary);
@@ -147,14 +147,14 @@ namespace S2C_PreContact
 				bool __ret = UpdateXMLDataSet ( remote,__rmiContext, data );
 				if (!__ret)
 				{
-					core.ShowNotImplementedRmiWarning( "UpdateXMLDataSet");
+					core.ShowNotImplementedRmiWarning( RmiName_UpdateXMLDataSet);
 				}
 
 				if (enableStubProfiling)
 				{
 					AfterRmiSummary __summary = new AfterRmiSummary();
 					__summary.rmiID = Common.UpdateXMLDataSet;
-					__summary.rmiName = "UpdateXMLDataSet";
+					__summary.rmiName = RmiName_UpdateXMLDataSet;
 					__summary.hostID = remote;
 					__summary.hostTag = hostTag;
 					__summary.elapsedTime = PreciseCurrentTime.GetTimeMs() - __stub_elapsedTime;
