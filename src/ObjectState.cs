@@ -153,23 +153,23 @@ public class ObjectState : MonoBehaviour
 	public void AddBuff(Defined.BuffInfo addBuff)
 	{
 		// Only one buff per type is kept, and lookups match on type alone.
-		Defined.BuffInfo cBuff = buffs.Find(delegate(Defined.BuffInfo buff){
+		Defined.BuffInfo existing = buffs.Find(delegate(Defined.BuffInfo buff){
 			return buff.type == addBuff.type;
 		});
 		
 		//! 존재하지 않는 경우 효과 추가
-		if (cBuff == null)
+		if (existing == null)
 		{
 			buffs.Add (addBuff);
 			ApplyBuff(addBuff);
 		}
 		//! 존재하는 경우 높은 효과 적용
-		else if (cBuff.value < addBuff.value)
+		else if (existing.value < addBuff.value)
 		{
-			ReleaseBuff (cBuff);
+			ReleaseBuff (existing);
 
-			cBuff.value = addBuff.value;
-			cBuff.time = addBuff.time;
+			existing.value = addBuff.value;
+			existing.time = addBuff.time;
 			
 			ApplyBuff(addBuff);
 		}

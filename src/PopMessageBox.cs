@@ -19,8 +19,8 @@ public class PopMessageBox : MonoBehaviour
 		{
 			if (s_instance == null)
 			{
-				GameObject prefab = Instantiate(Resources.Load("System/PopMessageBox")) as GameObject;
-				s_instance = prefab.GetComponent<PopMessageBox>();
+				GameObject go = Instantiate(Resources.Load("System/PopMessageBox")) as GameObject;
+				s_instance = go.GetComponent<PopMessageBox>();
 			}
 			return s_instance;
 		}

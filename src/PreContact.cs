@@ -128,7 +128,7 @@ public class PreContact : MonoBehaviour {
 		this.data = data;
 
 		GameObject tableroot = GameObject.Find("Table");
-		if ((bool)!tableroot) {
+		if (!tableroot) {
 			tableroot = new GameObject("Table");
 			DontDestroyOnLoad(tableroot);
 		}

@@ -7,8 +7,8 @@ public class SceneLoader : MonoBehaviour
 	public static SceneLoader instance {
 		get {
 			if (null == s_instance) {
-				GameObject obj = Instantiate(Resources.Load("System/SceneLoader")) as GameObject;
-				s_instance = obj.GetComponent<SceneLoader>();
+				GameObject go = Instantiate(Resources.Load("System/SceneLoader")) as GameObject;
+				s_instance = go.GetComponent<SceneLoader>();
 			}
 			
 			return s_instance;

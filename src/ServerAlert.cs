@@ -7,8 +7,8 @@ public class ServerAlert : MonoBehaviour
 	public static ServerAlert instance {
 		get {
 			if (null == s_instance) {
-				GameObject obj = Instantiate(Resources.Load("System/ServerAlert")) as GameObject;
-				s_instance = obj.GetComponent<ServerAlert>();
+				GameObject go = Instantiate(Resources.Load("System/ServerAlert")) as GameObject;
+				s_instance = go.GetComponent<ServerAlert>();
 			}
 			
 			return s_instance;

@@ -34,10 +34,10 @@ public class SkillButtonManager : MonoBehaviour
 			uiSkill.fillCount.fillAmount = fill;
 			for (int i = 0; i < uiSkill.activeCount.Length; ++i) {
 				UISprite activeSprite = uiSkill.activeCount[i];
-				bool flag = active > i;
-				if (NGUITools.GetActive(activeSprite.gameObject) != flag) {
-					NGUITools.SetActive(activeSprite.gameObject, flag);
-					if (flag) {
+				bool isCharged = active > i;
+				if (NGUITools.GetActive(activeSprite.gameObject) != isCharged) {
+					NGUITools.SetActive(activeSprite.gameObject, isCharged);
+					if (isCharged) {
 						Shared.UITween(activeSprite.gameObject);
 					}
 					Shared.UITween(uiSkill.icon.gameObject);

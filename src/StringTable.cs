@@ -7,12 +7,12 @@ public class StringTable : MonoBehaviour {
 		get {
 			if (s_instance == null) {
 				if (Application.isEditor && !Application.isPlaying) {
-					GameObject r = Resources.Load("Tables/" + typeof(StringTable).Name) as GameObject;
-					s_instance = r.GetComponent<StringTable>();
+					GameObject go = Resources.Load("Tables/" + typeof(StringTable).Name) as GameObject;
+					s_instance = go.GetComponent<StringTable>();
 				}
 				else {
-					GameObject r = Instantiate(Resources.Load("Tables/" + typeof(StringTable).Name)) as GameObject;
-					s_instance = r.GetComponent<StringTable>();
+					GameObject go = Instantiate(Resources.Load("Tables/" + typeof(StringTable).Name)) as GameObject;
+					s_instance = go.GetComponent<StringTable>();
 				}
 			}
 			
@@ -68,7 +68,7 @@ public class StringTable : MonoBehaviour {
 			items = items_Chn;
 			break;
 		}
-		Item findItem = items.Find(obj => obj.key == key);
+		Item findItem = items.Find(item => item.key == key);
 		return findItem == null ? string.Empty : findItem.value.Replace("\\n", "\n");
 	}
 }

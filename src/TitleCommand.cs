@@ -375,7 +375,6 @@ public class TitleCommand : MonoBehaviour
 
         if (String.IsNullOrEmpty(serverData.nickName))
         {
-            string id = save.info.id;
             string name = save.info.name;
             Server.instance.RequestChangeNickname(name);
         }

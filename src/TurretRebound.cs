@@ -26,8 +26,8 @@ public class TurretRebound : MonoBehaviour {
             time += Time.smoothDeltaTime;
 
             if (time < reboundTime) {
-                float x = Mathf.Sin(90f * Mathf.Deg2Rad * Mathf.Clamp01(time / reboundTime));
-                float offset = Mathf.Sin(180f * Mathf.Deg2Rad * x) * reboundLength * rebound;
+                float progress = Mathf.Sin(90f * Mathf.Deg2Rad * Mathf.Clamp01(time / reboundTime));
+                float offset = Mathf.Sin(180f * Mathf.Deg2Rad * progress) * reboundLength * rebound;
                 Vector3 position = initPosition - rotation * Vector3.forward * offset;
                 transform.localPosition = position;
             }

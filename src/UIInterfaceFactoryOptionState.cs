@@ -84,11 +84,11 @@ public class UIInterfaceFactoryOptionState : MonoBehaviour
 	
 	public void NicknameInput()
 	{
-		string str = UIInput.current.value;
-		for (int i = 0; i < str.Length; i++)
+		string nickname = UIInput.current.value;
+		for (int i = 0; i < nickname.Length; i++)
 		{
-			char val = str[i];
-			if (val == ' ')
+			char ch = nickname[i];
+			if (ch == ' ')
 			{
 				if (!CharacterMessageBox.IsActive())
 				{

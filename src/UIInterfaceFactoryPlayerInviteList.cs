@@ -87,14 +87,14 @@ public class UIInterfaceFactoryPlayerInviteList : MonoBehaviour
     		UIInterfaceFactoryPlayerInviteItem item = items[i];
     		NGUITools.SetActive(item.gameObject, true);
     		
-    		Defined.FriendInfo info1 = list[i * 2];
-    		Defined.FriendInfo info2 = null;
+    		Defined.FriendInfo left = list[i * 2];
+    		Defined.FriendInfo right = null;
     		if (i * 2 + 1 < list.Count)
     		{
-    			info2 = list[i * 2 + 1];
+    			right = list[i * 2 + 1];
     		}
     		
-    		item.SetData(info1, info2);
+    		item.SetData(left, right);
     	}
     	Reposition();
     	

@@ -48,8 +48,8 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour {
 		{NGUITools.SetActive(addFriend.gameObject, true);
 			NGUITools.SetActive(visit.gameObject, false);
 			NGUITools.SetActive(delFriend.gameObject, false);
-			string s = ServerData.instance.nickName;
-			if ( buddyMode == 1 || s == name || name == string.Empty)
+			string myNickname = ServerData.instance.nickName;
+			if ( buddyMode == 1 || myNickname == name || name == string.Empty)
 			{
 				addFriend.isEnabled = false;
 			}
@@ -73,14 +73,14 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour {
 			if (fInfo != null)
 			{		
 				NGUITools.SetActive(giftFriend.gameObject, true);
-				bool can = false;
+				bool canGift = false;
 				if (fInfo.lastGiftTime.year > 0)
 				{
 					System.DateTime last = new System.DateTime(fInfo.lastGiftTime.year, fInfo.lastGiftTime.month, fInfo.lastGiftTime.day, fInfo.lastGiftTime.hour, fInfo.lastGiftTime.min, fInfo.lastGiftTime.sec);
 					
 					System.TimeSpan diff = System.DateTime.Now - last;
-					can = diff.Days >= 1;
-					if (can)
+					canGift = diff.Days >= 1;
+					if (canGift)
 					{
 						giftFriendLabel.text = StringTable.instance.GetString("giftFriend");
 					}
@@ -94,10 +94,10 @@ public class UIInterfaceFactoryRankingSlotItem : MonoBehaviour {
 				else
 				{
 					giftFriendLabel.text = StringTable.instance.GetString("giftFriend");
-					can = true;
+					canGift = true;
 				}
 				
-				giftFriend.isEnabled = can;
+				giftFriend.isEnabled = canGift;
                 
 				if (info != null && offImage != null)
                 {

@@ -43,45 +43,45 @@ public class UIInterfaceMiniResult : MonoBehaviour
 	{
 		head.text = headline;
 		this.gold.text = gold.ToString();
-		Defined.Metal z1 = Defined.Metal.NONE;
-		Defined.Metal z2 = Defined.Metal.NONE;
+		Defined.Metal firstMetal = Defined.Metal.NONE;
+		Defined.Metal secondMetal = Defined.Metal.NONE;
 		
 		if(metal.copper > 0)
 		{
-			z1 = Defined.Metal.COPPER;
+			firstMetal = Defined.Metal.COPPER;
 		}
 		else if(metal.iron > 0)
 		{
-			z1 = Defined.Metal.IRON;
+			firstMetal = Defined.Metal.IRON;
 		}
 		else if(metal.aluminium > 0)
 		{
-			z1 = Defined.Metal.ALUMINIUM;
+			firstMetal = Defined.Metal.ALUMINIUM;
 		}
 		else if(metal.titanium > 0)
 		{
-			z1 = Defined.Metal.TITANIUM;
+			firstMetal = Defined.Metal.TITANIUM;
 		}
 		
-		if(z1 != Defined.Metal.COPPER && metal.copper > 0)
+		if(firstMetal != Defined.Metal.COPPER && metal.copper > 0)
 		{
-			z2 = Defined.Metal.COPPER;
+			secondMetal = Defined.Metal.COPPER;
 		}
-		else if(z1 != Defined.Metal.IRON && metal.iron > 0)
+		else if(firstMetal != Defined.Metal.IRON && metal.iron > 0)
 		{
-			z2 = Defined.Metal.IRON;
+			secondMetal = Defined.Metal.IRON;
 		}
-		else if(z1 != Defined.Metal.ALUMINIUM && metal.aluminium > 0)
+		else if(firstMetal != Defined.Metal.ALUMINIUM && metal.aluminium > 0)
 		{
-			z2 = Defined.Metal.ALUMINIUM;
+			secondMetal = Defined.Metal.ALUMINIUM;
 		}
-		else if(z1 != Defined.Metal.TITANIUM && metal.titanium > 0)
+		else if(firstMetal != Defined.Metal.TITANIUM && metal.titanium > 0)
 		{
-			z2 = Defined.Metal.TITANIUM;
+			secondMetal = Defined.Metal.TITANIUM;
 		}
 		
-		SetIconAndValue(z1, metalValue1, metalIcon1, metal);
-		SetIconAndValue(z2, metalValue2, metalIcon2, metal);
+		SetIconAndValue(firstMetal, metalValue1, metalIcon1, metal);
+		SetIconAndValue(secondMetal, metalValue2, metalIcon2, metal);
 	}
 	
 	void SetIconAndValue(Defined.Metal type, UILabel label, UISprite icon, Defined.MetalInfo metal)

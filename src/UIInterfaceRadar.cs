@@ -71,62 +71,62 @@ public class UIInterfaceRadar : MonoBehaviour
 	
 	void SetPoint(ObjectState target, UISprite point)
 	{
-		Vector3 o = mainCamera.transform.InverseTransformPoint(target.transform.position);
-		Vector3 p = mainCamera.transform.InverseTransformPoint(playerState.transform.position);
+		Vector3 offset = mainCamera.transform.InverseTransformPoint(target.transform.position);
+		Vector3 playerPos = mainCamera.transform.InverseTransformPoint(playerState.transform.position);
 		
-		o -= p;
+		offset -= playerPos;
 		
-		o.y = o.z;
-		o.z = 0;
+		offset.y = offset.z;
+		offset.z = 0;
 		
-		point.transform.localPosition = mapCenter + o;
+		point.transform.localPosition = mapCenter + offset;
 		point.color = target.alliance == playerState.alliance? Shared.allianceColor : Shared.enemyColor;
 	}
 	
 	void UpdateRadar()
 	{
-		int objCnt = 0;
-		RaycastHit[] objs;
-		float rd = playerState.status.radarDistance*3;
-		float wd = playerState.status.radioDistance*3;
+		int pointCount = 0;
+		RaycastHit[] hits;
+		float radarRange = playerState.status.radarDistance*3;
+		float radioRange = playerState.status.radioDistance*3;
 		
-		objs = Physics.SphereCastAll(playerState.transform.position-Vector3.up*5, wd, Vector3.up, wd, Shared.activeMask);
+		hits = Physics.SphereCastAll(playerState.transform.position-Vector3.up*5, radioRange, Vector3.up, radioRange, Shared.activeMask);
 		
-		for(int i=0;i<objs.Length;++i)
+		for(int i=0;i<hits.Length;++i)
 		{
-			ObjectState obj = objs[i].transform.GetComponent<ObjectState>();
+			ObjectState unit = hits[i].transform.GetComponent<ObjectState>();
 			
-			if(obj && obj.isAlive && obj.alliance == playerState.alliance)
+			if(unit && unit.isAlive && unit.alliance == playerState.alliance)
 			{
-				if(objCnt >= points.Count)
+				if(pointCount >= points.Count)
 				{
 					CreatePoint();
 				}
 				
-				SetPoint(obj, points[objCnt]);
-				objCnt++;
+				SetPoint(unit, points[pointCount]);
+				pointCount++;
 			}
 		}
 		
-		objs = Physics.SphereCastAll(playerState.transform.position-Vector3.up*5, rd, Vector3.up, rd, Shared.activeMask);
+		hits = Physics.SphereCastAll(playerState.transform.position-Vector3.up*5, radarRange, Vector3.up, radarRange, Shared.activeMask);
 		
-		for(int i=0;i<objs.Length;++i)
+		for(int i=0;i<hits.Length;++i)
 		{
-			ObjectState obj = objs[i].transform.GetComponent<ObjectState>();
+			ObjectState unit = hits[i].transform.GetComponent<ObjectState>();
 			
-			if(obj && obj.isAlive  && obj.alliance != playerState.alliance)
+			if(unit && unit.isAlive  && unit.alliance != playerState.alliance)
 			{
-				if(objCnt >= points.Count)
+				if(pointCount >= points.Count)
 				{
 					CreatePoint();
 				}
 				
-				SetPoint(obj, points[objCnt]);
-				objCnt++;
+				SetPoint(unit, points[pointCount]);
+				pointCount++;
 			}
 		}
 		
-		for(int i=objCnt;i<points.Count;++i)
+		for(int i=pointCount;i<points.Count;++i)
 		{
 			points[i].transform.localPosition = new Vector3(20,0,0);
 		}

@@ -14,7 +14,7 @@ public class UIInterfaceRetry : MonoBehaviour
 	
 	public RetryBtn retry;
 	
-	float tStart = 0f;
+	float elapsed = 0f;
 	float tEnd;
 	
 	bool isOn = false;
@@ -23,9 +23,9 @@ public class UIInterfaceRetry : MonoBehaviour
 	{
 		if(isOn)
 		{
-			tStart += Time.smoothDeltaTime;
+			elapsed += Time.smoothDeltaTime;
 			
-			if(tStart >= tEnd)
+			if(elapsed >= tEnd)
 			{
 				retry.btn.isEnabled = false;
 				isOn = false;
@@ -33,7 +33,7 @@ public class UIInterfaceRetry : MonoBehaviour
 			}
 			else
 			{
-				retry.timer.text = ((int)(tEnd - tStart)).ToString();
+				retry.timer.text = ((int)(tEnd - elapsed)).ToString();
 			}
 		}
 	}
@@ -42,7 +42,7 @@ public class UIInterfaceRetry : MonoBehaviour
 	{
 		isOn = true;
 		retry.btn.isEnabled = true;
-		tStart = 0f;
+		elapsed = 0f;
 		tEnd = time;
 	}
 }

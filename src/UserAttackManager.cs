@@ -162,7 +162,7 @@ public class UserAttackManager : MonoBehaviour {
 		}
 		
 		if(bullet.fireParticle) {
-			GameObject particle = DummyObject.instance.Spawn(bullet.fireParticle, firePos, fireRot);
+			DummyObject.instance.Spawn(bullet.fireParticle, firePos, fireRot);
 		}
 	}
 	
