@@ -207,7 +207,7 @@ public class UserMoveManager : MonoBehaviour {
 		// Casting down from 5 units above the hull finds the surface under the tank; if nothing in
 		// the ground mask is hit, the previous water flag stays.
 		if(Physics.Raycast(transform.position + new Vector3(0, 5, 0), -Vector3.up, out hit, Mathf.Infinity, Shared.groundStateMask)) {
-			isWater = (hit.transform.gameObject.layer == Shared.waterLayer ? true : false);
+			isWater = (hit.transform.gameObject.layer == Shared.waterLayer);
 			waterParticle.transform.position = hit.point;
 		}
 	}

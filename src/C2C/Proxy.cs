@@ -50,7 +50,7 @@ namespace C2C
 		private const string RmiName_SetRoomTimer = "SetRoomTimer";
 		private const string RmiName_UpdateMemberState = "UpdateMemberState";
 		private const string RmiName_SendChatMessage = "SendChatMessage";
-		private const string RmiName_First = "EchoReq";
+		private const string RmiName_First = RmiName_EchoReq;
 
 		/// <summary>
 		/// Nothing is set up here. The inherited core must already be attached before any send

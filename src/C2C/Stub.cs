@@ -301,7 +301,7 @@ namespace C2C
 		/// Holds the same text as RmiName_EchoReq. It is private, and nothing in the switch reads
 		/// it.
 		/// </summary>
-		private const string RmiName_First = "EchoReq"; // RPC name for first RMI func which is defined in conceptual inherited interface
+		private const string RmiName_First = RmiName_EchoReq; // RPC name for first RMI func which is defined in conceptual inherited interface
 		
 		/// <summary> 
 		/// This method is generated for Proud. Don't call this directly.

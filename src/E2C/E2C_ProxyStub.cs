@@ -18,7 +18,7 @@ namespace E2C
 	{
 		private const string RmiName_UpdateServerInfo = "UpdateServerInfo";
 
-		private const string RmiName_First = "UpdateServerInfo";
+		private const string RmiName_First = RmiName_UpdateServerInfo;
 
 		public bool UpdateServerInfo(HostID remote, RmiContext rmiContext , byte state,string str,string msgStr)
 		{
@@ -58,7 +58,7 @@ namespace E2C
 
 		private const string RmiName_UpdateServerInfo = "UpdateServerInfo";
 
-		private const string RmiName_First = "UpdateServerInfo";
+		private const string RmiName_First = RmiName_UpdateServerInfo;
 
 		public delegate bool UpdateServerInfoDelegate( HostID remote, RmiContext rmiContext, byte state,string str,string msgStr);
 

@@ -20,7 +20,7 @@ namespace S2C_PreContact
 	{
 		private const string RmiName_UpdateXMLDataSet = "UpdateXMLDataSet";
 		private const string RmiName_UpdateLocalData = "UpdateLocalData";
-		private const string RmiName_First = "UpdateXMLDataSet";
+		private const string RmiName_First = RmiName_UpdateXMLDataSet;
 
 		public bool UpdateXMLDataSet(HostID remote, RmiContext rmiContext , Defined.XMLDataSet data)
 		{
@@ -80,7 +80,7 @@ namespace S2C_PreContact
 
 		private const string RmiName_UpdateXMLDataSet = "UpdateXMLDataSet";
 		private const string RmiName_UpdateLocalData = "UpdateLocalData";
-		private const string RmiName_First = "UpdateXMLDataSet";
+		private const string RmiName_First = RmiName_UpdateXMLDataSet;
 
 		public delegate bool UpdateXMLDataSetDelegate( HostID remote, RmiContext rmiContext, Defined.XMLDataSet data);
 		public delegate bool UpdateLocalDataDelegate( HostID remote, RmiContext rmiContext, Defined.LocalData lData);
