@@ -3376,27 +3376,27 @@ public class FactoryUICommand : MonoBehaviour
       }
       List<ShopResourceTable.Item> list = this.shopResources[this.cShopToggleCategory];
       this.categoryItems.Clear();
-      int num = 0;
-      int num2 = list.Count / 6 * 3 + Mathf.Min(list.Count % 6, 3);
+      int itemSlot = 0;
+      int rowCount = list.Count / 6 * 3 + Mathf.Min(list.Count % 6, 3);
       for (int j = 0; j < this.shopItems.Count; j++)
       {
-         bool active = j < num2;
+         bool active = j < rowCount;
          NGUITools.SetActive(this.shopItems[j].gameObject, active);
          if (active)
          {
-            this.categoryItems.Add(num, this.shopItems[j].items[0]);
-            if (num + 3 < list.Count)
+            this.categoryItems.Add(itemSlot, this.shopItems[j].items[0]);
+            if (itemSlot + 3 < list.Count)
             {
-               this.categoryItems.Add(num + 3, this.shopItems[j].items[1]);
+               this.categoryItems.Add(itemSlot + 3, this.shopItems[j].items[1]);
             }
             else
             {
                NGUITools.SetActive(this.shopItems[j].items[1].widget.gameObject, false);
             }
-            num++;
-            if (num % 3 == 0)
+            itemSlot++;
+            if (itemSlot % 3 == 0)
             {
-               num += 3;
+               itemSlot += 3;
             }
          }
       }

@@ -200,11 +200,9 @@ public class TitleCommand : MonoBehaviour
             return;
 
         string id = save.info.id;
-        string name = save.info.name;
         string password = string.Empty;
         
         string loginPass = ui.loginEvrenix.Password;
-        string newPass = ui.newPassword.NewPassword;
         string joinPass = ui.registerNewMember.NewPassword;
         if (!String.IsNullOrEmpty(loginPass))
             password = loginPass;
