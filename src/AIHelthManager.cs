@@ -245,7 +245,7 @@ public class AIHelthManager : MonoBehaviour {
         base.rigidbody.AddExplosionForce(500.0f, info.transform.position, 3.0f, 100.0f);
         if (objectState.isAlive && server.IsLeader()) {
             // Mine damage ignores armour and has no floor; the value is truncated to int.
-            int damage = (int)info.damage;
+            int damage = info.damage;
 
             SendMessage("OnHit", damage, SendMessageOptions.DontRequireReceiver);
         }

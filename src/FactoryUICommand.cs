@@ -1729,9 +1729,9 @@ public class FactoryUICommand : MonoBehaviour
          this.ui.labState.fireTime.text = nextStatus.fireTime.ToString();
          this.ui.labState.radar.text = nextStatus.radarDistance.ToString();
          this.ui.labState.radio.text = nextStatus.radioDistance.ToString();
-         this.ui.labState.sliders[0].value = (float)status.damage / Shared.SLIDER_MAX_DAMAGE;
-         this.ui.labState.sliders[2].value = (float)status.armour / Shared.SLIDER_MAX_ARMOUR;
-         this.ui.labState.sliders[4].value = (float)status.maxHP / Shared.SLIDER_MAX_HP;
+         this.ui.labState.sliders[0].value = status.damage / Shared.SLIDER_MAX_DAMAGE;
+         this.ui.labState.sliders[2].value = status.armour / Shared.SLIDER_MAX_ARMOUR;
+         this.ui.labState.sliders[4].value = status.maxHP / Shared.SLIDER_MAX_HP;
          this.ui.labState.sliders[6].value = status.moveSpeed / Shared.SLIDER_MAX_MSPEED;
          this.ui.labState.sliders[8].value = status.rotateSpeed / Shared.SLIDER_MAX_RSPEED;
          this.ui.labState.sliders[10].value = status.turretSpeed / Shared.SLIDER_MAX_TSPEED;
@@ -1739,9 +1739,9 @@ public class FactoryUICommand : MonoBehaviour
          this.ui.labState.sliders[14].value = status.fireTime / Shared.SLIDER_MAX_FIRETIME;
          this.ui.labState.sliders[16].value = status.radarDistance / Shared.SLIDER_MAX_RADAR;
          this.ui.labState.sliders[18].value = status.radioDistance / Shared.SLIDER_MAX_RADIO;
-         this.ui.labState.sliders[1].value = (float)nextStatus.damage / Shared.SLIDER_MAX_DAMAGE;
-         this.ui.labState.sliders[3].value = (float)nextStatus.armour / Shared.SLIDER_MAX_ARMOUR;
-         this.ui.labState.sliders[5].value = (float)nextStatus.maxHP / Shared.SLIDER_MAX_HP;
+         this.ui.labState.sliders[1].value = nextStatus.damage / Shared.SLIDER_MAX_DAMAGE;
+         this.ui.labState.sliders[3].value = nextStatus.armour / Shared.SLIDER_MAX_ARMOUR;
+         this.ui.labState.sliders[5].value = nextStatus.maxHP / Shared.SLIDER_MAX_HP;
          this.ui.labState.sliders[7].value = nextStatus.moveSpeed / Shared.SLIDER_MAX_MSPEED;
          this.ui.labState.sliders[9].value = nextStatus.rotateSpeed / Shared.SLIDER_MAX_RSPEED;
          this.ui.labState.sliders[11].value = nextStatus.turretSpeed / Shared.SLIDER_MAX_TSPEED;
@@ -3126,7 +3126,7 @@ public class FactoryUICommand : MonoBehaviour
             int repairPrice = TankTable.instance.GetRepairPrice(playerInfo.data, tankInfo.durability);
             this.ui.room.quickRepair.price.text = repairPrice.ToString();
             this.ui.room.quickRepair.persent.text = tankInfo.durability.ToString();
-            this.ui.room.quickRepair.bar.value = (float)tankInfo.durability / 100f;
+            this.ui.room.quickRepair.bar.value = tankInfo.durability / 100f;
          }
       }
    }
@@ -3997,9 +3997,9 @@ public class FactoryUICommand : MonoBehaviour
          this.ui.tankState.fireTime.text = status.fireTime.ToString();
          this.ui.tankState.radar.text = status.radarDistance.ToString();
          this.ui.tankState.radio.text = status.radioDistance.ToString();
-         this.ui.tankState.sliders[0].value = (float)status.damage / (float)Shared.SLIDER_MAX_DAMAGE;
-         this.ui.tankState.sliders[1].value = (float)status.armour / (float)Shared.SLIDER_MAX_ARMOUR;
-         this.ui.tankState.sliders[2].value = (float)status.maxHP / (float)Shared.SLIDER_MAX_HP;
+         this.ui.tankState.sliders[0].value = status.damage / Shared.SLIDER_MAX_DAMAGE;
+         this.ui.tankState.sliders[1].value = status.armour / Shared.SLIDER_MAX_ARMOUR;
+         this.ui.tankState.sliders[2].value = status.maxHP / Shared.SLIDER_MAX_HP;
          this.ui.tankState.sliders[3].value = status.moveSpeed / Shared.SLIDER_MAX_MSPEED;
          this.ui.tankState.sliders[4].value = status.rotateSpeed / Shared.SLIDER_MAX_RSPEED;
          this.ui.tankState.sliders[5].value = status.turretSpeed / Shared.SLIDER_MAX_TSPEED;
@@ -4046,7 +4046,7 @@ public class FactoryUICommand : MonoBehaviour
          {
             NGUITools.SetActive(this.ui.tankState.durability.widget.gameObject, true);
             this.ui.tankState.durability.durability.text = tankInfo.durability.ToString();
-            this.ui.tankState.durability.durabilitySlider.value = (float)tankInfo.durability / 100f;
+            this.ui.tankState.durability.durabilitySlider.value = tankInfo.durability / 100f;
             if (tankInfo.durability >= 100)
             {
                this.ui.tankState.durability.durabilityPrice.text = "0";

@@ -44,7 +44,7 @@ public class PreContact : MonoBehaviour {
 
 		// 유저데이터 설정 : Serial Request 처리
 		ByteArray userData = new ByteArray();
-		userData.Add((byte)PRE_CONTACT);
+		userData.Add(PRE_CONTACT);
 		netParam.SetUserData(userData);
 
 		// NetClient의 Callback 메소드 등록

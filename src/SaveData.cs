@@ -40,7 +40,7 @@ public class SaveData
 		Set("usePassword", info.usePassword);
 		Set("isAgree", info.isAgree);
 		Set("langType", (int)info.langType);
-		Set("lastADTime", info.lastADTime.HasValue ? (object)info.lastADTime.Value.Ticks : string.Empty);
+		Set("lastADTime", info.lastADTime.HasValue ? info.lastADTime.Value.Ticks : string.Empty);
 		Set("isPlayMusic", info.option.isPlayMusic);
 		Set("isUseAlarm", info.option.isUseAlarm);
 		Set("isUseVibrate", info.option.isUseVibrate);

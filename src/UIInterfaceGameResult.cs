@@ -115,7 +115,7 @@ public class UIInterfaceGameResult : MonoBehaviour
 		
 		Debug.Log(mapNumber+" : "+cStage+" : "+maxStage+" : "+starCnt);
 		
-		targetProgress = (float)cStage/(float)maxStage;
+		targetProgress = (float)cStage/maxStage;
 	}
 	
 	void NextStep()
